@@ -1,0 +1,22 @@
+namespace Filters.UI.Its.Parser
+{
+	partial class ItsParserRulesControl
+	{
+		private System.ComponentModel.IContainer components;
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+		}
+	}
+}

@@ -1,0 +1,221 @@
+namespace Filters.UI.Odf
+{
+    partial class OdsSettingsControl
+    {
+        #region Component Designer generated code
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OdsSettingsControl));
+            this.label2 = new System.Windows.Forms.Label();
+            this.checkBoxExtractObjectNames = new System.Windows.Forms.CheckBox();
+            this.checkBoxExtractHyperlinkLocations = new System.Windows.Forms.CheckBox();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.checkBoxExtractEmbeddedDrawings = new System.Windows.Forms.CheckBox();
+            this.panelCellReadingDirection = new System.Windows.Forms.Panel();
+            this.radioButtonTopRightToBottomLeftByColumn = new System.Windows.Forms.RadioButton();
+            this.radioButtonTopRightToBottomLeftByRow = new System.Windows.Forms.RadioButton();
+            this.radioButtonTopLeftToBottomRightByColumn = new System.Windows.Forms.RadioButton();
+            this.radioButtonTopLeftToBottomRightByRow = new System.Windows.Forms.RadioButton();
+            this.labelCellReadingDirection = new System.Windows.Forms.Label();
+            this.panelIncludeDocumentProperties = new System.Windows.Forms.Panel();
+            this.radioButtonAllProperties = new System.Windows.Forms.RadioButton();
+            this.radioButtonStandardProperties = new System.Windows.Forms.RadioButton();
+            this.checkBoxIncludeDocumentProperties = new System.Windows.Forms.CheckBox();
+            this.checkBoxProcessSpecialFormatting = new System.Windows.Forms.CheckBox();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.groupBox1.SuspendLayout();
+            this.panelCellReadingDirection.SuspendLayout();
+            this.panelIncludeDocumentProperties.SuspendLayout();
+            this.panel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // label2
+            // 
+            resources.ApplyResources(this.label2, "label2");
+            this.label2.Name = "label2";
+            // 
+            // checkBoxExtractObjectNames
+            // 
+            resources.ApplyResources(this.checkBoxExtractObjectNames, "checkBoxExtractObjectNames");
+            this.checkBoxExtractObjectNames.Name = "checkBoxExtractObjectNames";
+            this.checkBoxExtractObjectNames.UseVisualStyleBackColor = true;
+            this.checkBoxExtractObjectNames.CheckedChanged += new System.EventHandler(this.checkBoxExtractObjectNames_CheckedChanged);
+            // 
+            // checkBoxExtractHyperlinkLocations
+            // 
+            resources.ApplyResources(this.checkBoxExtractHyperlinkLocations, "checkBoxExtractHyperlinkLocations");
+            this.checkBoxExtractHyperlinkLocations.Name = "checkBoxExtractHyperlinkLocations";
+            this.checkBoxExtractHyperlinkLocations.UseVisualStyleBackColor = true;
+            this.checkBoxExtractHyperlinkLocations.CheckedChanged += new System.EventHandler(this.checkBoxExtractHyperlinkLocations_CheckedChanged);
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.panel1);
+            resources.ApplyResources(this.groupBox1, "groupBox1");
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.TabStop = false;
+            // 
+            // checkBoxExtractEmbeddedDrawings
+            // 
+            resources.ApplyResources(this.checkBoxExtractEmbeddedDrawings, "checkBoxExtractEmbeddedDrawings");
+            this.checkBoxExtractEmbeddedDrawings.Name = "checkBoxExtractEmbeddedDrawings";
+            this.checkBoxExtractEmbeddedDrawings.UseVisualStyleBackColor = true;
+            this.checkBoxExtractEmbeddedDrawings.CheckedChanged += new System.EventHandler(this.checkBoxExtractEmbeddedDrawings_CheckedChanged);
+            // 
+            // panelCellReadingDirection
+            // 
+            this.panelCellReadingDirection.Controls.Add(this.radioButtonTopRightToBottomLeftByColumn);
+            this.panelCellReadingDirection.Controls.Add(this.radioButtonTopRightToBottomLeftByRow);
+            this.panelCellReadingDirection.Controls.Add(this.radioButtonTopLeftToBottomRightByColumn);
+            this.panelCellReadingDirection.Controls.Add(this.radioButtonTopLeftToBottomRightByRow);
+            this.panelCellReadingDirection.Controls.Add(this.labelCellReadingDirection);
+            resources.ApplyResources(this.panelCellReadingDirection, "panelCellReadingDirection");
+            this.panelCellReadingDirection.Name = "panelCellReadingDirection";
+            // 
+            // radioButtonTopRightToBottomLeftByColumn
+            // 
+            resources.ApplyResources(this.radioButtonTopRightToBottomLeftByColumn, "radioButtonTopRightToBottomLeftByColumn");
+            this.radioButtonTopRightToBottomLeftByColumn.Name = "radioButtonTopRightToBottomLeftByColumn";
+            this.radioButtonTopRightToBottomLeftByColumn.TabStop = true;
+            this.radioButtonTopRightToBottomLeftByColumn.UseVisualStyleBackColor = true;
+            this.radioButtonTopRightToBottomLeftByColumn.CheckedChanged += new System.EventHandler(this.radioButtonCellReadingDirection_CheckedChanged);
+            // 
+            // radioButtonTopRightToBottomLeftByRow
+            // 
+            resources.ApplyResources(this.radioButtonTopRightToBottomLeftByRow, "radioButtonTopRightToBottomLeftByRow");
+            this.radioButtonTopRightToBottomLeftByRow.Name = "radioButtonTopRightToBottomLeftByRow";
+            this.radioButtonTopRightToBottomLeftByRow.TabStop = true;
+            this.radioButtonTopRightToBottomLeftByRow.UseVisualStyleBackColor = true;
+            this.radioButtonTopRightToBottomLeftByRow.CheckedChanged += new System.EventHandler(this.radioButtonCellReadingDirection_CheckedChanged);
+            // 
+            // radioButtonTopLeftToBottomRightByColumn
+            // 
+            resources.ApplyResources(this.radioButtonTopLeftToBottomRightByColumn, "radioButtonTopLeftToBottomRightByColumn");
+            this.radioButtonTopLeftToBottomRightByColumn.Name = "radioButtonTopLeftToBottomRightByColumn";
+            this.radioButtonTopLeftToBottomRightByColumn.TabStop = true;
+            this.radioButtonTopLeftToBottomRightByColumn.UseVisualStyleBackColor = true;
+            this.radioButtonTopLeftToBottomRightByColumn.CheckedChanged += new System.EventHandler(this.radioButtonCellReadingDirection_CheckedChanged);
+            // 
+            // radioButtonTopLeftToBottomRightByRow
+            // 
+            resources.ApplyResources(this.radioButtonTopLeftToBottomRightByRow, "radioButtonTopLeftToBottomRightByRow");
+            this.radioButtonTopLeftToBottomRightByRow.Name = "radioButtonTopLeftToBottomRightByRow";
+            this.radioButtonTopLeftToBottomRightByRow.TabStop = true;
+            this.radioButtonTopLeftToBottomRightByRow.UseVisualStyleBackColor = true;
+            this.radioButtonTopLeftToBottomRightByRow.CheckedChanged += new System.EventHandler(this.radioButtonCellReadingDirection_CheckedChanged);
+            // 
+            // labelCellReadingDirection
+            // 
+            resources.ApplyResources(this.labelCellReadingDirection, "labelCellReadingDirection");
+            this.labelCellReadingDirection.Name = "labelCellReadingDirection";
+            // 
+            // panelIncludeDocumentProperties
+            // 
+            resources.ApplyResources(this.panelIncludeDocumentProperties, "panelIncludeDocumentProperties");
+            this.panelIncludeDocumentProperties.Controls.Add(this.radioButtonAllProperties);
+            this.panelIncludeDocumentProperties.Controls.Add(this.radioButtonStandardProperties);
+            this.panelIncludeDocumentProperties.Controls.Add(this.checkBoxIncludeDocumentProperties);
+            this.panelIncludeDocumentProperties.Name = "panelIncludeDocumentProperties";
+            // 
+            // radioButtonAllProperties
+            // 
+            resources.ApplyResources(this.radioButtonAllProperties, "radioButtonAllProperties");
+            this.radioButtonAllProperties.Name = "radioButtonAllProperties";
+            this.radioButtonAllProperties.TabStop = true;
+            this.radioButtonAllProperties.UseVisualStyleBackColor = true;
+            this.radioButtonAllProperties.CheckedChanged += new System.EventHandler(this.radioButtonAllProperties_CheckedChanged);
+            // 
+            // radioButtonStandardProperties
+            // 
+            resources.ApplyResources(this.radioButtonStandardProperties, "radioButtonStandardProperties");
+            this.radioButtonStandardProperties.Name = "radioButtonStandardProperties";
+            this.radioButtonStandardProperties.TabStop = true;
+            this.radioButtonStandardProperties.UseVisualStyleBackColor = true;
+            this.radioButtonStandardProperties.CheckedChanged += new System.EventHandler(this.radioButtonStandardProperties_CheckedChanged);
+            // 
+            // checkBoxIncludeDocumentProperties
+            // 
+            resources.ApplyResources(this.checkBoxIncludeDocumentProperties, "checkBoxIncludeDocumentProperties");
+            this.checkBoxIncludeDocumentProperties.Name = "checkBoxIncludeDocumentProperties";
+            this.checkBoxIncludeDocumentProperties.UseVisualStyleBackColor = true;
+            this.checkBoxIncludeDocumentProperties.CheckedChanged += new System.EventHandler(this.checkBoxIncludeDocumentProperties_CheckedChanged);
+            // 
+            // checkBoxProcessSpecialFormatting
+            // 
+            resources.ApplyResources(this.checkBoxProcessSpecialFormatting, "checkBoxProcessSpecialFormatting");
+            this.checkBoxProcessSpecialFormatting.Name = "checkBoxProcessSpecialFormatting";
+            this.checkBoxProcessSpecialFormatting.UseVisualStyleBackColor = true;
+            this.checkBoxProcessSpecialFormatting.CheckedChanged += new System.EventHandler(this.checkBoxExtractHiddenParagraphs_CheckedChanged);
+            // 
+            // panel1
+            // 
+            resources.ApplyResources(this.panel1, "panel1");
+            this.panel1.Controls.Add(this.label2);
+            this.panel1.Controls.Add(this.panelCellReadingDirection);
+            this.panel1.Controls.Add(this.checkBoxExtractEmbeddedDrawings);
+            this.panel1.Controls.Add(this.checkBoxExtractHyperlinkLocations);
+            this.panel1.Controls.Add(this.checkBoxExtractObjectNames);
+            this.panel1.Controls.Add(this.checkBoxProcessSpecialFormatting);
+            this.panel1.Controls.Add(this.panelIncludeDocumentProperties);
+            this.panel1.Name = "panel1";
+            // 
+            // OdsSettingsControl
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.groupBox1);
+            this.Name = "OdsSettingsControl";
+            this.groupBox1.ResumeLayout(false);
+            this.panelCellReadingDirection.ResumeLayout(false);
+            this.panelCellReadingDirection.PerformLayout();
+            this.panelIncludeDocumentProperties.ResumeLayout(false);
+            this.panelIncludeDocumentProperties.PerformLayout();
+            this.panel1.ResumeLayout(false);
+            this.panel1.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.CheckBox checkBoxExtractObjectNames;
+        private System.Windows.Forms.CheckBox checkBoxExtractHyperlinkLocations;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.CheckBox checkBoxProcessSpecialFormatting;
+        private System.Windows.Forms.Panel panelIncludeDocumentProperties;
+        private System.Windows.Forms.RadioButton radioButtonAllProperties;
+        private System.Windows.Forms.RadioButton radioButtonStandardProperties;
+        private System.Windows.Forms.CheckBox checkBoxIncludeDocumentProperties;
+        private System.Windows.Forms.Panel panelCellReadingDirection;
+        private System.Windows.Forms.RadioButton radioButtonTopLeftToBottomRightByColumn;
+        private System.Windows.Forms.RadioButton radioButtonTopLeftToBottomRightByRow;
+        private System.Windows.Forms.Label labelCellReadingDirection;
+        private System.Windows.Forms.RadioButton radioButtonTopRightToBottomLeftByRow;
+        private System.Windows.Forms.RadioButton radioButtonTopRightToBottomLeftByColumn;
+        private System.Windows.Forms.CheckBox checkBoxExtractEmbeddedDrawings;
+        private System.Windows.Forms.Panel panel1;
+    }
+}

@@ -1,0 +1,34 @@
+using Daldavel.FileTypeSupport.Filters.AsposeCommon.License;
+using System.IO;
+
+namespace Daldavel.FileTypeSupport.Filters.AsposeCommon.Licensers
+{
+    /// <summary>
+    /// Sets the Aspose.Cells licence at most once per process, from the embedded encoded licence.
+    /// </summary>
+    public static class CellsLicenser
+    {
+        private static readonly object LicensingLockObject = new object();
+        private static Aspose.Cells.License _license;
+
+        public static void LoadLicense()
+        {
+            // The lock and the null check make concurrent first calls load the licence only once.
+            lock (LicensingLockObject)
+            {
+                if (_license != null)
+                    return;
+
+                var encodedLicense = new LicenseEncoder();
+                using (Stream s = encodedLicense.GetEncodedLicense())
+                {
+                    // The field is assigned before SetLicense runs. If SetLicense throws, later
+                    // calls see a non-null field and return without retrying.
+                    _license = new Aspose.Cells.License();
+                    _license.SetLicense(s);
+                    return;
+                }
+            }
+        }
+    }
+}

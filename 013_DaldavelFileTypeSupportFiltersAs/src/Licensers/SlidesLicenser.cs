@@ -1,0 +1,38 @@
+using Daldavel.FileTypeSupport.Filters.AsposeCommon.License;
+using System.IO;
+
+namespace Daldavel.FileTypeSupport.Filters.AsposeCommon.Licensers
+{
+    /// <summary>
+    /// Sets the Aspose.Slides licence at most once per process. SlidesToHtmlConverter calls it from
+    /// its static constructor.
+    /// </summary>
+    public static class SlidesLicenser
+    {
+        private static readonly object LicensingLockObject = new object();
+        private static Aspose.Slides.License _license;
+
+        /// <summary>
+        /// Sets the license for Aspose.Slides.
+        /// </summary>
+        public static void LoadLicense()
+        {
+            // The lock and the null check make concurrent first calls load the licence only once.
+            lock (LicensingLockObject)
+            {
+                if (_license != null)
+                    return;
+
+                var encodedLicense = new LicenseEncoder();
+                using (Stream s = encodedLicense.GetEncodedLicense())
+                { 
+                    // The field is assigned before SetLicense runs. If SetLicense throws, later
+                    // calls return without retrying.
+                    _license = new Aspose.Slides.License();
+                    _license.SetLicense(s);
+                    return;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace Drarovex.Chainer.Customisation
+{
+	public interface InstallerPackageInterface
+	{
+		string Name
+		{
+			get;
+		}
+		Drarovex.Common.PathString InstallPath
+		{
+			get;
+		}
+		Drarovex.Common.PathString ExpandedPackageSourcePath
+		{
+			get;
+		}
+		System.Collections.Generic.IEnumerable<TokenString> AdditionalFiles
+		{
+			get;
+		}
+		/// <summary>
+		/// Returns null when installation state cannot be determined, as opposed to a definite true
+		/// or false.
+		/// </summary>
+		bool? IsInstalled();
+	}
+}

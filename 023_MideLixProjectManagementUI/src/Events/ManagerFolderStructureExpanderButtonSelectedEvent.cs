@@ -1,0 +1,19 @@
+using System;
+using Garletor.Desktop.Platform.Services;
+
+namespace MideLix.ProjectManagement.UI.Events;
+
+/// <summary>
+/// Carries the project id and the requested folder structure expander visibility.
+/// </summary>
+class ManagerFolderStructureExpanderButtonSelectedEvent
+{
+	public ManagerFolderStructureExpanderButtonSelectedEvent(Guid projectId, bool isVisible)
+	{
+		ProjectId = projectId;
+		IsVisible = isVisible;
+	}
+
+	public Guid ProjectId { get; }
+	public bool IsVisible { get; }
+}

@@ -1,0 +1,100 @@
+using System.Collections.Generic;
+using Garletor.TranslationStudio.Common.AddFilesControl;
+using Garletor.TranslationStudio.Common.Files;
+using MideLix.ProjectManagement.UI.Interfaces;
+
+namespace MideLix.ProjectManagement.UI.Helpers;
+
+/// <inheritdoc />
+public class ProjectLanguageFoldersStructure : IProjectLanguageFoldersStructure
+{
+    /// <inheritdoc />
+    public List<Folder> CreateLanguageFolderStructure(ProjectFileData projectFileData)
+    {
+        // Only the first root folder is used; an empty list throws here.
+        var rootFolder = projectFileData.GetRootFolders()[0];
+        var rootProjectFolder = CreateRootProjectDirectory(rootFolder, projectFileData.Project.Name);
+        var rootProjectDirectory = CreateProjectFolders(rootProjectFolder);
+        var allFolders = new List<Folder>();
+        GetAllFolders(rootProjectDirectory.Folder, allFolders);
+
+        return allFolders;
+    }
+
+    private void GetAllFolders(Folder folder, List<Folder> allFolders)
+    {
+        // Walks depth first, parent before children, so the list starts with the root folder.
+        if (folder == null) return;
+
+        allFolders.Add(folder);
+
+        var subfolders = folder.GetFolders();
+        foreach (var subfolder in subfolders) GetAllFolders(subfolder, allFolders);
+    }
+
+    private ProjectFolder CreateProjectFolders(ProjectFolder projectDirectory)
+    {
+        var folders = projectDirectory.Folder?.GetFolders();
+        if (folders != null && folders.Count > 0)
+        {
+            var files = projectDirectory.Folder.GetFiles();
+            // Only direct children of the root are added here; AddFolder goes down into deeper
+            // levels.
+            for (int i = folders.Count, j = 0; j < i; j++)
+                if (IsFolder(folders[j], files))
+                    AddFolder(projectDirectory as ProjectDirectory, folders[j]);
+        }
+
+        return projectDirectory;
+    }
+
+
+    private ProjectDirectory CreateRootProjectDirectory(Folder rootFolder, string projectName)
+    {
+        return new ProjectDirectory
+        {
+            Name = projectName,
+            Folder = rootFolder,
+            IsSelected = true,
+            IsExpanded = true,
+            IsRoot = true
+        };
+    }
+
+    private void AddFolder(ProjectDirectory parentDirectory, Folder folder)
+    {
+        if (folder == null) return;
+
+        // Looking up by full path keeps a folder from being added twice under the same parent.
+        var folderDirectory = parentDirectory.Items.Find(a => ((ProjectFolder)a).Folder.FullPath == folder.FullPath);
+
+        if (folderDirectory == null)
+        {
+            // A path that matches a project file is a file entry, not a folder, and is skipped
+            // along with all it contains.
+            var projectFiles = parentDirectory.Folder.GetFiles();
+            if (IsFolder(folder, projectFiles))
+            {
+                folderDirectory = new ProjectDirectory
+                {
+                    Name = folder.Name,
+                    Folder = folder,
+                    IsExpanded = true,
+                    Parent = parentDirectory
+                };
+                parentDirectory.AddDirectoryItem(folderDirectory);
+            }
+        }
+
+        if (folderDirectory == null) return;
+
+        var subFolders = folder.GetFolders();
+        foreach (var subFolder in subFolders) AddFolder(folderDirectory, subFolder);
+    }
+
+    private bool IsFolder(Folder folder, List<IProjectFile> files)
+    {
+        // The trailing backslash is trimmed so "a\b\" matches the file name "a\b".
+        return !files.Exists(a => a.FilenameInProject == folder.FullPath.TrimEnd('\\'));
+    }
+}
