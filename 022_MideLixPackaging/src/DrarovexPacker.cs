@@ -201,6 +201,9 @@ namespace MideLix.Packaging
                 {
                     return VerificationResult.NotSigned;
                 }
+                // Mono's WindowsBase answers null for a missing part where the .NET Framework throws.
+                if (signaturePart == null)
+                    return VerificationResult.NotSigned;
 
                 using (Stream signaturePartStream = signaturePart.GetStream())
                 using (MemoryStream signatureStream = new MemoryStream())
