@@ -1,0 +1,43 @@
+// Stand-in for the studio platform's own module: registers the platform services the modules ask for.
+using Garletor.Core.PluginFramework;
+using Garletor.Desktop.Platform.CommandBars;
+using Garletor.Desktop.Platform.DI;
+using Garletor.Desktop.Platform.PluginManagement;
+using Garletor.Desktop.Platform.Services;
+using Garletor.Desktop.Platform.Settings;
+using Garletor.Platform.Interfaces.CommandBars;
+using Garletor.Platform.Interfaces.DI;
+using Microsoft.Extensions.Logging;
+
+namespace Garletor.Desktop.Platform
+{
+    public class PlatformModule : IModule
+    {
+        public void Initialize(IContainer container)
+        {
+            container.Register<ILoggerFactory>(() => LoggerFactory);
+            ((SimpleInjectorContainerWrapper)container).RegisterGeneric(typeof(ILogger<>), typeof(Logger<>));
+            container.InitCollectionRegistration<IAction>();
+            container.InitCollectionRegistration<IActionMetaData>();
+            container.Register<IActionService, ActionService>(Lifestyle.Singleton);
+            container.Register<IMessageService, MessageService>(Lifestyle.Singleton);
+            container.Register<IHelpService, HelpService>(Lifestyle.Singleton);
+            container.Register<ITelemetryService, TelemetryService>(Lifestyle.Singleton);
+            container.Register<IEventAggregator, EventAggregator>(Lifestyle.Singleton);
+            container.Register<IStudioWindow, StudioWindow>(Lifestyle.Singleton);
+            container.Register<ISettingsDialogService, SettingsDialogService>(Lifestyle.Singleton);
+            container.Register<IPluginRegistry>(() => StudioPluginManager.PluginRegistry);
+        }
+
+        public void MinimumAPIFunctionality(IContainer container)
+        {
+        }
+
+        public void StartServices(IContainer container)
+        {
+        }
+
+        /// <summary>The loggers of the studio; the host may add providers to it.</summary>
+        public static ILoggerFactory LoggerFactory { get; } = new LoggerFactory();
+    }
+}
