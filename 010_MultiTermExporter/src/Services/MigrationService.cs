@@ -227,8 +227,6 @@ namespace MultiTermExporter.Services
             // Final save
             await ReportProgress(progress, "Final save...");
             await targetContext.SaveChangesAsync();
-
-            DisposeContexts(targetContext, sourceContext);
         }
 
         /// <summary>

@@ -1,0 +1,12 @@
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace MultiTermExporter.Database.SQLiteDatabase.Models
+{
+    [Table("mtFields")]
+    public class MtField
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string Type { get; set; }
+    }
+}
