@@ -334,7 +334,7 @@ namespace DorneRix.Provider.Services
 
             // Unlike the live path, cloud identity is applied here only when already signed in. A
             // cache read does not need sign-in.
-            if (descriptor.Transport == Transport.ApiEc && DrarovexCloudIdentity.IsSignedIn)
+            if (descriptor.Transport == Transport.DrarovexCloud && DrarovexCloudIdentity.IsSignedIn)
             {
                 DrarovexCloudIdentity.ApplyTo(config);
             }
@@ -367,7 +367,7 @@ namespace DorneRix.Provider.Services
             var (descriptor, config) = ProviderConfigMapper.Map(currentConnection);
             // For this transport, cloud identity is always applied before a live request, even
             // when the user is not signed in.
-            if (descriptor.Transport == Transport.ApiEc)
+            if (descriptor.Transport == Transport.DrarovexCloud)
             {
                 DrarovexCloudIdentity.ApplyTo(config);
             }

@@ -187,7 +187,7 @@ namespace DorneRix.Provider.API.Implementations
                 return (endpoint, null);
             }
 
-            var baseUrl = $"{uri.Scheme}://{uri.Host}";
+            var baseUrl = uri.GetLeftPart(UriPartial.Authority);
             string? deployment = null;
 
             var parts = uri.AbsolutePath.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);

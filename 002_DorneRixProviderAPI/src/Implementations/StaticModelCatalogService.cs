@@ -336,7 +336,7 @@ public class StaticModelCatalogService : IModelCatalogService
 
 		switch (auth.Kind)
 		{
-			case AuthScheme.ApiKeyBearer:
+			case AuthScheme.BearerApiKey:
 				// Trim trailing whitespace from the prefix so it can serve as the scheme.
 				var bearerPrefix = auth.EffectiveHeaderValuePrefix?.TrimEnd();
 				string scheme = string.IsNullOrEmpty(bearerPrefix) ? "Bearer" : bearerPrefix;

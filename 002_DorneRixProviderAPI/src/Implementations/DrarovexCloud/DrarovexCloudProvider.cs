@@ -74,14 +74,14 @@ namespace DorneRix.Provider.API.Implementations.DrarovexCloud
             var custom = ComposeCustomInstructions(request.SystemInstructions, request.UserInstructions);
             var outputSchema = request.OutputContract?.OutputSchema?.JsonSchema;
             // With no output contract, the request defaults to Translation mode.
-            var requestMode = request.OutputContract?.Mode ?? TranslationRequestMode.Translation;
+            var requestMode = request.OutputContract?.Mode ?? TranslationRequestMode.Translate;
 
             string body = DrarovexCloudRequestBuilder.BuildTranslateBody(
                 request.SourceLanguage, request.TargetLanguage, request.SourceContent,
                 mapping?.TranslationProfileId, custom, outputSchema, requestMode);
 
             // resources=true for translate.
-            string url = cfg.Endpoints.TranslateUrl(withResources: true);
+            string url = cfg.Endpoints.TranslateUrl(includeTranslationResources: true);
 
             // Request-scoped so the credential can be attached without mutating any shared
             // DefaultRequestHeaders (the HttpClient is shared / potentially re-entrant).

@@ -7,7 +7,7 @@ namespace DorneRix.Provider.API.Implementations.DrarovexCloud
 {
     /// <summary>
     /// Builds the TCS translate request body. `requestMode` is ALWAYS emitted explicitly from
-    /// the caller-supplied value (including Translation) and `outputFormat` is always "Json".
+    /// the caller-supplied value (including Translate) and `outputFormat` is always "Json".
     /// The caller drives the mode from <see cref="TranslateRequest.OutputContract"/>.Mode
     /// (see <see cref="DrarovexCloudProvider"/>).
     /// </summary>

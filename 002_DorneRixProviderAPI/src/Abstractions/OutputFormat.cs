@@ -1,0 +1,8 @@
+namespace DorneRix.Provider.API.Abstractions
+{
+    public enum OutputFormat
+    {
+        Text,
+        Json
+    }
+}
