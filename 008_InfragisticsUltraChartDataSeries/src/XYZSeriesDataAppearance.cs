@@ -2,19 +2,13 @@ using System;
 using System.Drawing.Design;
 using System.ComponentModel;
 using System.Windows.Forms.Design;
-using Infragistics.UltraChart.Core.Primitives;
 using WinForms = System.Windows.Forms;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Resources;
 using System.Runtime.CompilerServices;
-using Infragistics.UltraChart.Core.Annotations;
-using Infragistics.UltraChart.Currency;
 using Infragistics.UltraChart.Resources;
-using Infragistics.UltraChart.Core.Events;
 using Infragistics.UltraChart.Resources.Appearance;
-using Infragistics.UltraChart.Layout.JScript;
-using Infragistics.UltraChart.Core.Util;
 
 namespace Infragistics.UltraChart.Data.Series
 {
