@@ -1,0 +1,7 @@
+// Stand-in for the Aspose.Imaging colour palette.
+namespace Aspose.Imaging
+{
+    public interface IColorPalette
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the Aspose.Slides HTML formatter interface.
+namespace Aspose.Slides.Export
+{
+    public interface IHtmlFormatter
+    {
+    }
+}

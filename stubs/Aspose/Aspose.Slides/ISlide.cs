@@ -1,0 +1,10 @@
+// Stand-in for an Aspose.Slides slide: its shapes.
+using System.Collections.Generic;
+
+namespace Aspose.Slides
+{
+    public interface ISlide
+    {
+        IList<IShape> Shapes { get; }
+    }
+}
