@@ -1,5 +1,4 @@
 using Garletor.FileTypeSupport.Framework.IntegrationApi;
-using Garletor.FileTypeSupport.Framework.BilingualApi;
 
 namespace Garletor.TranslationStudio.Preview.UI.Services
 {

@@ -1,4 +1,3 @@
-using Garletor.FileTypeSupport.Framework.BilingualApi;
 using Garletor.FileTypeSupport.Framework.IntegrationApi;
 
 namespace Garletor.TranslationStudio.Preview.UI.Controllers.Internal

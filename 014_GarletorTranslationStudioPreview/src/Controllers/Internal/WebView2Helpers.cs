@@ -46,7 +46,7 @@ namespace Garletor.TranslationStudio.Preview.UI.Controllers.Internal
                     }
                 }
             }
-            catch (Exception exception)
+            catch (Exception exception) when (!(exception is FileTypeSupportException))
             {
                 HandleInitializationException(exception);
             }
@@ -63,7 +63,7 @@ namespace Garletor.TranslationStudio.Preview.UI.Controllers.Internal
                 throw new FileTypeSupportException(StringResources.WebView2NotFoundError, ae.InnerExceptions[0]);
             }
 
-            throw new FileTypeSupportException(StringResources.WebView2UnknownError, ex);
+            throw new FileTypeSupportException(string.Format(StringResources.WebView2UnknownError, ex.Message), ex);
         }
 
         private static string GetUserDataFolder()
