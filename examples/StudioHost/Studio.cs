@@ -18,6 +18,7 @@ namespace StudioHost
             var modules = new List<IModule>
             {
                 new PlatformModule(),
+                new Garletor.TranslationStudio.Preview.UI.PreviewModule(),
                 new MideLix.TellMe.Discovery.TellMeDiscoveryModule(),
                 new MideLix.TellMe.UI.TellMeUIModule(),
                 new MideLix.TellMeProvider.TellMeProviderModule(),
