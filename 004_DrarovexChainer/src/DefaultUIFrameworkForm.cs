@@ -33,7 +33,7 @@ namespace Drarovex.Chainer
 
         public DefaultUIFrameworkForm()
         {
-            chainerFolder = Path.GetDirectoryName(Environment.ProcessPath);
+            chainerFolder = Path.GetDirectoryName(Application.ExecutablePath);
             listViewItemMap = new Dictionary<IStep, ListViewItem>();
             InitializeComponent();
 
@@ -52,28 +52,28 @@ namespace Drarovex.Chainer
 
             // Each status bitmap is optional and is read from the executable's folder. A missing
             // file simply leaves that key out of the image list.
-            var inProgressFile = $"{chainerFolder}\\status_InProgress.bmp";
+            var inProgressFile = Path.Combine(chainerFolder, "status_InProgress.bmp");
 
             if (File.Exists(inProgressFile))
             {
                 imageList.Images.Add("InProgress", Image.FromFile(inProgressFile));
             }
 
-            var goodFile = $"{chainerFolder}\\status_Good.bmp";
+            var goodFile = Path.Combine(chainerFolder, "status_Good.bmp");
 
             if (File.Exists(goodFile))
             {
                 imageList.Images.Add("Good", Image.FromFile(goodFile));
             }
 
-            var badFile = $"{chainerFolder}\\status_Bad.bmp";
+            var badFile = Path.Combine(chainerFolder, "status_Bad.bmp");
 
             if (File.Exists(badFile))
             {
                 imageList.Images.Add("Bad", Image.FromFile(badFile));
             }
 
-            var skippedFile = $"{chainerFolder}\\status_Skipped.bmp";
+            var skippedFile = Path.Combine(chainerFolder, "status_Skipped.bmp");
 
             if (File.Exists(skippedFile))
             {
@@ -326,7 +326,7 @@ namespace Drarovex.Chainer
 
         private void DefaultUIFrameworkForm_Load(object sender, EventArgs e)
         {
-            var icoFile = $"{chainerFolder}\\chainer.ico";
+            var icoFile = Path.Combine(chainerFolder, "chainer.ico");
 
             // The icon file is optional. Without it, the form keeps its built-in resource icon.
             if (File.Exists(icoFile))

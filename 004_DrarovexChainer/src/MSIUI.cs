@@ -171,33 +171,33 @@ namespace Drarovex.Chainer
             // The dialog result becomes the installer's reply, so the button the user picks
             // decides how the installer proceeds.
             ev.ReturnValue = (int)DisplayMessageDialog(ev,
-                UserInterfaceLevel.Minimal);
+                UserInterfaceLevel.NonFatalErrors);
             Program.Logger.Log.Info($"MSI package user message: {ev.DisplayString}");
         }
         private void Warning(object sender, MessageStringEventArgs ev)
         {
             ev.ReturnValue = (int)DisplayMessageDialog(ev,
-                UserInterfaceLevel.Minimal);
+                UserInterfaceLevel.NonFatalErrors);
             Program.Logger.Log.Warn($"MSI package warning: {ev.DisplayString}");
         }
         private void Error(object sender, MessageStringEventArgs ev)
         {
-            // Errors and fatal exits are reported at the Abort level, while user messages and
-            // warnings use Minimal.
+            // Errors and fatal exits are reported at the FatalErrors level, while user messages and
+            // warnings use NonFatalErrors.
             ev.ReturnValue = (int)DisplayMessageDialog(ev,
-                UserInterfaceLevel.Abort);
+                UserInterfaceLevel.FatalErrors);
             Program.Logger.Log.Fatal($"MSI package error: {ev.DisplayString}");
         }
         private void FatalExit(object sender, MessageStringEventArgs ev)
         {
             ev.ReturnValue = (int)DisplayMessageDialog(ev,
-                UserInterfaceLevel.Abort);
+                UserInterfaceLevel.FatalErrors);
             Program.Logger.Log.Fatal($"MSI package fatal error: {ev.DisplayString}");
         }
         private void OutOfDiskSpace(object sender, MessageStringEventArgs ev)
         {
             ev.ReturnValue = (int)DisplayMessageDialog(ev,
-                UserInterfaceLevel.Full);
+                UserInterfaceLevel.All);
             Program.Logger.Log.Fatal($"MSI package diskspace error: {ev.DisplayString}");
         }
         private void ShowDialog(object sender, MessageStringEventArgs ev)

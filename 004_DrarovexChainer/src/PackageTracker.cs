@@ -43,6 +43,7 @@ namespace Drarovex.Chainer
             if (!File.Exists(packageTrackingFilePath.ToString()))
             {
                 Program.Logger.TrackingLog.Info("Creating tracking file.");
+                Directory.CreateDirectory(packageTrackingFilePath.Parent().ToString());
                 File.WriteAllText(packageTrackingFilePath.ToString(), String.Format("<?xml version='1.0' encoding='UTF-8' standalone='yes'?><Tracker Version='1.0'><Suite Id='{0}' Version='1.0.0' /></Tracker>", PHANTOM_SUITE_ID), Encoding.UTF8);
             }
 

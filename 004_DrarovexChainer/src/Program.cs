@@ -44,7 +44,7 @@ namespace Drarovex.Chainer
                 argumentReader.Read();
                 if (argumentReader.HelpRequested)
                 {
-                    Interface.ReportAtLevel(UserInterfaceLevel.Full, argumentReader.HelpMessage);
+                    Interface.ReportAtLevel(UserInterfaceLevel.All, argumentReader.HelpMessage);
                     exitCode = ExitCode.Success;
                 }
                 else
@@ -53,7 +53,7 @@ namespace Drarovex.Chainer
                     // CommandLineSyntax before any logging is set up.
                     if (argumentReader.ErrorMessage != null)
                     {
-                        Interface.ReportAtLevel(UserInterfaceLevel.Silent, argumentReader.ErrorMessage);
+                        Interface.ReportAtLevel(UserInterfaceLevel.None, argumentReader.ErrorMessage);
                         exitCode = ExitCode.CommandLineSyntax;
                     }
                     else
@@ -75,7 +75,7 @@ namespace Drarovex.Chainer
                         Logger.Log.Info("Logging started.");
                         Logger.Log.Info(argumentReader);
 
-                        if (argumentReader.UILevel == UserInterfaceLevel.Full)
+                        if (argumentReader.UILevel == UserInterfaceLevel.All)
                         {
                             if (TaskOperationNames.Verb(argumentReader.Task) == "removeorrepair")
                             {
@@ -134,7 +134,7 @@ namespace Drarovex.Chainer
                         singleInstanceMutex = new Mutex(true, "Global\\Drarovex.Chainer", out bool acquired);
                         if (!acquired)
                         {
-                            Interface.ReportAtLevel(UserInterfaceLevel.Silent, reportInstanceAlreadyRunning);
+                            Interface.ReportAtLevel(UserInterfaceLevel.None, reportInstanceAlreadyRunning);
                             Logger.Log.Fatal(reportInstanceAlreadyRunning);
                             exitCode = ExitCode.AnotherInstanceRunning;
                         }
@@ -154,7 +154,7 @@ namespace Drarovex.Chainer
                 // Logger may still be null if the failure came before it was created, so a fixed
                 // description of the log location is shown instead.
                 var logLocation = Logger == null ? LOG_DIRECTORY_DESCRIPTION : Logger.Directory.ToString();
-                Interface.ReportAtLevel(UserInterfaceLevel.Silent, string.Format(reportUncaughtException, e.Message, e.GetType().Name, logLocation));
+                Interface.ReportAtLevel(UserInterfaceLevel.None, string.Format(reportUncaughtException, e.Message, e.GetType().Name, logLocation));
                 if (Logger != null) { Logger.Log.Fatal(e.ToString()); }
                 exitCode = ExitCode.UnspecifiedException;
                 Telemetry?.TrackException(e, new Dictionary<string, string> {
@@ -207,9 +207,9 @@ namespace Drarovex.Chainer
             try
             {
                 Interface.StartWaiting();
-                // The splash is shown only at the Full and Reduced levels and is hidden in finally
+                // The splash is shown only at the All and Progress levels and is hidden in finally
                 // even if loading the suite throws.
-                if (argumentReader.UILevel == UserInterfaceLevel.Full || argumentReader.UILevel == UserInterfaceLevel.Reduced)
+                if (argumentReader.UILevel == UserInterfaceLevel.All || argumentReader.UILevel == UserInterfaceLevel.Progress)
                 {
                     splashScreen = new SplashScreen(Application.StartupPath + @"\Splash.png");
                     splashScreen.Reveal();
@@ -348,7 +348,7 @@ namespace Drarovex.Chainer
             {
                 Logger.Log.Info("A reboot is required.");
                 // Anything except an explicit No restarts Windows.
-                if (Interface.ReportAtLevel(UserInterfaceLevel.Basic, reportRestartRequiredText,
+                if (Interface.ReportAtLevel(UserInterfaceLevel.Outcome, reportRestartRequiredText,
                         MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.No)
                 {
                     Logger.Log.Info("Restarting Windows.");

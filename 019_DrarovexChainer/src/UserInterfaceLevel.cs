@@ -14,6 +14,14 @@ namespace Drarovex.Chainer
 		NonFatalErrors,
 		Outcome,
 		Progress,
-		All
+		All,
+		/// <summary>
+		/// All, with the steps of every workflow listed in the window.
+		/// </summary>
+		FullDetails,
+		/// <summary>
+		/// All, without the "please wait" text at each step.
+		/// </summary>
+		NoDetails
 	}
 }

@@ -67,7 +67,7 @@ namespace Drarovex.Msi
             if (!IsOpen) // Check the database has been opened
                 throw new InvalidOperationException(REPORT_NOT_OPEN);
 
-            ArgumentNullException.ThrowIfNull(query);
+            if (query == null) throw new ArgumentNullException(nameof(query));
 
             // A null query has already thrown, so this check only rejects the empty string.
             if (query == "") // Check that there is a query

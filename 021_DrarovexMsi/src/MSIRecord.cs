@@ -35,7 +35,7 @@ namespace Drarovex.Msi
 			Justification = "Exception type here is appropriate.")]
         public MSIRecord(MSIHandle existingHandle)
         {
-            ArgumentNullException.ThrowIfNull(existingHandle);
+            if (existingHandle == null) throw new ArgumentNullException(nameof(existingHandle));
 
             // An invalid handle is rejected up front, so later API calls never see one from this
             // constructor.
@@ -54,7 +54,7 @@ namespace Drarovex.Msi
 			Justification = "Exception type here is appropriate.")]
         public string Format()
         {
-            ObjectDisposedException.ThrowIf(_disposed, this);
+            if (_disposed) throw new ObjectDisposedException(GetType().FullName);
 
             string data;
             // The null first argument means the record is formatted without a database handle.
@@ -73,7 +73,7 @@ namespace Drarovex.Msi
         {
             get
             {
-                ObjectDisposedException.ThrowIf(_disposed, this);
+                if (_disposed) throw new ObjectDisposedException(GetType().FullName);
 
                 var count = API.RecordGetFieldCount(Handle);
                 // -1 is the API's signal for a bad handle. It is turned into an invalid-handle
@@ -97,7 +97,7 @@ namespace Drarovex.Msi
         {
             get
             {
-                ObjectDisposedException.ThrowIf(_disposed, this);
+                if (_disposed) throw new ObjectDisposedException(GetType().FullName);
 
                 // The range is checked against a fresh Count, which calls the API each time, so
                 // indexing a record of n fields costs two native calls before the string is read.

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using Drarovex.Common;
 using static Drarovex.Msi.API;
 
 namespace Drarovex.Msi

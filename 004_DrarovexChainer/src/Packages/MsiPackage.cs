@@ -433,7 +433,7 @@ namespace Drarovex.Chainer.Packages
 
 				// The product code of the installed instance is used, not the one in the MSI file,
 				// so a different installed version of the same family is the one removed.
-				int result = API.ConfigureProductEx( InstalledProductCode( ), 0, API.ConfigureState.Remove, MakePropertyString( properties ) );
+				int result = API.ConfigureProductEx( InstalledProductCode( ), 0, API.ConfigureState.Absent, MakePropertyString( properties ) );
 
 				opResult = GetOperationResult(result, REPORT_SUCCESSFUL_REMOVAL, REPORT_REMOVE_ERROR, REPORT_SUCCESSFUL_REMOVAL_REBOOT);
 			}
@@ -530,7 +530,7 @@ namespace Drarovex.Chainer.Packages
 
 			// An advertised product counts as installed, even though its files may not be on the
 			// machine yet.
-			return state == API.ProductState.Advertised || state == API.ProductState.Local;
+			return state == API.ProductState.Advertised || state == API.ProductState.Installed;
 		}
 
 
@@ -559,7 +559,7 @@ namespace Drarovex.Chainer.Packages
 				Utility.TranslateError( API.QueryProductState( InstalledProductCode( ), out state ) );
 				// Only a locally installed product has an install location; an advertised or
 				// absent product gives null.
-				if ( state != API.ProductState.Local )
+				if ( state != API.ProductState.Installed )
 				{
 					return null;
 				}
@@ -728,7 +728,7 @@ namespace Drarovex.Chainer.Packages
 					// package this is the empty guid.
 					Utility.TranslateError(API.QueryFeatureState(feature, productCodeGuid, out state));
 					Trace.WriteLine(string.Format("ADDLOCAL feature = {0}, state = {1}", feature, state));
-					if (state != API.FeatureState.Local)
+					if (state != API.FeatureState.Installed)
 					{
 						return false;
 					}
@@ -825,7 +825,7 @@ namespace Drarovex.Chainer.Packages
 			foreach ( KeyValuePair<string, TokenString> pair in properties )
 			{
 				string value = pair.Value.Expand( );
-				if ( value.Contains ('"'))
+				if ( value.Contains ("\""))
 				{
 					// Embedded quotes are doubled before wrapping, so a value of say "hi" becomes
 					// "say ""hi""".
@@ -834,7 +834,7 @@ namespace Drarovex.Chainer.Packages
 				// Properties that include spaces need quotes around them
 				// A property value with a quote needs to have the massive quote quoted
 								
-				if ( value.Contains (' ') || value.Contains('"'))
+				if ( value.Contains (" ") || value.Contains("\""))
 				{
 					// A value containing a space or a quote is wrapped in quotes. Otherwise
 					// msiexec would split it at the space into separate arguments.

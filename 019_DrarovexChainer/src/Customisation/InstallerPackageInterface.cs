@@ -14,7 +14,7 @@ namespace Drarovex.Chainer.Customisation
 		{
 			get;
 		}
-		System.Collections.Generic.IEnumerable<TokenString> AdditionalFiles
+		System.Collections.Generic.IEnumerable<Drarovex.Common.TokenString> AdditionalFiles
 		{
 			get;
 		}
