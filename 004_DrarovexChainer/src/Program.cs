@@ -61,6 +61,7 @@ namespace Drarovex.Chainer
                         // Options are applied to the interface only after they parsed cleanly, so
                         // help and errors above use the default level.
                         Interface.Level = argumentReader.UILevel;
+                        Interface.NoConsole = argumentReader.NoConsole;
 
                         Customisation.FileSpy.SuiteFolder = argumentReader.SuiteFilePath.Parent();
                         Customisation.FileSpy.LogFolder = argumentReader.LogDirectory;

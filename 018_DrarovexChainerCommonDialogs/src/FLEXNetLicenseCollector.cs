@@ -175,7 +175,7 @@ public partial class FLEXNetLicenseCollector : CollectorControl
 
     protected virtual void Back(object sender, EventArgs e)
     {
-        OnFinished(new FinishedEventArgs(WorkflowDirection.Backward));
+        OnFinished(new FinishedEventArgs(WorkflowDirection.Backwards));
     }
 
     /// <summary>

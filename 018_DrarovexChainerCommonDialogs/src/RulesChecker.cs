@@ -66,7 +66,7 @@ namespace Drarovex.Chainer.CommonDialogs
 		private void buttonNext_Click(object sender, EventArgs e)
 		{
 			// Next is reachable only after every applicable rule has passed.
-			this.OnFinished(new FinishedEventArgs(WorkflowDirection.Forward));
+			this.OnFinished(new FinishedEventArgs(WorkflowDirection.Forwards));
 		}
 
 		/// <summary>
@@ -76,7 +76,7 @@ namespace Drarovex.Chainer.CommonDialogs
 		/// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
 		private void buttonBack_Click(object sender, EventArgs e)
 		{
-			this.OnFinished(new FinishedEventArgs(WorkflowDirection.Reverse));
+			this.OnFinished(new FinishedEventArgs(WorkflowDirection.Backwards));
 		}
 
 		/// <summary>
