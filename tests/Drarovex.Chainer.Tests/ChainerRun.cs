@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 
 namespace Drarovex.Chainer.Tests
 {
@@ -32,7 +34,8 @@ namespace Drarovex.Chainer.Tests
         /// </summary>
         public string WriteSuite(string elements, string id = null)
         {
-            var suite = $"<Suite Id='{id ?? Guid.NewGuid().ToString("B")}' Version='1.0.0' Name='Test suite'>" +
+            suiteIds.Add(id = id ?? Guid.NewGuid().ToString("B"));
+            var suite = $"<Suite Id='{id}' Version='1.0.0' Name='Test suite'>" +
                         elements.Replace("{data}", Path.Combine(Bin, "data")) + "</Suite>";
             File.WriteAllText(Path.Combine(Folder, "suite.xml"), suite);
             return Path.Combine(Folder, "suite.xml");
@@ -63,9 +66,20 @@ namespace Drarovex.Chainer.Tests
 
         public string Output { get; private set; }
 
+        /// <summary>
+        /// Deletes the run's folder and takes its suites out of the machine's package tracking file.
+        /// </summary>
         public void Dispose()
         {
             Directory.Delete(Folder, true);
+            if (File.Exists(TrackingFile))
+            {
+                var tracking = XDocument.Load(TrackingFile);
+                tracking.Root.Elements("Suite").Where(s => suiteIds.Contains((string)s.Attribute("Id"))).Remove();
+                tracking.Save(TrackingFile);
+            }
         }
+
+        private readonly System.Collections.Generic.List<string> suiteIds = new System.Collections.Generic.List<string>();
     }
 }
