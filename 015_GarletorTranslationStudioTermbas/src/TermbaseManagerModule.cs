@@ -32,10 +32,10 @@ namespace Garletor.TranslationStudio.TermbaseManager
         {
             var executingAssembly = typeof(TermbaseManagerModule).Assembly;
 
-            // Both services are transient, so each resolve gets a new instance; StartServices
-            // starts only the instance it resolves.
+            // The management service is a singleton: the instance StartServices starts (and so
+            // opens the repository of) is the one the actions, the view and the plug-ins get.
             container.Register<ITermbaseRepositoryFactory, TermbaseRepositoryFactory>(Lifestyle.Transient);
-            container.Register<ITermbaseManagementService, TermbaseManagementService>(Lifestyle.Transient);
+            container.Register<ITermbaseManagementService, TermbaseManagementService>(Lifestyle.Singleton);
 
             container.AppendCollection<IView, TermbaseManagerView>(Lifestyle.Transient);
 
@@ -84,8 +84,8 @@ namespace Garletor.TranslationStudio.TermbaseManager
 
         public void RegisterPublicTypes(IContainer internalContainer, IPluginContainer pluginContainer)
         {
-            // The delegate runs only when the plug-in container first resolves the service; as a
-            // singleton it is then reused, though the internal registration is transient.
+            // The delegate runs only when the plug-in container first resolves the service; it
+            // hands on the internal singleton.
             pluginContainer.Register<ITermbaseManagementService>(() =>
             {
                 return internalContainer.GetInstance<ITermbaseManagementService>();
@@ -94,8 +94,8 @@ namespace Garletor.TranslationStudio.TermbaseManager
 
         public void StartServices(IContainer container)
         {
-            // The instance registered with GlobalServices is the same one started here, and it is
-            // a different object from the one handed to plug-ins.
+            // The instance registered with GlobalServices is the same one started here, and the
+            // one handed to plug-ins.
             var termbaseManagementService = container.GetInstance<ITermbaseManagementService>();
             GlobalServices.Context.RegisterService(termbaseManagementService);
             termbaseManagementService.Start();

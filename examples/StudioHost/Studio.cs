@@ -1,7 +1,9 @@
 using System.Collections.Generic;
+using System.Linq;
 using Garletor.Desktop.Platform;
 using Garletor.Desktop.Platform.DI;
 using Garletor.Desktop.Platform.Services;
+using Garletor.Platform.Interfaces.API;
 using Garletor.Platform.Interfaces.DI;
 
 namespace StudioHost
@@ -18,9 +20,11 @@ namespace StudioHost
             var modules = new List<IModule>
             {
                 new PlatformModule(),
+                new Garletor.TranslationStudio.Terminology.TranslationStudioTerminologyModule(),
                 new MideLix.TellMe.Discovery.TellMeDiscoveryModule(),
                 new MideLix.TellMe.UI.TellMeUIModule(),
                 new MideLix.TellMeProvider.TellMeProviderModule(),
+                new Garletor.TranslationStudio.TermbaseManager.TermbaseManagerModule(),
             };
 
             foreach (var module in modules)
@@ -31,6 +35,13 @@ namespace StudioHost
             GlobalServices.Context.RegisterService(container.GetInstance<IMessageService>());
             GlobalServices.Context.RegisterService(container.GetInstance<IHelpService>());
             GlobalServices.Context.RegisterService(container.GetInstance<IEventAggregator>());
+            GlobalServices.Context.RegisterService(container.GetInstance<IExceptionHandlingService>());
+            GlobalServices.Context.RegisterService(container.GetInstance<IJobService>());
+
+            foreach (var module in modules.OfType<IPublicExporterModule>())
+            {
+                module.RegisterPublicTypes(container, container.GetInstance<IPluginContainer>());
+            }
 
             foreach (var module in modules)
             {

@@ -21,7 +21,6 @@ namespace Garletor.TranslationStudio.TermbaseManager.Actions
         /// Default output name, e.g. Glossary.sdltb gives Glossary_export.xml in the same folder.
         /// </summary>
         private const string ExportSuffix = "_export.xml";
-        private const string DrarovexTermbaseFile = "ttb.file";
 
         private readonly ITermbaseManagementService _termbaseManagementService;
         private readonly IMessageService _messageService;
@@ -56,7 +55,7 @@ namespace Garletor.TranslationStudio.TermbaseManager.Actions
             // Enabled only for a selected file-based termbase whose file exists on disk.
             Enabled = selectedTermbase != null
                 && selectedTermbase.Uri != null
-                && selectedTermbase.Uri.Scheme.Equals(DrarovexTermbaseFile, StringComparison.OrdinalIgnoreCase)
+                && selectedTermbase.Uri.Scheme.Equals(StringResources.TermbaseManager_Service_TtbScheme, StringComparison.OrdinalIgnoreCase)
                 && _file.Exists(selectedTermbase.FilePath);
         }
 
@@ -76,8 +75,7 @@ namespace Garletor.TranslationStudio.TermbaseManager.Actions
                     return;
                 }
 
-                // This check compares against a scheme taken from string resources, unlike the
-                // constant used for the enabled state.
+                // The same scheme resource as the enabled state.
                 if (selectedTermbase.Uri == null || !selectedTermbase.Uri.Scheme.Equals(StringResources.TermbaseManager_Service_TtbScheme, StringComparison.OrdinalIgnoreCase))
                 {
                     _messageService.ShowWarning(StringResources.TermbaseManager_ExportAction_OnlyFileBasedSupported);

@@ -41,13 +41,13 @@ namespace Garletor.TranslationStudio.TermbaseManager.Actions
 		private void UpdateEnabledState()
 		{
 			var selectedTermbase = _termbaseManagementService.SelectedTermbase;
-			// Enabled only for a selected termbase whose URI scheme is "ttb.file", compared
+			// Enabled only for a selected termbase whose URI scheme is the file termbase's, compared
 			// case-insensitively, and whose file exists on disk.
 			Enabled = selectedTermbase is
 			{
 				Uri: not null,
 				Uri.Scheme: var scheme
-			} && scheme.Equals("ttb.file", StringComparison.OrdinalIgnoreCase) && File.Exists(selectedTermbase.FilePath);
+			} && scheme.Equals(StringResources.TermbaseManager_Service_TtbScheme, StringComparison.OrdinalIgnoreCase) && File.Exists(selectedTermbase.FilePath);
 		}
 
 		public override void Execute()
@@ -61,8 +61,7 @@ namespace Garletor.TranslationStudio.TermbaseManager.Actions
 					return;
 				}
 
-				// The scheme here comes from a string resource, while the enabled check uses a
-				// literal; both must name the same scheme or the two checks disagree.
+				// The same scheme resource as the enabled check.
 				if (selectedTermbase.Uri == null || !selectedTermbase.Uri.Scheme.Equals(StringResources.TermbaseManager_Service_TtbScheme, StringComparison.OrdinalIgnoreCase))
 				{
 					_messageService.ShowWarning(StringResources.TermbaseManager_ImportAction_OnlyFileBasedSupported);

@@ -4,7 +4,6 @@ using Garletor.Desktop.Platform.UI;
 using Garletor.Desktop.Platform.Wizard.Framework;
 using Garletor.Platform.UI.Command;
 using Garletor.Platform.UI.Wizard.Framework;
-using Garletor.Platform.UI.Wizard.Pages;
 using Garletor.TranslationStudio.Common;
 using System.IO;
 using System.Windows.Input;

@@ -25,6 +25,22 @@ namespace Garletor.Core.PluginFramework
             return new ExtensionPoint(extensions);
         }
 
+        /// <summary>
+        /// Whether the type implements the service; false for a type that fails to load here (under Mono, one with a
+        /// field of a WPF type).
+        /// </summary>
+        internal static bool Implements(Type type, Type service)
+        {
+            try
+            {
+                return service.IsAssignableFrom(type);
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
+        }
+
         /// <summary>The types of the assembly that load here (under Mono, those that name no WPF type).</summary>
         internal static IEnumerable<Type> LoadableTypes(Assembly assembly)
         {

@@ -52,7 +52,7 @@ namespace Garletor.Desktop.Platform.DI
 
         public void RegisterAllDisposable<TService>(Assembly assembly, Garletor.Platform.Interfaces.DI.Lifestyle lifestyle) where TService : class
         {
-            foreach (var type in PluginRegistry.LoadableTypes(assembly).Where(t => typeof(TService).IsAssignableFrom(t) && t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters))
+            foreach (var type in PluginRegistry.LoadableTypes(assembly).Where(t => PluginRegistry.Implements(t, typeof(TService)) && t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters))
             {
                 _container.Collection.Append(typeof(TService), type, Map(lifestyle));
             }

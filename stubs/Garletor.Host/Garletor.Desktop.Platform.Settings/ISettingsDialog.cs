@@ -30,6 +30,23 @@ namespace Garletor.Desktop.Platform.Settings
 
     public class SettingsPageCategoryReference : ISettingsPageCategoryReference
     {
+        public SettingsPageCategoryReference()
+        {
+        }
+
+        /// <summary>A reference to a registered category, for a settings dialog of its own.</summary>
+        public SettingsPageCategoryReference(Garletor.Platform.Interfaces.Settings.ISettingsPageCategoryMetadata metadata)
+        {
+            Id = metadata.Id;
+            Name = metadata.Name;
+            Description = metadata.Description;
+            Icon = metadata.Icon;
+            CategoryType = metadata.SettingsPageCategoryType;
+        }
+
+        /// <summary>The ISettingsPageCategory type that fills the category's pages.</summary>
+        public System.Type CategoryType { get; set; }
+
         public string Id { get; set; }
 
         public string UniqueId { get; set; }
@@ -54,6 +71,9 @@ namespace Garletor.Desktop.Platform.Settings
         public string Description { get; set; }
 
         public Icon Icon { get; set; }
+
+        /// <summary>Creates the page (see SettingsPageReference&lt;TPage&gt;); null where the reference names none.</summary>
+        public virtual Garletor.Core.Settings.AbstractSettingsPage CreatePage(Garletor.Platform.Interfaces.DI.IContainer container) => null;
     }
 
     public class SettingsPageReferenceCollection : List<SettingsPageReference>

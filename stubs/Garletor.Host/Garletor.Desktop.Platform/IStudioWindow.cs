@@ -1,4 +1,5 @@
 // Stand-in for the studio platform's main window contract.
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -9,5 +10,11 @@ namespace Garletor.Desktop.Platform
         Rectangle Bounds { get; }
 
         IWin32Window NativeWindow { get; }
+
+        /// <summary>The registered views, by id.</summary>
+        IReadOnlyDictionary<string, IView> Views { get; }
+
+        /// <summary>Setting it shows that view (initialised the first time) in the window.</summary>
+        IView ActiveView { get; set; }
     }
 }

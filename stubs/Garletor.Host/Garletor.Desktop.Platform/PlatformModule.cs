@@ -7,6 +7,13 @@ using Garletor.Desktop.Platform.Services;
 using Garletor.Desktop.Platform.Settings;
 using Garletor.Platform.Interfaces.CommandBars;
 using Garletor.Platform.Interfaces.DI;
+using Garletor.Desktop.Platform.InternalUI;
+using Garletor.Desktop.Platform.SystemIO;
+using Garletor.Platform.Interfaces.API;
+using Garletor.Platform.Interfaces.Services;
+using Garletor.Platform.Interfaces.Settings;
+using Garletor.Platform.Interfaces.SystemIO;
+using Garletor.Platform.UI.Wizard.Framework;
 using Microsoft.Extensions.Logging;
 
 namespace Garletor.Desktop.Platform
@@ -27,6 +34,22 @@ namespace Garletor.Desktop.Platform
             container.Register<IStudioWindow, StudioWindow>(Lifestyle.Singleton);
             container.Register<ISettingsDialogService, SettingsDialogService>(Lifestyle.Singleton);
             container.Register<IPluginRegistry>(() => StudioPluginManager.PluginRegistry);
+            StudioPluginManager.Container = container;
+            container.InitCollectionRegistration<IView>();
+            container.InitCollectionRegistration<ISettingsPageCategory>();
+            container.InitCollectionRegistration<ISettingsPageCategoryMetadata>();
+            container.Register<IPluginContainer, PluginContainer>(Lifestyle.Singleton);
+            container.Register<IFile, SystemFile>(Lifestyle.Singleton);
+            container.Register<IDirectory, SystemDirectory>(Lifestyle.Singleton);
+            container.Register<IPath, SystemPath>(Lifestyle.Singleton);
+            container.Register<IJobService, JobService>(Lifestyle.Singleton);
+            container.Register<IExceptionHandlingService, ExceptionHandlingService>(Lifestyle.Singleton);
+            container.Register<IFeatureToggleService, FeatureToggleService>(Lifestyle.Singleton);
+            container.Register<IDisplayService, DisplayService>(Lifestyle.Singleton);
+            container.Register<IWizardBuilder, WizardBuilder>(Lifestyle.Transient);
+            container.Register<IInternalUIFactory, InternalUIFactory>(Lifestyle.Singleton);
+            container.Register<ISettingsDialogFactory, SettingsDialogFactory>(Lifestyle.Singleton);
+            container.Register<ISettingsPageCategoryRegistry, SettingsPageCategoryRegistry>(Lifestyle.Singleton);
         }
 
         public void MinimumAPIFunctionality(IContainer container)

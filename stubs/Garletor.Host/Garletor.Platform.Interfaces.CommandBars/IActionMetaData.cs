@@ -40,13 +40,17 @@ namespace Garletor.Platform.Interfaces.CommandBars
     public enum ActionSize
     {
         Small,
-        Large
+        Normal,
+        Large,
+        Huge
     }
 
     public enum PluginTargetCommandBarSiteType
     {
         Ribbon,
         RibbonRightSideTabItem,
-        ContextMenu
+        ContextMenu,
+        View,
+        ControlMetaData
     }
 }

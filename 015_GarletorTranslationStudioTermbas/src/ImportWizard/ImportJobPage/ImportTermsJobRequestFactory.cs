@@ -27,7 +27,7 @@ public class ImportTermsJobRequestFactory : IJobRequestFactory<ImportTermsWizard
         _file = file;
     }
 
-    public (string name, IJobRequest[] requests) CreateJob(ImportTermsWizardData model)
+    public (string JobName, IJobRequest[] JobRequests) CreateJob(ImportTermsWizardData model)
     {
         // With no files selected this yields an empty request array; the select-files page blocks
         // that case.
