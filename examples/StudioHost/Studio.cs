@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using Filters.UI.Common.Shared;
 using Garletor.Desktop.Platform;
 using Garletor.Desktop.Platform.DI;
 using Garletor.Desktop.Platform.Services;
@@ -15,6 +18,7 @@ namespace StudioHost
         public static IContainer Start()
         {
             var container = new SimpleInjectorContainerWrapper();
+            LoadFiltersUI(container);
             var modules = new List<IModule>
             {
                 new PlatformModule(),
@@ -38,6 +42,28 @@ namespace StudioHost
             }
 
             return container;
+        }
+
+        /// <summary>
+        /// What 016's ApplicationModule (first in the bootstrapper's list) does in its Initialize with the file type
+        /// settings pages: registers them from the *Filters.UI*.dll files beside the executable. The host does it
+        /// until 016 is in the build.
+        /// </summary>
+        private static void LoadFiltersUI(IContainer container)
+        {
+            foreach (var dll in Directory.GetFiles(AppContext.BaseDirectory, "*Filters.UI*.dll"))
+            {
+                System.Reflection.Assembly assembly;
+                try
+                {
+                    assembly = System.Reflection.Assembly.LoadFrom(dll);
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
+                container.RegisterAllDisposable<IFilterSettingsPage>(assembly, Lifestyle.Transient);
+            }
         }
     }
 }

@@ -1,0 +1,31 @@
+using Filters.UI.Common.Shared;
+using Garletor.FileTypeSupport.Filters.Processors;
+
+namespace Filters.UI.Common.Processors.WinUI
+{
+	/// <summary>
+	/// The regex embedded content page that file types share; a file type whose settings derive
+	/// from EmbeddedContentRegexSettings overrides CreateAndInitializeSettings.
+	/// </summary>
+	public class EmbeddedContentSettingsPage : AbstractFilterSettingsPage<EmbeddedContentSettingsControl, EmbeddedContentRegexSettings>
+	{
+		public EmbeddedContentSettingsPage()
+		{
+			Id = "RegexEmbeddedContentSettings";
+			Name = StringResources.EmbeddedContentSettingsPage_Name;
+			HelpTopic = "Embedded_Content";
+		}
+
+		public override void ResetToDefaults()
+		{
+			base.ResetToDefaults();
+			Control.UpdateControl();
+		}
+
+		public override void Refresh()
+		{
+			base.Refresh();
+			Control.UpdateControl();
+		}
+	}
+}

@@ -1,0 +1,15 @@
+// Stand-in for the studio platform's settings bundle: the settings of a project or of the options, one group per
+// file type configuration (or other owner), each group keeping its values by setting id.
+using System.Collections.Generic;
+
+namespace Garletor.Core.Settings
+{
+    public interface ISettingsBundle
+    {
+        /// <summary>The group with this id; created empty on first use.</summary>
+        ISettingsGroup GetSettingsGroup(string settingsGroupId);
+
+        /// <summary>The ids of the groups that hold values.</summary>
+        IEnumerable<string> SettingsGroupIds { get; }
+    }
+}

@@ -1,0 +1,28 @@
+// Stand-in for the studio platform's base of file type settings: a property bag that loads from and saves to the
+// settings group of its file type configuration in a settings bundle; a value the bundle lacks takes its default
+// (the value a new settings object has).
+using System;
+using System.ComponentModel;
+using Garletor.Core.Settings;
+
+namespace Garletor.FileTypeSupport.Framework.Core.Settings
+{
+    public abstract class FileTypeSettingsBase : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected virtual void OnPropertyChanged(string propertyName) =>
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+
+        public virtual void PopulateFromSettingsBundle(ISettingsBundle settingsBundle, string fileTypeConfigurationId)
+        {
+            ResetToDefaults();
+            SettingsSerializer.Read(this, settingsBundle.GetSettingsGroup(fileTypeConfigurationId), string.Empty);
+        }
+
+        public virtual void SaveToSettingsBundle(ISettingsBundle settingsBundle, string fileTypeConfigurationId) =>
+            SettingsSerializer.Write(this, settingsBundle.GetSettingsGroup(fileTypeConfigurationId), string.Empty);
+
+        public virtual void ResetToDefaults() => SettingsSerializer.Copy(Activator.CreateInstance(GetType(), true), this);
+    }
+}

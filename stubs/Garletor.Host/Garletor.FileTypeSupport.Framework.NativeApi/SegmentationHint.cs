@@ -1,0 +1,11 @@
+// Stand-in for the studio platform's segmentation hint of a tag: how the segmenter treats it.
+namespace Garletor.FileTypeSupport.Framework.NativeApi
+{
+    public enum SegmentationHint
+    {
+        MayExclude,
+        Include,
+        IncludeWithText,
+        Exclude
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the filter's kind of a non-translatable style: its text becomes an inline tag or a structure tag.
+namespace Garletor.FileTypeSupport.Native.FrameMaker.Common.Settings
+{
+    public enum TagProperty
+    {
+        Inline,
+        Structure
+    }
+}
