@@ -11,6 +11,6 @@ namespace Garletor.FileTypeSupport.Filters.DotNetLibraries.Settings
 
         public bool ConvertHotKeyCharacterToPlaceholder { get; set; } = true;
 
-        public string SigningKey { get; set; }
+        public string SigningKey { get; set; } = string.Empty;
     }
 }
