@@ -82,6 +82,11 @@ namespace Filters.UI.Common.Tests
             }
         }
 
+        /// <summary>A file type's page over the shared embedded content page.</summary>
+        private class FileTypeEmbeddedContentPage : EmbeddedContentSettingsPage
+        {
+        }
+
         [Fact]
         public void EmbeddedContentPageEditsTheStoredStructuresAndRules()
         {
@@ -90,11 +95,12 @@ namespace Filters.UI.Common.Tests
             settings.MatchRules.Add(new MatchRule { TagType = MatchRule.TagTypeOption.TagPair, StartTagRegexValue = "<b>", EndTagRegexValue = "</b>" });
             var bundle = Bundle(settings);
 
-            var page = new EmbeddedContentSettingsPage();
+            var page = new FileTypeEmbeddedContentPage();
             using (var form = Show(page, bundle))
             {
                 var rule = Find<ListView>(page, "_rulesListView").Items[0];
                 Assert.Equal(new[] { "Tag pair", "<b>", "</b>", "Yes" }, rule.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+                Assert.True(Find<CheckBox>(page, "_enabledCheckBox").Checked);
 
                 Find<ListView>(page, "_structureInfoListView").Items[0].Selected = true;
                 Find<Button>(page, "_removeStructureInfoButton").PerformClick();

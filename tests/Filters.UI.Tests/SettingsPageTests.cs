@@ -105,7 +105,6 @@ namespace Filters.UI.Tests
         [InlineData("GarletorXliff_GeneralSettings", "_textBoxMaxEmbed", "35")]
         [InlineData("PhotoshopCommonSettings", "cb_HiddenContent", null)]
         [InlineData("FontMapping_Settings", "cb_FontMapping", null)]
-        [InlineData("RegexEmbeddedContentSettings", "_enabledCheckBox", null)]
         public void AChangeIsSavedReloadedAndReset(string pageId, string controlName, string value)
         {
             var bundle = SettingsUtil.CreateSettingsBundle(null);

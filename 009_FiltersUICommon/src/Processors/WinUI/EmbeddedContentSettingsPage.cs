@@ -4,12 +4,13 @@ using Garletor.FileTypeSupport.Filters.Processors;
 namespace Filters.UI.Common.Processors.WinUI
 {
 	/// <summary>
-	/// The regex embedded content page that file types share; a file type whose settings derive
-	/// from EmbeddedContentRegexSettings overrides CreateAndInitializeSettings.
+	/// The regex embedded content page that file types share: each file type derives its own page
+	/// (with its own id where it has one), and one whose settings derive from
+	/// EmbeddedContentRegexSettings overrides CreateAndInitializeSettings.
 	/// </summary>
-	public class EmbeddedContentSettingsPage : AbstractFilterSettingsPage<EmbeddedContentSettingsControl, EmbeddedContentRegexSettings>
+	public abstract class EmbeddedContentSettingsPage : AbstractFilterSettingsPage<EmbeddedContentSettingsControl, EmbeddedContentRegexSettings>
 	{
-		public EmbeddedContentSettingsPage()
+		protected EmbeddedContentSettingsPage()
 		{
 			Id = "RegexEmbeddedContentSettings";
 			Name = StringResources.EmbeddedContentSettingsPage_Name;

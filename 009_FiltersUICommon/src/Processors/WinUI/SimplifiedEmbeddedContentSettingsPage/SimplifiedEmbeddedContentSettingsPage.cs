@@ -4,9 +4,9 @@ namespace Filters.UI.Common.Processors.WinUI.SimplifiedEmbeddedContentSettingsPa
 	/// The regex embedded content page without document structures, for file types whose content
 	/// has none (e.g. delimited text): the processor runs on all text.
 	/// </summary>
-	public class SimplifiedEmbeddedContentSettingsPage : EmbeddedContentSettingsPage
+	public abstract class SimplifiedEmbeddedContentSettingsPage : EmbeddedContentSettingsPage
 	{
-		public SimplifiedEmbeddedContentSettingsPage()
+		protected SimplifiedEmbeddedContentSettingsPage()
 		{
 			Id = "SimplifiedRegexEmbeddedContentSettings";
 		}
