@@ -1,4 +1,5 @@
-// Stand-in for the studio platform's file-based project: here it holds only the project's termbase configuration.
+// Stand-in for the studio platform's file-based project: here it holds the project's termbase and translation provider
+// configurations in memory.
 using Garletor.ProjectAutomation.Core;
 
 namespace Garletor.ProjectAutomation.FileBased
@@ -6,6 +7,7 @@ namespace Garletor.ProjectAutomation.FileBased
     public class FileBasedProject
     {
         private readonly TermbaseConfiguration _termbaseConfiguration = new TermbaseConfiguration();
+        private TranslationProviderConfiguration _translationProviderConfiguration = new TranslationProviderConfiguration();
 
         public FileBasedProject(string projectFilePath)
         {
@@ -18,6 +20,21 @@ namespace Garletor.ProjectAutomation.FileBased
         public TermbaseConfiguration GetTermbaseConfiguration()
         {
             return _termbaseConfiguration;
+        }
+
+        public TranslationProviderConfiguration GetTranslationProviderConfiguration()
+        {
+            return _translationProviderConfiguration;
+        }
+
+        public void UpdateTranslationProviderConfiguration(TranslationProviderConfiguration configuration)
+        {
+            _translationProviderConfiguration = configuration;
+        }
+
+        /// <summary>The stand-in project lives in memory only; there is no project file to write.</summary>
+        public void Save()
+        {
         }
     }
 }

@@ -1,0 +1,14 @@
+// Stand-in for the file type support framework's default file type manager (a host service; no file type is loaded).
+using Garletor.FileTypeSupport.Framework.IntegrationApi;
+
+namespace Garletor.FileTypeSupport.Framework.Core.Utilities.IntegrationApi
+{
+    public static class DefaultFileTypeManager
+    {
+        public static IFileTypeManager CreateInstance(bool autoLoadFileTypes) => new FileTypeManager();
+
+        private sealed class FileTypeManager : IFileTypeManager
+        {
+        }
+    }
+}

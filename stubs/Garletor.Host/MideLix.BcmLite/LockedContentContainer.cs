@@ -1,0 +1,7 @@
+// Stand-in for BCM-Lite: content locked against editing.
+namespace MideLix.BcmLite
+{
+    public class LockedContentContainer : MarkupDataContainer
+    {
+    }
+}
