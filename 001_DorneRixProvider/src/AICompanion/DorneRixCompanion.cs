@@ -19,6 +19,12 @@ namespace DorneRix.Provider.AICompanion
 
 		private TaskCompletionSource<AISearchResult> _currentTcs;
 
+		public DorneRixCompanion(IAIAssistantSearchService searchService, IAIAssistantSettingsService settingsService)
+		{
+			_searchService = searchService;
+			_settingsService = settingsService;
+		}
+
 		AISettings IAICompanion.Settings => _settingsService.CurrentSettings;
 
 		string IAICompanion.Name { get; set; }

@@ -64,8 +64,9 @@ namespace DorneRix.Provider.Services
                     {
                         tagType = Tag.TagType.Opening;
 
-                        // Name and Text both carry the tag mapping id, so mapping id 5 gives "<5>"
-                        // for the opening tag and "</5>" for the closing one.
+                        // Text carries the tag mapping id in brackets, so mapping id TagPair5 gives
+                        // "<TagPair5>" for the opening tag and "</TagPair5>" for the closing one; Name is
+                        // the mapping id, by which the processor finds the tag again.
                         tagName = $"<{tagPairElement.TagMappingId}>";
                     }
                     else
@@ -78,7 +79,7 @@ namespace DorneRix.Provider.Services
                     sections.Add(new Tag()
                     {
                         Id = tagPairElement.TagId,
-                        Name = tagName,
+                        Name = tagPairElement.TagMappingId,
                         Type = tagType,
                         Text = $"{tagName}",
 
@@ -90,7 +91,7 @@ namespace DorneRix.Provider.Services
                     sections.Add(new Tag()
                     {
                         Id = placeholderElement.TagId,
-                        Name = tagName,
+                        Name = placeholderElement.TagMappingId,
                         Text = $"{tagName}",
                         Type = Tag.TagType.Single,
                     });
@@ -109,8 +110,8 @@ namespace DorneRix.Provider.Services
                     {
                         Id = "Locked",
                         Name = "Locked",
-                        Text = lockedElement.Type == ElementLocked.ElementType.Opening ? "<Locked>" : "</Locked>",
-                        Type = lockedElement.Type == ElementLocked.ElementType.Opening ? Tag.TagType.Opening : Tag.TagType.Closing,
+                        Text = lockedElement.Type == Element.TagType.TagOpen ? "<Locked>" : "</Locked>",
+                        Type = lockedElement.Type == Element.TagType.TagOpen ? Tag.TagType.Opening : Tag.TagType.Closing,
 
                     });
                 }

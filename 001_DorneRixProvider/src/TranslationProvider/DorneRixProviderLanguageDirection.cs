@@ -810,7 +810,7 @@ namespace DorneRix.Provider.TranslationProvider
                         {
                             Anchor = isAnchor1 ? anchor1 : 0,
                             TagID = e.TagId,
-                            Type = elementTagPair.Type == ElementTagPair.TagPairType.Opening ? TagType.Start : TagType.End,
+                            Type = elementTagPair.Type == Element.TagType.TagOpen ? TagType.Start : TagType.End,
                             TextEquivalent = elementTagPair.TagContent
                         };
 

@@ -6,7 +6,6 @@ using DorneRix.Provider.Extensions;
 using DorneRix.Provider.Interfaces;
 using DorneRix.Provider.Model;
 using DorneRix.Provider.TranslationProvider.View;
-using DorneRix.Provider.WebAPI;
 using Garletor.LanguagePlatform.TranslationMemoryApi.AICompanion.Model;
 using NLog.Fluent;
 using System;
@@ -21,7 +20,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using NLog;
-using DorneRix.Provider.Manager;
 
 namespace DorneRix.Provider.TranslationProvider.ViewModel
 {
