@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using Garletor.Desktop.Platform;
 using Garletor.Desktop.Platform.DI;
 using Garletor.Desktop.Platform.Services;
@@ -12,8 +13,16 @@ namespace StudioHost
     /// </summary>
     public static class Studio
     {
+        /// <summary>The plug-ins the studio loads (their assemblies beside the host); the plug-in registry finds their extensions.</summary>
+        private static readonly string[] Plugins = { "DorneRix.Provider" };
+
         public static IContainer Start()
         {
+            foreach (var plugin in Plugins)
+            {
+                Assembly.Load(plugin);
+            }
+
             var container = new SimpleInjectorContainerWrapper();
             var modules = new List<IModule>
             {
