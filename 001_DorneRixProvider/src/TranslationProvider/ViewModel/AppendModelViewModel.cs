@@ -296,8 +296,8 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
 		}
 
 		/// <summary>
-		/// The connection's extra parameters with the credential fields as entered (fields of the provider's other
-		/// schemes dropped) and, once engines were listed, the engine chosen for each language pair.
+		/// The connection's extra parameters with the credential fields as entered (those of other schemes and of the
+		/// connection's earlier provider dropped) and, once engines were listed, the engine chosen for each language pair.
 		/// </summary>
 		public Dictionary<string, object> BuildExtraParametersForConnection()
 		{
@@ -305,7 +305,11 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
 				? new Dictionary<string, object>(StringComparer.Ordinal)
 				: new Dictionary<string, object>(_model.ExtraParameters, StringComparer.Ordinal);
 
-			foreach (var field in (SelectedProvider?.SupportedAuth ?? Array.Empty<AuthSchemeDescriptor>()).SelectMany(a => a?.CredentialFields ?? Array.Empty<AuthCredentialField>()))
+			// The credential fields of every scheme of the chosen provider and of the connection's earlier provider.
+			var declared = new[] { SelectedProvider, BuiltInDescriptors.Resolve(_model.Provider) }
+				.SelectMany(d => d?.SupportedAuth ?? Array.Empty<AuthSchemeDescriptor>())
+				.SelectMany(a => a?.CredentialFields ?? Array.Empty<AuthCredentialField>());
+			foreach (var field in declared)
 			{
 				if (field?.Name != null) extra.Remove(field.Name);
 			}
@@ -406,14 +410,17 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
 				: $"{PluginResources.Message_Connection_Failed}\n\nCode: {response.ErrorCode}\nMessage: {response.ErrorMessage}";
 		}
 
-		/// <summary>The provider's parameters for the model kind, with the connection's values.</summary>
+		/// <summary>The provider's parameters for the model kind, with the values entered so far, else the connection's.</summary>
 		private void UpdateParameters()
 		{
 			var capabilities = ModelFamilyProfiles.ResolveSupportedParameters(SelectedProvider, Model, IsReasoningModel);
+			var entered = Parameters.ToDictionary(p => p.Name, p => (object)p.Value, StringComparer.Ordinal);
 			Parameters = new ObservableCollection<ParameterValueViewModel>(capabilities.OrderBy(c => c.Key, StringComparer.Ordinal).Select(c =>
 			{
-				object value = null;
-				_model.ParameterValues?.TryGetValue(c.Key, out value);
+				if (!entered.TryGetValue(c.Key, out var value))
+				{
+					_model.ParameterValues?.TryGetValue(c.Key, out value);
+				}
 				var row = new ParameterValueViewModel(c.Key, c.Value, value);
 				row.PropertyChanged += (s, e) => OnValidationChanged();
 				return row;
