@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using Filters.UI.Common.Shared;
+using System.Reflection;
 using Garletor.Desktop.Platform;
 using Garletor.Desktop.Platform.DI;
 using Garletor.Desktop.Platform.Services;
@@ -17,8 +18,16 @@ namespace StudioHost
     /// </summary>
     public static class Studio
     {
+        /// <summary>The plug-ins the studio loads (their assemblies beside the host); the plug-in registry finds their extensions.</summary>
+        private static readonly string[] Plugins = { "DorneRix.Provider" };
+
         public static IContainer Start()
         {
+            foreach (var plugin in Plugins)
+            {
+                Assembly.Load(plugin);
+            }
+
             var container = new SimpleInjectorContainerWrapper();
             LoadFiltersUI(container);
             var modules = new List<IModule>
