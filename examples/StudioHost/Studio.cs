@@ -84,6 +84,7 @@ namespace StudioHost
                     continue;
                 }
                 container.RegisterAllDisposable<IFilterSettingsPage>(assembly, Lifestyle.Transient);
+                container.RegisterAllDisposable<Garletor.FileTypeSupport.Framework.IntegrationApi.IFileTypeCreator>(assembly, Lifestyle.Transient);
             }
         }
     }

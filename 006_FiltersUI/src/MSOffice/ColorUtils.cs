@@ -27,7 +27,7 @@ namespace Filters.UI.MSOffice
         {
             // On little-endian hosts GetBytes yields B,G,R,A; reversing gives A,R,G,B and Skip(1)
             // removes alpha.
-            var opaqueRGB = BitConverter.GetBytes(color.ToArgb()).Reverse().Skip(1).ToArray();
+            var opaqueRGB = Enumerable.Reverse(BitConverter.GetBytes(color.ToArgb())).Skip(1).ToArray();
             var builder = new StringBuilder(opaqueRGB.Length * 2);
             foreach (var b in opaqueRGB)
                 builder.AppendFormat("{0:x2}", b);

@@ -14,7 +14,7 @@ namespace Filters.UI.RegEx
 		/// Only an exact, case-sensitive match is true; any other string, null included, gives
 		/// false.
 		/// </summary>
-		public static bool LocalizedToBoolean(string localizedString)
+		public static bool LocalizedToBoolean(this string localizedString)
 		{
 			if (localizedString == StringResources.TrueString)
 			{

@@ -1,7 +1,6 @@
 using Filters.UI.Common.Processors.WinUI;
 using Garletor.FileTypeSupport.Filters.Processors;
 using Garletor.FileTypeSupport.Filters.Subtitles.Settings;
-using Garletor.FileTypeSupport.Framework.Configuration;
 
 namespace Filters.UI.Subtitles
 {

@@ -1,6 +1,6 @@
 // Stand-in for the studio platform's base of file type settings: a property bag that loads from and saves to the
 // settings group of its file type configuration in a settings bundle; a value the bundle lacks takes its default
-// (the value a new settings object has).
+// (the value a new settings object has), and without a bundle all take their defaults.
 using System;
 using System.ComponentModel;
 using Garletor.Core.Settings;
@@ -17,7 +17,10 @@ namespace Garletor.FileTypeSupport.Framework.Core.Settings
         public virtual void PopulateFromSettingsBundle(ISettingsBundle settingsBundle, string fileTypeConfigurationId)
         {
             ResetToDefaults();
-            SettingsSerializer.Read(this, settingsBundle.GetSettingsGroup(fileTypeConfigurationId), string.Empty);
+            if (settingsBundle != null)
+            {
+                SettingsSerializer.Read(this, settingsBundle.GetSettingsGroup(fileTypeConfigurationId), string.Empty);
+            }
         }
 
         public virtual void SaveToSettingsBundle(ISettingsBundle settingsBundle, string fileTypeConfigurationId) =>

@@ -57,6 +57,10 @@ namespace Garletor.FileTypeSupport.Framework.Core.Utilities.Formatting
                 .Concat(SwitchItems.Where(name => ((CheckBox)_fields[name]).Checked).Select(name => new Item(name, "True")))
                 .ToList();
 
+        /// <summary>The formatting the form holds, as "name: value" pairs.</summary>
+        public string GetFormattingDescription() =>
+            string.Join(", ", GetFormatSettings().Select(item => item.FormattingName + ": " + item.StringValue));
+
         private sealed class Item : IFormattingItem
         {
             public Item(string formattingName, string stringValue)

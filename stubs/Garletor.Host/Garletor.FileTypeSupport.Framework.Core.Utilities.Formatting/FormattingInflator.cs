@@ -1,4 +1,5 @@
 // Stand-in for the studio platform's conversion of a formatting group to its stored form.
+using System.Collections.Generic;
 using Garletor.FileTypeSupport.Framework.Core.Settings;
 using Garletor.FileTypeSupport.Framework.Formatting;
 
@@ -15,5 +16,8 @@ namespace Garletor.FileTypeSupport.Framework.Core.Utilities.Formatting
             }
             return settings;
         }
+
+        public static IDictionary<string, string> InflateFormattingToDictionary(FormattingGroupSettings formattingGroupSettings) =>
+            new Dictionary<string, string>(formattingGroupSettings.FormattingItems);
     }
 }

@@ -7,7 +7,7 @@ namespace Garletor.FileTypeSupport.Framework.Core.Utilities.NativeApi
     {
         public static readonly IDictionary<string, ContextData> StandardContextData = new Dictionary<string, ContextData>
         {
-            { "x-paragraph", new ContextData("Paragraph") },
+            { "garletor:paragraph", new ContextData("Paragraph") },
             { "x-heading", new ContextData("Heading") },
             { "x-title", new ContextData("Title") },
             { "x-list-item", new ContextData("List Item") },

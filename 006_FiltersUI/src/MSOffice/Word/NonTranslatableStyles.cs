@@ -165,7 +165,7 @@ namespace Filters.UI.MSOffice.Word
 
     #region UserSettingsNonTranslatableStylesPage
     
-    internal class NonTranslatableStylesPage : Common.Shared.AbstractFilterSettingsPage
+    internal class NonTranslatableStylesPage : Filters.UI.Common.Shared.AbstractFilterSettingsPage
         <
             NonTranslatableStyles, UserSettingsNonTranslatableStyles
         >

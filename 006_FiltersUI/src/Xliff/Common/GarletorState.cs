@@ -4,6 +4,8 @@ using Garletor.FileTypeSupport.Filters.Xliff.Settings;
 
 namespace Filters.UI.Xliff.Common
 {
+    using StringResources = Garletor.FileTypeSupport.Filters.Xliff.Resources.StringResources;
+
     /// <summary>
     /// Pairs a ConfirmationLevel with the XLIFF status it maps to on saving. ToString gives the
     /// localized level name.

@@ -4,6 +4,8 @@ using Garletor.FileTypeSupport.Filters.Xliff.Resources;
 
 namespace Filters.UI.Xliff.Common
 {
+    using StringResources = Garletor.FileTypeSupport.Filters.Xliff.Resources.StringResources;
+
     /// <summary>
     /// Wraps either a MemoQStatus or a ConfirmationLevel for display. _type records which
     /// constructor ran (0 for status, 1 for level), and ToString uses it to pick the text.

@@ -3,6 +3,8 @@ using Garletor.FileTypeSupport.Filters.Xliff2.Resources;
 
 namespace Filters.UI.Xliff2.Common
 {
+    using StringResources = Garletor.FileTypeSupport.Filters.Xliff2.Resources.StringResources;
+
     /// <summary>
     /// Pairs a ConfirmationLevel with a localized display name returned by ToString.
     /// </summary>

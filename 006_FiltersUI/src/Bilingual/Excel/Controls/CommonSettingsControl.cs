@@ -3,6 +3,7 @@ using Garletor.FileTypeSupport.Filters.BilingualExcel.Settings;
 using Garletor.FileTypeSupport.Framework.Core.Settings;
 using System.Windows.Forms;
 using Filters.UI.Bilingual.Excel.Validators;
+using Filters.UI.MSOffice.Excel;
 
 namespace Filters.UI.Bilingual.Excel.Controls
 {
@@ -239,7 +240,7 @@ namespace Filters.UI.Bilingual.Excel.Controls
 	    {
 	        using (var addColumnForm = new AddColumnForm())
 	        {
-	            addColumnForm.AddNewContextColumn = addColumn;
+	            addColumnForm.AddColumn = addColumn;
 	            addColumnForm.IsColumnValid = IsColumnValid;
 	            addColumnForm.IsColumnUnique = (c => IsColumnUnique(c, validateWithTargetColumnForComments));
 	            addColumnForm.Text = titleText;
