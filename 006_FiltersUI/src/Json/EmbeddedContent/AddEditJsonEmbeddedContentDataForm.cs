@@ -15,7 +15,8 @@ namespace Filters.UI.Json.EmbeddedContent
 	/// Adds or edits a JSON embedded content rule: the document structure whose text goes to an
 	/// embedded processor, and the processor (a file type configuration). Adding offers the
 	/// structures not yet used; editing keeps the rule's structure. OK writes the choice into
-	/// EmbeddedProcessor; without both a structure and a processor the dialog stays open.
+	/// EmbeddedProcessor; without both a structure and a processor the dialog stays open and says
+	/// so beside the structure.
 	/// </summary>
 	public class AddEditJsonEmbeddedContentDataForm : Form
 	{
@@ -27,6 +28,7 @@ namespace Filters.UI.Json.EmbeddedContent
 		private EmbeddedProcessorIdComboBox _processorComboBox;
 		private Button _okButton;
 		private Button _cancelButton;
+		private ErrorProvider _errorProvider;
 
 		public AddEditJsonEmbeddedContentDataForm(JsonPathAttributeDialogMode mode)
 		{
@@ -70,9 +72,10 @@ namespace Filters.UI.Json.EmbeddedContent
 		{
 			var structure = _structureComboBox.SelectedItem as ComboboxItem<string>;
 			var processorId = _processorComboBox.SelectedFileTypeId;
-			if (structure == null || string.IsNullOrEmpty(processorId))
+			var complete = structure != null && !string.IsNullOrEmpty(processorId);
+			_errorProvider.SetError(_structureComboBox, complete ? string.Empty : Resources.EmbeddedContentData_Incomplete);
+			if (!complete)
 			{
-				MessageBox.Show(this, Resources.EmbeddedContentData_Incomplete, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
 
@@ -84,6 +87,7 @@ namespace Filters.UI.Json.EmbeddedContent
 		private void InitializeComponent()
 		{
 			_tableLayoutPanel = new TableLayoutPanel();
+			_errorProvider = new ErrorProvider { ContainerControl = this };
 			_structureLabel = new Label();
 			_structureComboBox = new ComboBox();
 			_processorLabel = new Label();

@@ -10,7 +10,7 @@ namespace Filters.UI.Yaml.EmbeddedContent
 	/// <summary>
 	/// Adds or edits a YAML embedded content rule: a parser rule (path) not yet given a processor,
 	/// or the edited rule's own, and the embedded processor (a file type configuration) for its
-	/// values. Without both the dialog stays open.
+	/// values. Without both the dialog stays open and says so beside the path.
 	/// </summary>
 	public class AddEditEmbeddedProcessorRuleForm : Form
 	{
@@ -21,6 +21,7 @@ namespace Filters.UI.Yaml.EmbeddedContent
 		private EmbeddedProcessorIdComboBox _processorComboBox;
 		private Button _okButton;
 		private Button _cancelButton;
+		private ErrorProvider _errorProvider;
 
 		public AddEditEmbeddedProcessorRuleForm(EmbeddedProcessorRule rule, IList<string> embeddedProcessorIds, List<string> unusedParserRules)
 		{
@@ -40,17 +41,18 @@ namespace Filters.UI.Yaml.EmbeddedContent
 
 		private void _okButton_Click(object sender, EventArgs e)
 		{
-			if (_parserRuleComboBox.SelectedItem == null || string.IsNullOrEmpty(_processorComboBox.SelectedFileTypeId))
+			var complete = _parserRuleComboBox.SelectedItem != null && !string.IsNullOrEmpty(_processorComboBox.SelectedFileTypeId);
+			_errorProvider.SetError(_parserRuleComboBox, complete ? string.Empty : StringResources.EmtpyTextFieldsDialogTitle);
+			if (complete)
 			{
-				MessageBox.Show(this, StringResources.EmtpyTextFieldsDialogTitle, StringResources.CannotBeEmptyTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				return;
+				DialogResult = DialogResult.OK;
 			}
-			DialogResult = DialogResult.OK;
 		}
 
 		private void InitializeComponent()
 		{
 			_tableLayoutPanel = new TableLayoutPanel();
+			_errorProvider = new ErrorProvider { ContainerControl = this };
 			_parserRuleLabel = new Label { Anchor = AnchorStyles.Left, AutoSize = true, Name = "_parserRuleLabel", Text = "YAML path:" };
 			_parserRuleComboBox = new ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList, Name = "_parserRuleComboBox" };
 			_processorLabel = new Label { Anchor = AnchorStyles.Left, AutoSize = true, Name = "_processorLabel", Text = "Embedded content processor:" };

@@ -61,7 +61,8 @@ namespace Filters.UI.Yaml.EmbeddedContent
         {
             var control = new EmbeddedContentSettingsControl();
             control.InitializeData(SubContentFileTypeConfigurationIds, SettingsBundle, FileTypeConfigurationId);
-            control.UpdateControl();
+            // The control edits the page's settings (its setter loads them from the bundle), so the page saves its edits.
+            control.Settings = Settings;
             return control;
         }
 

@@ -9,8 +9,8 @@ namespace Filters.UI.Yaml.Parser
 {
 	/// <summary>
 	/// Adds or edits a YAML parser rule: the path, the context type of its text and the sibling
-	/// key that names the segment. OK keeps the dialog open on an empty path or on one that
-	/// another rule has (the caller's check).
+	/// key that names the segment. OK keeps the dialog open, the reason shown beside the path,
+	/// on an empty path or on one that another rule has (the caller's check).
 	/// </summary>
 	public class AddEditYamlPathForm : Form
 	{
@@ -24,6 +24,7 @@ namespace Filters.UI.Yaml.Parser
 		private TextBox _sidSiblingTextBox;
 		private Button _okButton;
 		private Button _cancelButton;
+		private ErrorProvider _errorProvider;
 
 		public AddEditYamlPathForm(ParserRule parserRule, Func<string, bool> pathExists)
 		{
@@ -54,22 +55,18 @@ namespace Filters.UI.Yaml.Parser
 		private void _okButton_Click(object sender, EventArgs e)
 		{
 			var path = _pathTextBox.Text.Trim();
-			if (path.Length == 0)
+			var error = path.Length == 0 ? StringResources.EmtpyTextFieldsDialogTitle : _pathExists(path) ? StringResources.DuplicateYamlPath : string.Empty;
+			_errorProvider.SetError(_pathTextBox, error);
+			if (error.Length == 0)
 			{
-				MessageBox.Show(this, StringResources.EmtpyTextFieldsDialogTitle, StringResources.CannotBeEmptyTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				return;
+				DialogResult = DialogResult.OK;
 			}
-			if (_pathExists(path))
-			{
-				MessageBox.Show(this, StringResources.DuplicateYamlPath, StringResources.CannotBeEmptyTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				return;
-			}
-			DialogResult = DialogResult.OK;
 		}
 
 		private void InitializeComponent()
 		{
 			_tableLayoutPanel = new TableLayoutPanel();
+			_errorProvider = new ErrorProvider { ContainerControl = this };
 			_pathLabel = new Label { Anchor = AnchorStyles.Left, AutoSize = true, Name = "_pathLabel", Text = "YAML path:" };
 			_pathTextBox = new TextBox { Dock = DockStyle.Fill, Name = "_pathTextBox" };
 			_contextLabel = new Label { Anchor = AnchorStyles.Left, AutoSize = true, Name = "_contextLabel", Text = "Context:" };
