@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml;
 using Filters.UI.Common.Shared;
 using Garletor.Core.Settings;
 using Garletor.Desktop.Platform.Settings;
@@ -23,15 +21,7 @@ namespace StudioHost
 
         internal static int Run(IContainer container, string creatorName, string fileTypeId, string bundleFile)
         {
-            var bundle = SettingsUtil.CreateSettingsBundle(null);
-            if (bundleFile != null && File.Exists(bundleFile))
-            {
-                using (var reader = XmlReader.Create(bundleFile))
-                {
-                    bundle = SettingsUtil.DeserializeSettingsBundle(reader, null);
-                }
-            }
-
+            var bundle = Program.ReadBundle(bundleFile);
             using (var wizard = CreateWizard(container, creatorName, fileTypeId ?? creatorName, bundle))
             {
                 if (wizard == null)
@@ -46,14 +36,7 @@ namespace StudioHost
                 }
             }
 
-            if (bundleFile != null)
-            {
-                using (var writer = XmlWriter.Create(bundleFile, new XmlWriterSettings { Indent = true }))
-                {
-                    SettingsUtil.SerializeSettingsBundle(writer, bundle);
-                }
-                Console.WriteLine("Saved in: " + bundleFile);
-            }
+            Program.WriteBundle(bundleFile, bundle);
             return 0;
         }
 
