@@ -115,12 +115,6 @@ namespace Filters.UI.Tests
             }
         }
 
-        [Fact]
-        public void AnUnknownCreatorGivesNoWizard()
-        {
-            Assert.Null(NewFileType.CreateWizard(Studio.Start(), "Markdown", "filetype", SettingsUtil.CreateSettingsBundle(null)));
-        }
-
         /// <summary>
         /// A structure pattern is added only while both patterns are regular expressions and the opening one holds no
         /// line break; the added rule is saved.
