@@ -831,5 +831,59 @@ namespace MideLix.ProjectManagement.UI {
                 return ResourceManager.GetString("WordCount_WordsCaption", resourceCulture);
             }
         }
+        
+        public static string TaskStatus_Assigned {
+            get {
+                return ResourceManager.GetString("TaskStatus_Assigned", resourceCulture);
+            }
+        }
+        
+        public static string TaskStatus_Started {
+            get {
+                return ResourceManager.GetString("TaskStatus_Started", resourceCulture);
+            }
+        }
+        
+        public static string TaskStatus_Completed {
+            get {
+                return ResourceManager.GetString("TaskStatus_Completed", resourceCulture);
+            }
+        }
+        
+        public static string TaskStatus_Failed {
+            get {
+                return ResourceManager.GetString("TaskStatus_Failed", resourceCulture);
+            }
+        }
+        
+        public static string TaskStatus_Cancelled {
+            get {
+                return ResourceManager.GetString("TaskStatus_Cancelled", resourceCulture);
+            }
+        }
+        
+        public static string TaskStatus_Skipped {
+            get {
+                return ResourceManager.GetString("TaskStatus_Skipped", resourceCulture);
+            }
+        }
+        
+        public static string OneStep_FileUsage_Translatable {
+            get {
+                return ResourceManager.GetString("OneStep_FileUsage_Translatable", resourceCulture);
+            }
+        }
+        
+        public static string OneStep_FileUsage_Reference {
+            get {
+                return ResourceManager.GetString("OneStep_FileUsage_Reference", resourceCulture);
+            }
+        }
+        
+        public static string ConfirmationStatistics_PartialStatistics {
+            get {
+                return ResourceManager.GetString("ConfirmationStatistics_PartialStatistics", resourceCulture);
+            }
+        }
     }
 }

@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Reactive.Subjects;
 using Microsoft.Extensions.Logging.Abstractions;
-using Garletor.Desktop.IntegrationApi;
 using Garletor.Desktop.IntegrationApi.Extensions;
 using Garletor.Desktop.Platform.CommandBars;
 using Garletor.Platform.Interfaces.DI;

@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.Extensions.Logging;
 using Garletor.Core.Settings;
-using Garletor.Desktop.IntegrationApi;
 using Garletor.Desktop.IntegrationApi.Extensions;
 using Garletor.Desktop.Platform;
 using Garletor.Desktop.Platform.Helpers;

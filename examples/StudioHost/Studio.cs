@@ -18,9 +18,15 @@ namespace StudioHost
             var modules = new List<IModule>
             {
                 new PlatformModule(),
+                new Garletor.TranslationStudio.Common.TranslationStudioCommonModule(),
+                new Garletor.TranslationStudio.UI.UIModule(),
+                new Garletor.TranslationStudio.Editor.EditorModule(),
+                new Garletor.TranslationStudio.ProjectManagement.ProjectManagementModule(),
+                new MideLix.ProjectManagement.UI.ProjectManagementUIModule(),
                 new MideLix.TellMe.Discovery.TellMeDiscoveryModule(),
                 new MideLix.TellMe.UI.TellMeUIModule(),
                 new MideLix.TellMeProvider.TellMeProviderModule(),
+                new Garletor.BestMatchServiceStudioIntegration.Common.BestMatchServiceStudioIntegrationCommonModule(),
             };
 
             foreach (var module in modules)
@@ -31,6 +37,7 @@ namespace StudioHost
             GlobalServices.Context.RegisterService(container.GetInstance<IMessageService>());
             GlobalServices.Context.RegisterService(container.GetInstance<IHelpService>());
             GlobalServices.Context.RegisterService(container.GetInstance<IEventAggregator>());
+            GlobalServices.Context.RegisterService(container.GetInstance<IUserSettingsService>());
 
             foreach (var module in modules)
             {

@@ -7,7 +7,6 @@ using Garletor.TranslationStudio.Common;
 using Garletor.TranslationStudio.Common.AddFilesControl.Interfaces;
 using Garletor.TranslationStudio.Common.Licensing;
 using MideLix.ProjectManagement.UI.Interfaces.Helpers.AddFilesCommand;
-using MideLix.ProjectManagement.UI.Resources.Strings;
 using Garletor.Desktop.Platform.Controls.Controls;
 
 namespace MideLix.ProjectManagement.UI.Commands

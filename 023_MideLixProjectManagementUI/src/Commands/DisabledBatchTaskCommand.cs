@@ -1,7 +1,5 @@
-using System.Collections.Immutable;
 using Garletor.Desktop.Platform.Controls.Controls;
 using Garletor.TranslationStudio.Api.Common;
-using MideLix.ProjectManagement.UI.Resources.Strings;
 
 namespace MideLix.ProjectManagement.UI.Commands
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Garletor.ProjectApi;
 using Garletor.TranslationStudio.Common.Interfaces;
-using Garletor.TranslationStudio.Common.Interfaces.Managed;
 using MideLix.ProjectManagement.UI.Interfaces.Helpers;
 
 namespace MideLix.ProjectManagement.UI.Helpers;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Garletor.ProjectApi;
 using Garletor.TranslationStudio.Common.AddFilesControl;
 using Garletor.TranslationStudio.Common.Files;
 using MideLix.ProjectManagement.UI.Interfaces;

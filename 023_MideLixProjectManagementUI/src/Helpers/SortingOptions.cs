@@ -9,6 +9,12 @@ namespace MideLix.ProjectManagement.UI.Helpers
         Alphabetically,
         DueDate,
         CreationDate,
-        WordCount
+        WordCount,
+        // Set after a descending sort, so that choosing the same option again sorts ascending.
+        None,
+        // Set after an ascending sort: the same values as the options, so that choosing one again sorts descending.
+        CreationDateAscending = CreationDate,
+        DuesDateAscending = DueDate,
+        WordCountAscending = WordCount
     }
 }

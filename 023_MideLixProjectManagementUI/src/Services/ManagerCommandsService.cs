@@ -10,7 +10,6 @@ using Garletor.TranslationStudio.Api.ProjectManagement;
 using Garletor.TranslationStudio.ProjectManagement;
 using System;
 using System.Linq;
-using Garletor.TranslationStudio.ProjectManagement.SearchModules;
 using MideLix.ProjectManagement.UI.Events;
 using MideLix.ProjectManagement.UI.Helpers;
 using MideLix.ProjectManagement.UI.Interfaces;

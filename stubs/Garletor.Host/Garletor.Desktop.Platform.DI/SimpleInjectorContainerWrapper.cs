@@ -29,10 +29,21 @@ namespace Garletor.Desktop.Platform.DI
         public void Register<TService>() where TService : class => _container.Register<TService>();
 
         public void Register<TService, TImplementation>() where TService : class where TImplementation : class, TService =>
-            _container.Register<TService, TImplementation>();
+            Register<TService, TImplementation>(Garletor.Platform.Interfaces.DI.Lifestyle.Transient);
 
-        public void Register<TService, TImplementation>(Garletor.Platform.Interfaces.DI.Lifestyle lifestyle) where TService : class where TImplementation : class, TService =>
-            _container.Register<TService, TImplementation>(Map(lifestyle));
+        public void Register<TService, TImplementation>(Garletor.Platform.Interfaces.DI.Lifestyle lifestyle) where TService : class where TImplementation : class, TService
+        {
+            try
+            {
+                _container.Register<TService, TImplementation>(Map(lifestyle));
+            }
+            catch (TypeLoadException e)
+            {
+                // Under Mono a class that names a WPF type in a field or an interface cannot be loaded; the service
+                // fails when it is asked for, not when the module registers it.
+                _container.Register<TService>(() => throw new TypeLoadException(typeof(TImplementation).FullName + " cannot be loaded here: " + e.Message));
+            }
+        }
 
         public void Register<TService>(Func<TService> instanceCreator) where TService : class => _container.Register(instanceCreator);
 

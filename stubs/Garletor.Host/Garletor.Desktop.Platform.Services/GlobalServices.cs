@@ -7,6 +7,8 @@ namespace Garletor.Desktop.Platform.Services
     public static class GlobalServices
     {
         public static ServiceContext Context { get; } = new ServiceContext();
+
+        public static IUserSettingsService UserSettingsService => Context.TryGetService<IUserSettingsService>(out var service) ? service : null;
     }
 
     public class ServiceContext

@@ -2,11 +2,17 @@
 using Garletor.Core.PluginFramework;
 using Garletor.Desktop.Platform.CommandBars;
 using Garletor.Desktop.Platform.DI;
+using Garletor.Desktop.Platform.DispatcherWrapper;
+using Garletor.Desktop.Platform.Implementation.Notifications;
+using Garletor.Desktop.Platform.Implementation.Notifications.Interfaces;
+using Garletor.Desktop.Platform.Implementation.SystemIO;
 using Garletor.Desktop.Platform.PluginManagement;
 using Garletor.Desktop.Platform.Services;
 using Garletor.Desktop.Platform.Settings;
 using Garletor.Platform.Interfaces.CommandBars;
 using Garletor.Platform.Interfaces.DI;
+using Garletor.Platform.Interfaces.SystemIO;
+using Garletor.Platform.Interfaces.Telemetry;
 using Microsoft.Extensions.Logging;
 
 namespace Garletor.Desktop.Platform
@@ -27,6 +33,18 @@ namespace Garletor.Desktop.Platform
             container.Register<IStudioWindow, StudioWindow>(Lifestyle.Singleton);
             container.Register<ISettingsDialogService, SettingsDialogService>(Lifestyle.Singleton);
             container.Register<IPluginRegistry>(() => StudioPluginManager.PluginRegistry);
+            container.Register<IUserSettingsService, UserSettingsService>(Lifestyle.Singleton);
+            container.Register<IExceptionHandlingService, ExceptionHandlingService>(Lifestyle.Singleton);
+            container.Register<IProcessStarter, ProcessStarter>(Lifestyle.Singleton);
+            container.Register<IApplicationDispatcher, ApplicationDispatcher>(Lifestyle.Singleton);
+            container.Register<IDispatcherService, DispatcherService>(Lifestyle.Singleton);
+            container.Register<INotificationsService, NotificationsService>(Lifestyle.Singleton);
+            container.Register<ITelemetrySettings, TelemetrySettings>(Lifestyle.Singleton);
+            container.Register<IFile, FileWrapper>(Lifestyle.Singleton);
+            container.Register<IDirectory, DirectoryWrapper>(Lifestyle.Singleton);
+            container.Register<IStudio, Studio>(Lifestyle.Singleton);
+            container.Register<IStudioTelemetryRegistrationService, StudioTelemetryRegistrationService>(Lifestyle.Singleton);
+            container.Register<IJobService, JobService>(Lifestyle.Singleton);
         }
 
         public void MinimumAPIFunctionality(IContainer container)

@@ -4,7 +4,6 @@ using Garletor.Desktop.Platform;
 using Garletor.Desktop.Platform.Services;
 using Garletor.Platform.Interfaces.SystemIO;
 using Garletor.TranslationStudio.Api.Common;
-using Garletor.TranslationStudio.Api.Common.Enumerations;
 using Garletor.TranslationStudio.Api.ProjectManagement;
 using Garletor.TranslationStudio.Common.AddFilesControl;
 using Garletor.TranslationStudio.Common.AddFilesControl.Interfaces;

@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using Garletor.Desktop.Platform.Controls.Helpers;
 using Garletor.Desktop.Platform.Services;
-using Garletor.Platform.UI.Helpers;
 using Garletor.TranslationStudio.Common.AddFilesControl.Interfaces;
 using Garletor.TranslationStudio.Common.Files.ChangeFileType;
 using MideLix.ProjectManagement.UI.Interfaces.Helpers.AddFilesCommand;

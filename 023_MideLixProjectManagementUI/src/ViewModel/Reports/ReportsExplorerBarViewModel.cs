@@ -12,8 +12,6 @@ using Garletor.Platform.UI.Command;
 using Garletor.Platform.UI.FlagsControls;
 using Garletor.Platform.UI.FlagsControls.SelectAware;
 using Garletor.ProjectApi;
-using Garletor.TranslationStudio.Api.Documents;
-using Garletor.TranslationStudio.Api.Documents.EventArguments;
 using Garletor.TranslationStudio.Common.ProjectLanguagesControl;
 using Garletor.TranslationStudio.Common.ProjectLanguagesControl.CustomControl.Model;
 using MideLix.ProjectManagement.UI.Interfaces.Reports;

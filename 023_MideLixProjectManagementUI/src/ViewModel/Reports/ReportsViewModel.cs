@@ -5,7 +5,6 @@ using Garletor.Desktop.Platform.Services;
 using Garletor.Platform.Interfaces.UI;
 using Garletor.ProjectApi;
 using MideLix.ProjectManagement.UI.Interfaces.Reports;
-using MideLix.ProjectManagement.UI.Resources;
 
 namespace MideLix.ProjectManagement.UI.ViewModel.Reports
 {

@@ -1,0 +1,7 @@
+// Stand-in for the cloud integration's service.
+namespace Garletor.BestMatchServiceStudioIntegration.Common
+{
+    public interface ILanguageCloudService
+    {
+    }
+}
