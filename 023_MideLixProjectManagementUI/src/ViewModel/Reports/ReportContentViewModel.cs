@@ -135,7 +135,7 @@ namespace MideLix.ProjectManagement.UI.ViewModel.Reports
 			}
 			catch
 			{
-				WriteCancelledPage();
+				ReportHtmlUri = WriteCancelledPage();
 			}
 		}
 
