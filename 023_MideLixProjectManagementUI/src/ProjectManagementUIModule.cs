@@ -77,7 +77,8 @@ namespace MideLix.ProjectManagement.UI
             container.Register<ICustomAttributesViewModel, CustomAttributesViewModel>();
             container.Register<IProjectAttributesViewModel, ProjectAttributesViewModel>();
             container.Register<IFileAttributesViewModel, FileAttributesViewModel>();
-            container.Register<IProjectsManagerViewViewModel, ProjectsManagerViewViewModel>();
+            // One list for the docking view, which refreshes it on activation, and the view part, which shows it.
+            container.Register<IProjectsManagerViewViewModel, ProjectsManagerViewViewModel>(Lifestyle.Singleton);
             container.Register<IReportsViewModelBuilder, ReportsViewModelBuilder>();
             // The view and its metadata are appended to the platform collections, not registered
             // on their own, so the host finds them next to the views from other modules.

@@ -15,7 +15,7 @@ namespace MideLix.ProjectManagement.UI.Commands
     /// Enables adding files only when exactly one project is selected, that project allows the
     /// add-files operation, it is not in place, and the license allows project creation.
     /// </summary>
-    public class AddFilesCommand : AbstractManagerCommand
+    public class AddFilesCommand : AbstractManagerCommand, IManagerCommand
     {
         private readonly IAddFilesWindowBuilder _addFilesWindowBuilder;
         private readonly IAddFilesCommandService _addFilesCommandService;

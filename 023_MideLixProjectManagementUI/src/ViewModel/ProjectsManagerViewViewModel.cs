@@ -185,7 +185,11 @@ namespace MideLix.ProjectManagement.UI.ViewModel
                 RaisePropertyChanged(nameof(SelectedProjects));
                 RaisePropertyChanged(nameof(SelectedProjectDetail));
                 UpdateProjectsCount();
-                _eventAggregator.Publish(new SelectedProjectChangedEvent(_selectedProjects.Select(p => p.Project).ToList()));
+                // The expanders and task histories read the first selected project, so an empty selection is not announced.
+                if (_selectedProjects.Count > 0)
+                {
+                    _eventAggregator.Publish(new SelectedProjectChangedEvent(_selectedProjects.Select(p => p.Project).ToList()));
+                }
                 if (_selectedProjects.Count == 1)
                 {
                     _dispatcher.BeginInvoke(() => _selectedProjects.FirstOrDefault()?.ProjectDetailViewModel.Load());
