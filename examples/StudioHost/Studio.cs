@@ -1,7 +1,13 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+using Filters.UI.Common.Shared;
+using System.Reflection;
 using Garletor.Desktop.Platform;
 using Garletor.Desktop.Platform.DI;
 using Garletor.Desktop.Platform.Services;
+using Garletor.Platform.Interfaces.API;
 using Garletor.Platform.Interfaces.DI;
 
 namespace StudioHost
@@ -12,21 +18,33 @@ namespace StudioHost
     /// </summary>
     public static class Studio
     {
+        /// <summary>The plug-ins the studio loads (their assemblies beside the host); the plug-in registry finds their extensions.</summary>
+        private static readonly string[] Plugins = { "DorneRix.Provider" };
+
         public static IContainer Start()
         {
+            foreach (var plugin in Plugins)
+            {
+                Assembly.Load(plugin);
+            }
+
             var container = new SimpleInjectorContainerWrapper();
+            LoadFiltersUI(container);
             var modules = new List<IModule>
             {
                 new PlatformModule(),
                 new Garletor.TranslationStudio.Common.TranslationStudioCommonModule(),
                 new Garletor.TranslationStudio.UI.UIModule(),
                 new Garletor.TranslationStudio.Editor.EditorModule(),
+                new Garletor.TranslationStudio.Preview.UI.PreviewModule(),
                 new Garletor.TranslationStudio.ProjectManagement.ProjectManagementModule(),
                 new MideLix.ProjectManagement.UI.ProjectManagementUIModule(),
+                new Garletor.TranslationStudio.Terminology.TranslationStudioTerminologyModule(),
                 new MideLix.TellMe.Discovery.TellMeDiscoveryModule(),
                 new MideLix.TellMe.UI.TellMeUIModule(),
                 new MideLix.TellMeProvider.TellMeProviderModule(),
                 new Garletor.BestMatchServiceStudioIntegration.Common.BestMatchServiceStudioIntegrationCommonModule(),
+                new Garletor.TranslationStudio.TermbaseManager.TermbaseManagerModule(),
             };
 
             foreach (var module in modules)
@@ -37,7 +55,14 @@ namespace StudioHost
             GlobalServices.Context.RegisterService(container.GetInstance<IMessageService>());
             GlobalServices.Context.RegisterService(container.GetInstance<IHelpService>());
             GlobalServices.Context.RegisterService(container.GetInstance<IEventAggregator>());
+            GlobalServices.Context.RegisterService(container.GetInstance<IExceptionHandlingService>());
+            GlobalServices.Context.RegisterService(container.GetInstance<IJobService>());
             GlobalServices.Context.RegisterService(container.GetInstance<IUserSettingsService>());
+
+            foreach (var module in modules.OfType<IPublicExporterModule>())
+            {
+                module.RegisterPublicTypes(container, container.GetInstance<IPluginContainer>());
+            }
 
             foreach (var module in modules)
             {
@@ -45,6 +70,28 @@ namespace StudioHost
             }
 
             return container;
+        }
+
+        /// <summary>
+        /// What 016's ApplicationModule (first in the bootstrapper's list) does in its Initialize with the file type
+        /// settings pages: registers them from the *Filters.UI*.dll files beside the executable. The host does it
+        /// until 016 is in the build.
+        /// </summary>
+        private static void LoadFiltersUI(IContainer container)
+        {
+            foreach (var dll in Directory.GetFiles(AppContext.BaseDirectory, "*Filters.UI*.dll"))
+            {
+                System.Reflection.Assembly assembly;
+                try
+                {
+                    assembly = System.Reflection.Assembly.LoadFrom(dll);
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
+                container.RegisterAllDisposable<IFilterSettingsPage>(assembly, Lifestyle.Transient);
+            }
         }
     }
 }

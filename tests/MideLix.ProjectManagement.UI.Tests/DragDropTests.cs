@@ -99,7 +99,7 @@ namespace MideLix.ProjectManagement.UI.Tests
             public Rectangle Bounds => Rectangle.Empty;
             public IWin32Window NativeWindow => null;
             public IWin32Window DefaultOwnerWindow => null;
-            public IDictionary<string, IView> Views { get; } = new Dictionary<string, IView>();
+            public IReadOnlyDictionary<string, IView> Views { get; } = new Dictionary<string, IView>();
             public IView ActiveView { get; set; }
         }
     }

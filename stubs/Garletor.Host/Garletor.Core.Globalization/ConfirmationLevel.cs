@@ -1,4 +1,4 @@
-// Stand-in for the studio platform's confirmation levels of a segment.
+// Stand-in for the studio platform's confirmation level of a translated segment.
 namespace Garletor.Core.Globalization
 {
     public enum ConfirmationLevel

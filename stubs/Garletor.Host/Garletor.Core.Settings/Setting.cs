@@ -18,8 +18,8 @@ namespace Garletor.Core.Settings
 
         public T Value
         {
-            get => _group.TryGetValue(_id, out var value) ? (T)value : _defaultValue;
-            set => _group.SetValue(_id, value);
+            get => _group.GetValue(_id, _defaultValue);
+            set => _group.Store(_id, value);
         }
 
         public static implicit operator T(Setting<T> setting) => setting == null ? default : setting.Value;

@@ -1,18 +1,31 @@
-// Stand-in for the studio platform's settings bundle: groups kept by id in memory.
+// Stand-in for the studio platform's settings bundle implementation (see ISettingsBundle): groups kept by id in
+// memory.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Garletor.Core.Settings
 {
     public class SettingsBundle : ISettingsBundle
     {
         private readonly Dictionary<string, ISettingsGroup> _groups = new Dictionary<string, ISettingsGroup>();
+        private readonly ISettingsBundle _parent;
 
-        public ISettingsGroup GetSettingsGroup(string groupId)
+        public SettingsBundle()
         {
-            if (!_groups.TryGetValue(groupId, out var group))
+        }
+
+        public SettingsBundle(ISettingsBundle parent)
+        {
+            _parent = parent;
+        }
+
+        public ISettingsGroup GetSettingsGroup(string settingsGroupId)
+        {
+            var id = settingsGroupId ?? string.Empty;
+            if (!_groups.TryGetValue(id, out var group))
             {
-                group = new SettingsGroup(groupId);
-                _groups[groupId] = group;
+                group = new SettingsGroup(id, _parent?.GetSettingsGroup(id));
+                _groups.Add(id, group);
             }
             return group;
         }
@@ -28,5 +41,7 @@ namespace Garletor.Core.Settings
         }
 
         public void AddSettingsGroup(ISettingsGroup group) => _groups[group.Id] = group;
+
+        public IEnumerable<string> SettingsGroupIds => _groups.Where(g => g.Value.SettingIds.Any()).Select(g => g.Key).ToList();
     }
 }

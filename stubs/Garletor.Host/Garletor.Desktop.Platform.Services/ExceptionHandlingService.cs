@@ -1,13 +1,20 @@
-// Stand-in for the studio platform's exception handling service: with no error dialog here, it writes the error to the console.
+// Stand-in for the studio platform's handler of unexpected exceptions: it shows them as errors.
 using System;
 
 namespace Garletor.Desktop.Platform.Services
 {
     public class ExceptionHandlingService : IExceptionHandlingService
     {
-        public void HandleException(Exception exception) => HandleException(exception, null);
+        private readonly IMessageService _messageService;
+
+        public ExceptionHandlingService(IMessageService messageService)
+        {
+            _messageService = messageService;
+        }
+
+        public void HandleException(Exception exception) => _messageService.ShowError(exception.ToString(), exception.GetType().Name);
 
         public void HandleException(Exception exception, string message) =>
-            Console.Error.WriteLine((message == null ? "" : message + ": ") + exception);
+            _messageService.ShowError(message + Environment.NewLine + exception, exception.GetType().Name);
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the studio platform's exception handling service.
+// Stand-in for the studio platform's handler of unexpected exceptions.
 using System;
 
 namespace Garletor.Desktop.Platform.Services

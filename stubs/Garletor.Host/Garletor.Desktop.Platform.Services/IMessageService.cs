@@ -7,6 +7,16 @@ namespace Garletor.Desktop.Platform.Services
     {
         void ShowInformation(string message);
 
+        void ShowWarning(string message);
+
+        void ShowError(string message);
+
+        void ShowError(string message, string title);
+
+        Buttons AskQuestion(string message, string title, Buttons buttons);
+
+        Buttons ShowYesNoWarning(string message);
+
         Buttons AskYesNoQuestion(string question);
 
         Buttons AskYesNoQuestion(string question, string caption);

@@ -1,12 +1,15 @@
-// Stand-in for the studio platform's wizard.
+// Stand-in for the studio platform's wizards: a built wizard over its shared data.
 using System;
 
 namespace Garletor.Desktop.Platform.Wizard.Framework
 {
-    public interface IWizard<T>
+    public interface IWizard<TData> where TData : ISharedWizardData
     {
-        event EventHandler<WizardClosedEventArgs<T>> Closed;
+        TData Data { get; }
 
-        void ShowDialog();
+        event EventHandler<WizardClosedEventArgs<TData>> Closed;
+
+        /// <summary>True when the wizard was finished, false when cancelled.</summary>
+        bool? ShowDialog();
     }
 }

@@ -1,8 +1,11 @@
-// Stand-in for the studio platform's base of docking views: the view's description, its explorer bar and its activation hooks.
+// Stand-in for the studio platform's base of a view docked in the studio window: the view's description, its
+// explorer bar and content, its own command bars (context menus, ribbon groups), initialised once, with its
+// activation hooks.
 using System.Drawing;
-using Microsoft.Extensions.Logging;
 using Garletor.Core.Settings;
+using Garletor.Desktop.Platform.CommandBars;
 using Garletor.Desktop.Platform.Services;
+using Microsoft.Extensions.Logging;
 
 namespace Garletor.Desktop.Platform
 {
@@ -13,6 +16,7 @@ namespace Garletor.Desktop.Platform
             LoggerFactory = loggerFactory;
             StudioWindow = studioWindow;
             EventAggregator = eventAggregator;
+            CommandBars = new Garletor.Desktop.Platform.CommandBars.CommandBars();
         }
 
         protected ILoggerFactory LoggerFactory { get; }
@@ -21,7 +25,11 @@ namespace Garletor.Desktop.Platform
 
         protected IEventAggregator EventAggregator { get; }
 
+        public ICommandBars CommandBars { get; }
+
         public DockingViewCenterMode CenterMode { get; set; }
+
+        public bool IsInitialized { get; private set; }
 
         public bool IsActive { get; private set; }
 
@@ -41,7 +49,27 @@ namespace Garletor.Desktop.Platform
 
         public virtual bool Enabled => true;
 
+        public void Init(ISettingsGroup settings)
+        {
+            if (!IsInitialized)
+            {
+                IsInitialized = true;
+                OnInit(settings);
+            }
+        }
+
+        protected virtual void OnInit(ISettingsGroup settings)
+        {
+        }
+
+        public virtual void Refresh()
+        {
+        }
+
         public virtual IInternalUIControl GetExplorerBarControl() => null;
+
+        /// <summary>The view's content; null where the view shows only view parts.</summary>
+        public virtual IInternalUIControl GetContentControl() => null;
 
         public virtual void SaveState(ISettingsGroup settings)
         {

@@ -14,9 +14,10 @@ namespace Garletor.Desktop.Platform
         /// <summary>The owner of the studio's dialogs.</summary>
         IWin32Window DefaultOwnerWindow { get; }
 
-        /// <summary>The studio's views by id.</summary>
-        IDictionary<string, IView> Views { get; }
+        /// <summary>The registered views, by id.</summary>
+        IReadOnlyDictionary<string, IView> Views { get; }
 
+        /// <summary>Setting it shows that view (initialised the first time) in the window.</summary>
         IView ActiveView { get; set; }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the studio platform's file system wrapper (folders).
+// Stand-in for the studio platform's file system access: folders.
 namespace Garletor.Platform.Interfaces.SystemIO
 {
     public interface IDirectory

@@ -1,4 +1,4 @@
-// Stand-in for the studio platform's file system wrapper (files).
+// Stand-in for the studio platform's file system access: files.
 namespace Garletor.Platform.Interfaces.SystemIO
 {
     public interface IFile
@@ -10,5 +10,13 @@ namespace Garletor.Platform.Interfaces.SystemIO
         void Copy(string sourcePath, string targetPath);
 
         void WriteAllBytes(string path, byte[] bytes);
+
+        void Move(string sourceFileName, string destFileName);
+
+        string ReadAllText(string path);
+
+        IFileInfo FileInfo(string path);
+
+        string GetOwner(string path);
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the studio platform's relay command over delegates.
+// Stand-in for the studio platform's command: runs an action when it may.
 using System;
 using System.Windows.Input;
 

@@ -1,9 +1,10 @@
 // Stand-in for the studio platform's data of the batch processing wizard.
+using Garletor.Desktop.Platform.Wizard.Framework;
 using Garletor.ProjectApi;
 
 namespace Garletor.TranslationStudio.Api.ProjectManagement
 {
-    public interface IBatchProcessingSharedData
+    public interface IBatchProcessingSharedData : ISharedWizardData
     {
         IProject Project { get; }
 

@@ -24,12 +24,15 @@ namespace Garletor.TranslationStudio.Common.BatchProcessing
                 _data = data;
             }
 
+            public IBatchProcessingSharedData Data => _data;
+
             public event EventHandler<WizardClosedEventArgs<IBatchProcessingSharedData>> Closed;
 
-            public void ShowDialog()
+            public bool? ShowDialog()
             {
                 Console.WriteLine("Batch task " + (_data.TaskTemplate?.Name ?? "(custom)") + " on " + _data.Files.Length + " file(s) of " + _data.Project.Name);
                 Closed?.Invoke(this, new WizardClosedEventArgs<IBatchProcessingSharedData>(true, _data));
+                return true;
             }
         }
     }
