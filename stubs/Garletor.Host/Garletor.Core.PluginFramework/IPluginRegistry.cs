@@ -7,6 +7,8 @@ namespace Garletor.Core.PluginFramework
     public interface IPluginRegistry
     {
         IExtensionPoint GetExtensionPoint<TExtensionAttribute>() where TExtensionAttribute : ExtensionAttribute;
+
+        IList<IPlugin> Plugins { get; }
     }
 
     public interface IExtensionPoint

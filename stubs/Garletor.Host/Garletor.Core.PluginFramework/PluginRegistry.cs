@@ -1,4 +1,5 @@
-// Stand-in for the studio platform's plug-in registry: finds the extensions by scanning the loaded assemblies for the extension attribute.
+// Stand-in for the studio platform's plug-in registry: finds the extensions by scanning the loaded assemblies for the extension attribute;
+// each loaded assembly that declares extensions is a plug-in.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,6 +25,11 @@ namespace Garletor.Core.PluginFramework
             }
             return new ExtensionPoint(extensions);
         }
+
+        public IList<IPlugin> Plugins => AppDomain.CurrentDomain.GetAssemblies()
+            .Where(a => !a.IsDynamic && LoadableTypes(a).Any(t => t.IsClass && t.IsDefined(typeof(ExtensionAttribute), false)))
+            .Select(a => (IPlugin)new Plugin(new PluginId(a.GetName().Name)))
+            .ToList();
 
         /// <summary>The types of the assembly that load here (under Mono, those that name no WPF type).</summary>
         internal static IEnumerable<Type> LoadableTypes(Assembly assembly)

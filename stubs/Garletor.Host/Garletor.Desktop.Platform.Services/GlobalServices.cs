@@ -9,7 +9,7 @@ namespace Garletor.Desktop.Platform.Services
         public static ServiceContext Context { get; } = new ServiceContext();
     }
 
-    public class ServiceContext
+    public class ServiceContext : IServiceContext
     {
         private readonly ConcurrentDictionary<Type, object> _services = new ConcurrentDictionary<Type, object>();
 
