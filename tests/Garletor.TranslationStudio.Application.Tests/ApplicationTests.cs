@@ -1,0 +1,54 @@
+using Garletor.Core.PluginFramework;
+using Garletor.Desktop.Platform.Licensing;
+using Garletor.Desktop.Platform.PluginManagement;
+using Garletor.Platform.Interfaces.API;
+using Garletor.Platform.Interfaces.Licensing;
+using Garletor.TranslationStudio.Application.DI;
+using Xunit;
+
+namespace Garletor.TranslationStudio.Application.Tests
+{
+    public class ApplicationTests
+    {
+        [Fact]
+        public void ApiStartRegistersTheMinimumTypesAndReleaseHandsTheLicenceBack()
+        {
+            var bootstrapper = new ApiBootstrapper();
+            var pluginContainer = bootstrapper.RegisterMinimumApiFunctionalityTypes();
+
+            var container = StudioPluginManager.Container;
+            var license = (StudioLicense)container.GetInstance<IStudioLicense>();
+            Assert.Same(container.GetInstance<IPluginContainer>(), pluginContainer);
+            Assert.Same(container.GetInstance<IPluginRegistry>(), StudioPluginManager.PluginRegistry);
+            Assert.True(license.Initialized);
+
+            bootstrapper.ReleaseResources();
+            Assert.False(license.Initialized);
+        }
+
+        [Fact]
+        public void RequiredPlugInsCannotBeTurnedOffAndOnlyPlugInsOfTheRegistryCanBeTurnedOn()
+        {
+            var handler = new TranslationStudioProductPluginStateHandler(new TranslationStudioProduct());
+            var required = new Plugin(new PluginId("Garletor.TranslationStudio.Editor"));
+            var optional = new Plugin(new PluginId("Garletor.TranslationStudio.Plugins.CommunityInside"));
+            // This assembly declares an extension, so the registry holds it as a (third-party) plug-in.
+            var thirdParty = Assert.Single(StudioPluginManager.PluginRegistry.Plugins, p => p.Id.Id == typeof(ApplicationTests).Assembly.GetName().Name);
+
+            Assert.False(handler.CanDisable(required));
+            Assert.True(handler.CanDisable(optional));
+            Assert.True(handler.CanDisable(thirdParty));
+            Assert.True(handler.CanEnable(thirdParty));
+            Assert.False(handler.CanEnable(optional));
+        }
+    }
+
+    public class SampleExtensionAttribute : ExtensionAttribute
+    {
+    }
+
+    [SampleExtension]
+    public class SampleExtension
+    {
+    }
+}
