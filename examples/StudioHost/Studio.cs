@@ -67,7 +67,7 @@ namespace StudioHost
                 new Garletor.Terminology.TerminologyProvider.Core.TerminologyProviderCoreModule(),
                 new Garletor.LanguagePlatform.TranslationMemoryApi.TranslationMemoryApiModule(),
                 new Garletor.Verification.QAChecker.QACheckerModule(),
-                // 015: new Garletor.TranslationStudio.TermbaseManager.TermbaseManagerModule(),
+                new Garletor.TranslationStudio.TermbaseManager.TermbaseManagerModule(),
             };
 
             foreach (var module in modules)

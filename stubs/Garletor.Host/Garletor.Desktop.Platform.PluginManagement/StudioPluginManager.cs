@@ -1,5 +1,6 @@
-// Stand-in for the studio platform's plug-in manager: holds the plug-in registry of the running studio; at the API's
-// start it takes the API's container and, once the exported types are in, the registry that container holds.
+// Stand-in for the studio platform's plug-in manager: holds the plug-in registry and the container of the running
+// studio (the platform module hands it the container; at the API's start the API's container and, once the exported
+// types are in, the registry that container holds).
 using Garletor.Core.PluginFramework;
 using Garletor.Platform.Interfaces.DI;
 
@@ -14,5 +15,7 @@ namespace Garletor.Desktop.Platform.PluginManagement
         public static void SetContainerAtAPIStart(IContainer container) => Container = container;
 
         public static void SetPluginRegistryAtAPI(IContainer container) => PluginRegistry = container.GetInstance<IPluginRegistry>();
+
+        public static T Resolve<T>() where T : class => Container.GetInstance<T>();
     }
 }

@@ -7,11 +7,15 @@ using Garletor.Desktop.Platform.Licensing;
 using Garletor.Desktop.Platform.PluginManagement;
 using Garletor.Desktop.Platform.Services;
 using Garletor.Desktop.Platform.Settings;
+using Garletor.Desktop.Platform.SystemIO;
 using Garletor.Platform.Interfaces.API;
 using Garletor.Platform.Interfaces.CommandBars;
 using Garletor.Platform.Interfaces.DI;
 using Garletor.Platform.Interfaces.Licensing;
 using Garletor.Platform.Interfaces.Services;
+using Garletor.Platform.Interfaces.Settings;
+using Garletor.Platform.Interfaces.SystemIO;
+using Garletor.Platform.UI.Wizard.Framework;
 using Microsoft.Extensions.Logging;
 
 namespace Garletor.Desktop.Platform
@@ -32,17 +36,29 @@ namespace Garletor.Desktop.Platform
             container.Register<IStudioWindow, StudioWindow>(Lifestyle.Singleton);
             container.Register<ISettingsDialogService, SettingsDialogService>(Lifestyle.Singleton);
             container.Register<IPluginRegistry>(() => StudioPluginManager.PluginRegistry);
+            StudioPluginManager.Container = container;
+            container.InitCollectionRegistration<IView>();
+            container.InitCollectionRegistration<ISettingsPageCategory>();
+            container.InitCollectionRegistration<ISettingsPageCategoryMetadata>();
             container.Register<IPluginContainer, PluginContainer>(Lifestyle.Singleton);
-            container.Register<IExceptionHandlingService, ExceptionHandlingService>(Lifestyle.Singleton);
+            container.Register<IFile, SystemFile>(Lifestyle.Singleton);
+            container.Register<IDirectory, SystemDirectory>(Lifestyle.Singleton);
+            container.Register<IPath, SystemPath>(Lifestyle.Singleton);
             container.Register<IJobService, JobService>(Lifestyle.Singleton);
+            container.Register<IExceptionHandlingService, ExceptionHandlingService>(Lifestyle.Singleton);
+            container.Register<IFeatureToggleService, FeatureToggleService>(Lifestyle.Singleton);
+            container.Register<IDisplayService, DisplayService>(Lifestyle.Singleton);
+            container.Register<IWizardBuilder, WizardBuilder>(Lifestyle.Transient);
+            container.Register<IInternalUIFactory, InternalUIFactory>(Lifestyle.Singleton);
+            container.Register<ISettingsDialogFactory, SettingsDialogFactory>(Lifestyle.Singleton);
+            container.Register<ISettingsPageCategoryRegistry, SettingsPageCategoryRegistry>(Lifestyle.Singleton);
             container.Register<IUserSettingsService, UserSettingsService>(Lifestyle.Singleton);
             container.Register<ILicensingService, LicensingService>(Lifestyle.Singleton);
-            container.Register<IStudio, Studio>(Lifestyle.Singleton);
+            container.Register<IStudio, StudioApplication>(Lifestyle.Singleton);
             container.Register<IConnectivityWatcher, ConnectivityWatcher>(Lifestyle.Singleton);
             container.Register<IPluginLoaderService, PluginLoaderService>(Lifestyle.Singleton);
             container.Register<ICommandLineParsingService, CommandLineParsingService>(Lifestyle.Singleton);
             container.InitCollectionRegistration<IStudioStartupAction>();
-            container.Register<IInternalUIFactory, InternalUIFactory>(Lifestyle.Singleton);
             container.Register<IUpdateService, UpdateService>(Lifestyle.Singleton);
         }
 

@@ -8,11 +8,11 @@ using Garletor.Desktop.Platform.Services;
 
 namespace Garletor.Desktop.Platform
 {
-    public class Studio : ApplicationContext, IStudio
+    public class StudioApplication : ApplicationContext, IStudio
     {
         private readonly IStudioWindowForm _windowForm;
 
-        public Studio(IStudioWindowForm windowForm)
+        public StudioApplication(IStudioWindowForm windowForm)
         {
             _windowForm = windowForm;
         }
