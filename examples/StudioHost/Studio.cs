@@ -24,9 +24,7 @@ namespace StudioHost
             // 016's Bootstrapper._modules, in its order.
             var modules = new List<IModule>
             {
-#if FILTERS_UI
                 new Garletor.TranslationStudio.Application.ApplicationModule(),
-#endif
                 new Garletor.Desktop.Telemetry.TelemetryModule(false),
                 new PlatformModule(),
                 new Garletor.BestMatchService.TranslationProvider.BestMatchServiceTranslationProviderModule(),

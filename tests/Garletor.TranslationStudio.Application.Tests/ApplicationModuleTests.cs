@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Garletor.TranslationStudio.Application.Tests
 {
+    [Collection("Studio")]
     public class ApplicationModuleTests
     {
         [Fact]

@@ -8,6 +8,8 @@ using Xunit;
 
 namespace Garletor.TranslationStudio.Application.Tests
 {
+    // The API start and the studio's start set the plug-in manager's container (static): not side by side.
+    [Collection("Studio")]
     public class ApplicationTests
     {
         [Fact]

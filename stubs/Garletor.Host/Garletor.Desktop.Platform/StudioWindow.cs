@@ -37,7 +37,7 @@ namespace Garletor.Desktop.Platform
                     return;
                 }
                 _activeView = value;
-                value.Init(new SettingsGroup(value.Id));
+                value.Init(new SettingsGroup(value.Id, null));
                 var form = _form.Value;
                 form.SuspendLayout();
                 form.Controls.Clear();
