@@ -4,6 +4,7 @@ using Garletor.Desktop.Platform.PluginManagement;
 using Garletor.Platform.Interfaces.API;
 using Garletor.Platform.Interfaces.Licensing;
 using Garletor.TranslationStudio.Application.DI;
+using StudioHost;
 using Xunit;
 
 namespace Garletor.TranslationStudio.Application.Tests
@@ -31,11 +32,12 @@ namespace Garletor.TranslationStudio.Application.Tests
         [Fact]
         public void RequiredPlugInsCannotBeTurnedOffAndOnlyPlugInsOfTheRegistryCanBeTurnedOn()
         {
+            // The studio loads the AI provider plug-in; the registry holds it by its extensions.
+            Studio.Start();
             var handler = new TranslationStudioProductPluginStateHandler(new TranslationStudioProduct());
             var required = new Plugin(new PluginId("Garletor.TranslationStudio.Editor"));
             var optional = new Plugin(new PluginId("Garletor.TranslationStudio.Plugins.CommunityInside"));
-            // This assembly declares an extension, so the registry holds it as a (third-party) plug-in.
-            var thirdParty = Assert.Single(StudioPluginManager.PluginRegistry.Plugins, p => p.Id.Id == typeof(ApplicationTests).Assembly.GetName().Name);
+            var thirdParty = Assert.Single(StudioPluginManager.PluginRegistry.Plugins, p => p.Id.Equals(new PluginId("DorneRix.Provider")));
 
             Assert.False(handler.CanDisable(required));
             Assert.True(handler.CanDisable(optional));
@@ -43,14 +45,5 @@ namespace Garletor.TranslationStudio.Application.Tests
             Assert.True(handler.CanEnable(thirdParty));
             Assert.False(handler.CanEnable(optional));
         }
-    }
-
-    public class SampleExtensionAttribute : ExtensionAttribute
-    {
-    }
-
-    [SampleExtension]
-    public class SampleExtension
-    {
     }
 }
