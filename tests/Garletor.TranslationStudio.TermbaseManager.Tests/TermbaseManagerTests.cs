@@ -42,7 +42,7 @@ namespace Garletor.TranslationStudio.TermbaseManager.Tests
         {
             Directory.CreateDirectory(_work);
             VersionedPaths.UserAppDataPath = Path.Combine(_work, "user");
-            _container = StudioHost.Studio.Start();
+            _container = Studio.Start();
         }
 
         public void Dispose()
@@ -97,7 +97,7 @@ namespace Garletor.TranslationStudio.TermbaseManager.Tests
             var first = CreateTermbase("First.ttb");
             var second = CreateTermbase("Second.ttb");
 
-            _container = StudioHost.Studio.Start();
+            _container = Studio.Start();
             Assert.Equal(new[] { first, second }, Service.Termbases.Select(t => t.FilePath));
             Service.SelectedTermbase = Service.Termbases[0];
             RunAction("RemoveTermbaseAction");

@@ -11,7 +11,7 @@ namespace Garletor.Desktop.Platform.Services
         public static IUserSettingsService UserSettingsService => Context.TryGetService<IUserSettingsService>(out var service) ? service : null;
     }
 
-    public class ServiceContext
+    public class ServiceContext : IServiceContext
     {
         private readonly ConcurrentDictionary<Type, object> _services = new ConcurrentDictionary<Type, object>();
 

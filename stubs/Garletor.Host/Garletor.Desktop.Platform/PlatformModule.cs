@@ -7,6 +7,7 @@ using Garletor.Desktop.Platform.Implementation.Notifications;
 using Garletor.Desktop.Platform.Implementation.Notifications.Interfaces;
 using Garletor.Desktop.Platform.Implementation.SystemIO;
 using Garletor.Desktop.Platform.InternalUI;
+using Garletor.Desktop.Platform.Licensing;
 using Garletor.Desktop.Platform.PluginManagement;
 using Garletor.Desktop.Platform.Services;
 using Garletor.Desktop.Platform.Settings;
@@ -14,6 +15,7 @@ using Garletor.Desktop.Platform.SystemIO;
 using Garletor.Platform.Interfaces.API;
 using Garletor.Platform.Interfaces.CommandBars;
 using Garletor.Platform.Interfaces.DI;
+using Garletor.Platform.Interfaces.Licensing;
 using Garletor.Platform.Interfaces.Services;
 using Garletor.Platform.Interfaces.Settings;
 using Garletor.Platform.Interfaces.SystemIO;
@@ -54,7 +56,6 @@ namespace Garletor.Desktop.Platform
             container.Register<IFile, FileWrapper>(Lifestyle.Singleton);
             container.Register<IDirectory, DirectoryWrapper>(Lifestyle.Singleton);
             container.Register<IPath, SystemPath>(Lifestyle.Singleton);
-            container.Register<IStudio, Studio>(Lifestyle.Singleton);
             container.Register<IStudioTelemetryRegistrationService, StudioTelemetryRegistrationService>(Lifestyle.Singleton);
             container.Register<IJobService, JobService>(Lifestyle.Singleton);
             container.Register<IFeatureToggleService, FeatureToggleService>(Lifestyle.Singleton);
@@ -63,10 +64,21 @@ namespace Garletor.Desktop.Platform
             container.Register<IInternalUIFactory, InternalUIFactory>(Lifestyle.Singleton);
             container.Register<ISettingsDialogFactory, SettingsDialogFactory>(Lifestyle.Singleton);
             container.Register<ISettingsPageCategoryRegistry, SettingsPageCategoryRegistry>(Lifestyle.Singleton);
+            container.Register<ILicensingService, LicensingService>(Lifestyle.Singleton);
+            container.Register<IStudio, StudioApplication>(Lifestyle.Singleton);
+            container.Register<IConnectivityWatcher, ConnectivityWatcher>(Lifestyle.Singleton);
+            container.Register<IPluginLoaderService, PluginLoaderService>(Lifestyle.Singleton);
+            container.Register<ICommandLineParsingService, CommandLineParsingService>(Lifestyle.Singleton);
+            container.InitCollectionRegistration<IStudioStartupAction>();
+            container.Register<IUpdateService, UpdateService>(Lifestyle.Singleton);
         }
 
+        /// <summary>The API's start: the licence, the plug-ins' container and a plug-in registry of its own.</summary>
         public void MinimumAPIFunctionality(IContainer container)
         {
+            container.Register<IStudioLicense, StudioLicense>(Lifestyle.Singleton);
+            container.Register<IPluginContainer, PluginContainer>(Lifestyle.Singleton);
+            container.Register<IPluginRegistry, PluginRegistry>(Lifestyle.Singleton);
         }
 
         public void StartServices(IContainer container)

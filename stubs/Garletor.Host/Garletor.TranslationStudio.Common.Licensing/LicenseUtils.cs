@@ -1,6 +1,7 @@
 // Stand-in for the studio's licence checks of features. They ask the licensing service; where it has no licence, every licensed feature is refused and every batch task is banned.
 using System.Collections.Generic;
 using System.Linq;
+using Garletor.Desktop.Platform.Services;
 using Garletor.ProjectApi.Implementation;
 
 namespace Garletor.TranslationStudio.Common.Licensing

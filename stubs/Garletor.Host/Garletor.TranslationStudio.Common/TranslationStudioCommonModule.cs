@@ -1,4 +1,5 @@
 // Stand-in for the studio's common module: registers the shared services of the studio's views (licensing, command groups, batch processing, file dialogs).
+using Garletor.Desktop.Platform.Services;
 using Garletor.Platform.Interfaces.DI;
 using Garletor.Platform.UI.Wizard.Framework;
 using Garletor.TranslationStudio.Api.Common;

@@ -1,4 +1,4 @@
-// Stand-in for the studio's project management module: registers the projects (read from ProjectsProvider.ProjectsFilePath), opening and packaging, and the file command collections other modules append to.
+// Stand-in for the studio's project management module: registers the projects view service, the projects (read from ProjectsProvider.ProjectsFilePath), opening and packaging, and the file command collections other modules append to.
 using Garletor.Platform.Interfaces.DI;
 using Garletor.ProjectApi.Implementation;
 using Garletor.TranslationStudio.Api.Common;
@@ -12,6 +12,7 @@ namespace Garletor.TranslationStudio.ProjectManagement
     {
         public void Initialize(IContainer container)
         {
+            container.Register<IProjectsViewService, ProjectsViewService>(Lifestyle.Singleton);
             container.Register<IProjectsProvider, ProjectsProvider>(Lifestyle.Singleton);
             container.Register<IProjectManagementService, ProjectManagementService>(Lifestyle.Singleton);
             container.Register<IServerProjectService, ServerProjectService>(Lifestyle.Singleton);

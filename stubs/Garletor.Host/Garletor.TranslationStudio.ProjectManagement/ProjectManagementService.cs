@@ -5,8 +5,9 @@ using System.Linq;
 using Garletor.Desktop.Platform.Services;
 using Garletor.ProjectApi;
 using Garletor.ProjectApi.Events;
+using Garletor.TranslationStudio.Api.ProjectManagement;
 
-namespace Garletor.TranslationStudio.Api.ProjectManagement
+namespace Garletor.TranslationStudio.ProjectManagement
 {
     public class ProjectManagementService : IProjectManagementService
     {
