@@ -67,7 +67,7 @@ namespace StudioHost
 
         /// <summary>
         /// What 016's ApplicationModule (first in the bootstrapper's list) does in its Initialize with the file type
-        /// settings pages: registers them from the *Filters.UI*.dll files beside the executable. The host does it
+        /// settings pages and file type creators: registers them from the *Filters.UI*.dll files beside the executable. The host does it
         /// until 016 is in the build.
         /// </summary>
         private static void LoadFiltersUI(IContainer container)
@@ -84,6 +84,7 @@ namespace StudioHost
                     continue;
                 }
                 container.RegisterAllDisposable<IFilterSettingsPage>(assembly, Lifestyle.Transient);
+                container.RegisterAllDisposable<Garletor.FileTypeSupport.Framework.IntegrationApi.IFileTypeCreator>(assembly, Lifestyle.Transient);
             }
         }
     }

@@ -1,4 +1,6 @@
 // Stand-in for the studio platform's QuickTag command of a file type.
+using Garletor.Core.Globalization;
+
 namespace Garletor.FileTypeSupport.Framework.IntegrationApi
 {
     public interface IQuickTag

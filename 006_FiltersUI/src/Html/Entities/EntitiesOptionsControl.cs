@@ -96,11 +96,11 @@ namespace Filters.UI.Html.Entities
             bool convertEntities = true;
             if (entitySets.ContainsKey(Convert))
             {
-                convertEntities = !entitySets.ContainsKey(Convert);
+                convertEntities = entitySets.ContainsKey(Convert);
             }
             else if (entitySets.ContainsKey(DontConvert))
             {
-                convertEntities = entitySets.ContainsKey(DontConvert);
+                convertEntities = !entitySets.ContainsKey(DontConvert);
             }
 
             _settings.ConvertEntities = convertEntities;

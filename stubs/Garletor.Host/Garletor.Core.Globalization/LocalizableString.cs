@@ -1,5 +1,5 @@
 // Stand-in for the studio platform's localizable string: its text in the current language.
-namespace Garletor.FileTypeSupport.Framework.IntegrationApi
+namespace Garletor.Core.Globalization
 {
     public class LocalizableString
     {
