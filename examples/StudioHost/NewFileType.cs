@@ -54,7 +54,7 @@ namespace StudioHost
             var settingsPages = creator.TemplateComponentBuilder.SettingsPageIds
                 .Select(id => pages.Single(p => p.Id == id))
                 .Select(p => new KeyValuePair<string, IFileTypeSettingsPage>(p.Name, (IFileTypeSettingsPage)p));
-            var wizard = new FileTypeWizardForm(creator, bundle, fileTypeId, settingsPages);
+            var wizard = new FileTypeWizardForm(creator.CreateWizardPages(bundle), bundle, fileTypeId, settingsPages, "New File Type: " + creator.Description?.Content);
             wizard.Disposed += (sender, e) => creator.Dispose();
             return wizard;
         }

@@ -7,7 +7,6 @@ using Garletor.TranslationStudio.Common;
 using Garletor.TranslationStudio.Common.AddFilesControl.Interfaces;
 using Garletor.TranslationStudio.Common.Licensing;
 using MideLix.ProjectManagement.UI.Interfaces.Helpers.AddFilesCommand;
-using MideLix.ProjectManagement.UI.Resources.Strings;
 using Garletor.Desktop.Platform.Controls.Controls;
 
 namespace MideLix.ProjectManagement.UI.Commands
@@ -16,7 +15,7 @@ namespace MideLix.ProjectManagement.UI.Commands
     /// Enables adding files only when exactly one project is selected, that project allows the
     /// add-files operation, it is not in place, and the license allows project creation.
     /// </summary>
-    public class AddFilesCommand : AbstractManagerCommand
+    public class AddFilesCommand : AbstractManagerCommand, IManagerCommand
     {
         private readonly IAddFilesWindowBuilder _addFilesWindowBuilder;
         private readonly IAddFilesCommandService _addFilesCommandService;

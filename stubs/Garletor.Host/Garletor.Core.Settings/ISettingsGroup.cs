@@ -1,5 +1,6 @@
-// Stand-in for the studio platform's settings group: the values of one owner in a settings bundle, kept as
-// invariant strings by setting id (a group of a bundle made with a parent falls back to the parent's group).
+// Stand-in for the studio platform's settings group: the values of one owner in a settings bundle by setting id,
+// with change notification (a group of a bundle made with a parent falls back to the parent's group).
+using System;
 using System.Collections.Generic;
 
 namespace Garletor.Core.Settings
@@ -7,6 +8,12 @@ namespace Garletor.Core.Settings
     public interface ISettingsGroup
     {
         string Id { get; }
+
+        event EventHandler<SettingsChangedEventArgs> SettingsChanged;
+
+        Setting<T> GetSetting<T>(string settingId);
+
+        Setting<T> GetSetting<T>(string settingId, T defaultValue);
 
         bool ContainsSetting(string settingId);
 

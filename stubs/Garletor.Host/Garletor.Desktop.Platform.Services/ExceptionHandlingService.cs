@@ -13,5 +13,8 @@ namespace Garletor.Desktop.Platform.Services
         }
 
         public void HandleException(Exception exception) => _messageService.ShowError(exception.ToString(), exception.GetType().Name);
+
+        public void HandleException(Exception exception, string message) =>
+            _messageService.ShowError(message + Environment.NewLine + exception, exception.GetType().Name);
     }
 }

@@ -7,9 +7,11 @@ namespace Garletor.Desktop.Platform.Services
     public static class GlobalServices
     {
         public static ServiceContext Context { get; } = new ServiceContext();
+
+        public static IUserSettingsService UserSettingsService => Context.TryGetService<IUserSettingsService>(out var service) ? service : null;
     }
 
-    public class ServiceContext
+    public class ServiceContext : IServiceContext
     {
         private readonly ConcurrentDictionary<Type, object> _services = new ConcurrentDictionary<Type, object>();
 

@@ -6,5 +6,7 @@ namespace Garletor.Desktop.Platform.Services
     public interface IExceptionHandlingService
     {
         void HandleException(Exception exception);
+
+        void HandleException(Exception exception, string message);
     }
 }

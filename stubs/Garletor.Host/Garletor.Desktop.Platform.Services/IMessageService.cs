@@ -16,5 +16,9 @@ namespace Garletor.Desktop.Platform.Services
         Buttons AskQuestion(string message, string title, Buttons buttons);
 
         Buttons ShowYesNoWarning(string message);
+
+        Buttons AskYesNoQuestion(string question);
+
+        Buttons AskYesNoQuestion(string question, string caption);
     }
 }

@@ -24,5 +24,9 @@ namespace Garletor.Desktop.Platform.Services
         }
 
         public Buttons ShowYesNoWarning(string message) => AskQuestion(message, "Warning", Buttons.Yes | Buttons.No);
+
+        public Buttons AskYesNoQuestion(string question) => AskYesNoQuestion(question, null);
+
+        public Buttons AskYesNoQuestion(string question, string caption) => AskQuestion(question, caption ?? "Question", Buttons.Yes | Buttons.No);
     }
 }

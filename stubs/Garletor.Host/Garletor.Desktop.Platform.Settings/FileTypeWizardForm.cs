@@ -1,9 +1,10 @@
 // Stand-in for the studio platform's new file type wizard, reduced to its steps: the creator's own wizard pages, then
-// the settings pages of the file type its template builds, all on the new file type's settings bundle. Next leaves a
-// step only when it accepts its input; Finish saves every step into the bundle.
+// the settings pages of the file type its template builds, all on the new file type's settings bundle. Leaving a step
+// forward saves it once it accepts its input (a creator page's control is told the new file type's definition id; one
+// that refuses keeps the wizard on its step); Finish saves the current step and every step after it, in order, and
+// closes with OK.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 using Garletor.Core.Settings;
 using Garletor.FileTypeSupport.Framework;
@@ -20,16 +21,16 @@ namespace Garletor.Desktop.Platform.Settings
         private readonly Button _next = new Button { Name = "nextButton", Text = "Next >" };
         private int _current = -1;
 
-        public FileTypeWizardForm(IFileTypeCreator creator, ISettingsBundle settingsBundle, string fileTypeConfigurationId,
-            IEnumerable<KeyValuePair<string, IFileTypeSettingsPage>> settingsPages)
+        public FileTypeWizardForm(IEnumerable<FileTypeCreatorWizardPage> creatorPages, ISettingsBundle settingsBundle, string fileTypeConfigurationId,
+            IEnumerable<KeyValuePair<string, IFileTypeSettingsPage>> settingsPages, string title)
         {
-            foreach (var page in creator.CreateWizardPages(settingsBundle))
+            foreach (var page in creatorPages)
             {
                 if (page.Control is IFileTypeDefinitionConfiguringControl configuring)
                 {
                     configuring.FileTypeDefintionId = new FileTypeDefinitionId(fileTypeConfigurationId);
                 }
-                _steps.Add(new Step { Title = page.Name + Environment.NewLine + page.Description, Control = page.Control });
+                _steps.Add(new Step { Title = page.Name, Description = page.Description, Control = page.Control });
             }
             foreach (var page in settingsPages)
             {
@@ -39,7 +40,7 @@ namespace Garletor.Desktop.Platform.Settings
                 _steps.Add(new Step { Title = page.Key, Page = page.Value });
             }
 
-            Text = "New File Type: " + creator.Description?.Content;
+            Text = title;
             ClientSize = new System.Drawing.Size(680, 600);
             StartPosition = FormStartPosition.CenterScreen;
             var finish = new Button { Name = "finishButton", Text = "Finish" };
@@ -58,29 +59,19 @@ namespace Garletor.Desktop.Platform.Settings
 
         public int StepCount => _steps.Count;
 
-        /// <summary>Goes to the next step once the current one accepts its input.</summary>
-        public bool Next() => Leave() && Show(_current + 1);
+        public string CurrentTitle => _steps[_current].Title;
 
-        /// <summary>Saves every step into the bundle, once each accepts its input; true when saved (the wizard closes).</summary>
+        /// <summary>Saves the current step and goes to the next one; false on the last step or when the step refuses.</summary>
+        public bool Next() => _current < _steps.Count - 1 && Save(_current) && Show(_current + 1);
+
+        /// <summary>Saves the current step and those after it; true when saved (the wizard closes), else it shows the step that refused.</summary>
         public bool Finish()
         {
-            if (!Leave())
+            for (var index = _current; index < _steps.Count; index++)
             {
-                return false;
-            }
-            foreach (var step in _steps)
-            {
-                if (step.Page != null)
+                if (!Save(index))
                 {
-                    step.Page.GetControl();
-                    if (!step.Page.ValidateInput())
-                    {
-                        return false;
-                    }
-                    step.Page.Save();
-                }
-                else if (step.Control is IFileTypeDefinitionConfiguringControl configuring && !configuring.Save())
-                {
+                    Show(index);
                     return false;
                 }
             }
@@ -88,22 +79,23 @@ namespace Garletor.Desktop.Platform.Settings
             return true;
         }
 
-        private bool Leave()
+        private bool Save(int index)
         {
-            if (_current < 0 || _current >= _steps.Count)
-            {
-                return true;
-            }
-            var step = _steps[_current];
+            var step = _steps[index];
             if (step.Page == null)
             {
-                return true;
+                return !(step.Control is IFileTypeDefinitionConfiguringControl configuring) || configuring.Save();
             }
+            step.Page.GetControl();
             if (!step.Page.ValidateInput())
             {
                 return false;
             }
-            step.Page.OnDeactivate();
+            if (index == _current)
+            {
+                step.Page.OnDeactivate();
+            }
+            step.Page.Save();
             return true;
         }
 
@@ -119,7 +111,7 @@ namespace Garletor.Desktop.Platform.Settings
             control.Dock = DockStyle.Fill;
             _content.Controls.Clear();
             _content.Controls.Add(control);
-            _titleLabel.Text = step.Title;
+            _titleLabel.Text = step.Description == null ? step.Title : step.Title + Environment.NewLine + step.Description;
             _back.Enabled = index > 0;
             _next.Enabled = index < _steps.Count - 1;
             step.Page?.OnActivate();
@@ -129,6 +121,8 @@ namespace Garletor.Desktop.Platform.Settings
         private class Step
         {
             public string Title { get; set; }
+
+            public string Description { get; set; }
 
             public Control Control { get; set; }
 

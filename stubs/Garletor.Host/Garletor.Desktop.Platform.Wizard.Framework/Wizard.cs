@@ -18,7 +18,16 @@ namespace Garletor.Desktop.Platform.Wizard.Framework
 
         public TData Data { get; }
 
+        public event EventHandler<WizardClosedEventArgs<TData>> Closed;
+
         public bool? ShowDialog()
+        {
+            var finished = WalkPages();
+            Closed?.Invoke(this, new WizardClosedEventArgs<TData>(finished, Data));
+            return finished;
+        }
+
+        private bool WalkPages()
         {
             foreach (var createPage in _pages)
             {

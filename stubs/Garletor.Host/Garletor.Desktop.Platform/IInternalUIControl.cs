@@ -1,7 +1,9 @@
-// Stand-in for the studio platform's contract of a WinForms control that a view places in the studio window.
+// Stand-in for the studio platform's control hosted in a view or view part.
+using System;
+
 namespace Garletor.Desktop.Platform
 {
-    public interface IInternalUIControl
+    public interface IInternalUIControl : IDisposable
     {
     }
 }

@@ -11,6 +11,9 @@ namespace Garletor.Desktop.Platform
 
         IWin32Window NativeWindow { get; }
 
+        /// <summary>The owner of the studio's dialogs.</summary>
+        IWin32Window DefaultOwnerWindow { get; }
+
         /// <summary>The registered views, by id.</summary>
         IReadOnlyDictionary<string, IView> Views { get; }
 

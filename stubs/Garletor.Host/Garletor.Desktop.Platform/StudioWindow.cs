@@ -18,12 +18,36 @@ namespace Garletor.Desktop.Platform
 
         public StudioWindow(IContainer container)
         {
-            _views = new Lazy<IReadOnlyDictionary<string, IView>>(() => container.GetAllInstancesFor<IView>().ToDictionary(view => view.Id));
+            _views = new Lazy<IReadOnlyDictionary<string, IView>>(() => LoadableViews(container).ToDictionary(view => view.Id));
+        }
+
+        /// <summary>
+        /// The registered views, leaving out those that can't be created here: under Mono a view whose class (or a
+        /// service it needs) names a WPF type fails to load.
+        /// </summary>
+        private static IEnumerable<IView> LoadableViews(IContainer container)
+        {
+            var views = (IReadOnlyList<IView>)container.GetAllInstancesFor<IView>();
+            for (var i = 0; i < views.Count; i++)
+            {
+                IView view;
+                try
+                {
+                    view = views[i];
+                }
+                catch (Exception e) when (e is TypeLoadException || e.InnerException is TypeLoadException)
+                {
+                    continue;
+                }
+                yield return view;
+            }
         }
 
         public Rectangle Bounds => _form.Value.Bounds;
 
         public IWin32Window NativeWindow => _form.Value;
+
+        public IWin32Window DefaultOwnerWindow => _form.Value;
 
         public IReadOnlyDictionary<string, IView> Views => _views.Value;
 

@@ -1,4 +1,4 @@
-// Stand-in for the studio platform's base of new file type creators.
+// Stand-in for the studio platform's base of file type creators.
 using System.Collections.Generic;
 using Garletor.Core.Globalization;
 using Garletor.Core.Settings;

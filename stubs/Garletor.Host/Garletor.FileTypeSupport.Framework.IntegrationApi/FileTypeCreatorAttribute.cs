@@ -1,4 +1,4 @@
-// Stand-in for the studio platform's mark of a new file type creator.
+// Stand-in for the studio platform's attribute that marks a file type creator.
 using System;
 
 namespace Garletor.FileTypeSupport.Framework.IntegrationApi

@@ -1,5 +1,5 @@
-// Stand-in for the studio platform's page of the new file type wizard that a creator adds: its id, title, description,
-// help topic and the control shown.
+// Stand-in for the studio platform's page of the new file type wizard: id, title, description, help topic and the
+// control it shows.
 using System.Windows.Forms;
 
 namespace Garletor.FileTypeSupport.Framework.IntegrationApi

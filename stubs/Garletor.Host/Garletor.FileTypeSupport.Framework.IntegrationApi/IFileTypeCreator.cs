@@ -1,5 +1,5 @@
-// Stand-in for the studio platform's new file type creator: a template (component builder), a description and the
-// wizard pages of its own that edit the new file type's settings bundle.
+// Stand-in for the studio platform's creator of new file types: its description, the template it builds the new
+// file type from, and the pages its wizard shows on the new file type's settings bundle.
 using System;
 using System.Collections.Generic;
 using Garletor.Core.Globalization;

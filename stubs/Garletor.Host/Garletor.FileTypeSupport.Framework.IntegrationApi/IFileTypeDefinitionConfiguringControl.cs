@@ -1,5 +1,5 @@
-// Stand-in for the studio platform's contract of a new file type wizard page's control: it is told the new file type's
-// definition id and saves its input when the wizard leaves it (false keeps the wizard on the page).
+// Stand-in for the studio platform's contract of a control that configures a new file type definition: the wizard
+// tells it the definition's id, then asks it to save its settings (false keeps the wizard on its page).
 namespace Garletor.FileTypeSupport.Framework.IntegrationApi
 {
     public interface IFileTypeDefinitionConfiguringControl

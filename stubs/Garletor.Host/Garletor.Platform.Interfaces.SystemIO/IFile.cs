@@ -7,6 +7,10 @@ namespace Garletor.Platform.Interfaces.SystemIO
 
         void Delete(string path);
 
+        void Copy(string sourcePath, string targetPath);
+
+        void WriteAllBytes(string path, byte[] bytes);
+
         void Move(string sourceFileName, string destFileName);
 
         string ReadAllText(string path);

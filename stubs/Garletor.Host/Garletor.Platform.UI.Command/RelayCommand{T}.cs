@@ -1,4 +1,4 @@
-// Stand-in for the studio platform's command with a parameter.
+// Stand-in for the studio platform's relay command over delegates, with a typed parameter.
 using System;
 using System.Windows.Input;
 
@@ -17,9 +17,9 @@ namespace Garletor.Platform.UI.Command
 
         public event EventHandler CanExecuteChanged;
 
-        public bool CanExecute(object parameter) => _canExecute == null || _canExecute((T)parameter);
+        public bool CanExecute(object parameter) => _canExecute == null || _canExecute(parameter is T value ? value : default);
 
-        public void Execute(object parameter) => _execute((T)parameter);
+        public void Execute(object parameter) => _execute(parameter is T value ? value : default);
 
         public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
     }

@@ -34,8 +34,10 @@ namespace Filters.UI.Html.Services
             Encoding suggestedEncoding = null;
 
             // Makes code page encodings available through Encoding before any codepage is
-            // resolved.
+            // resolved (the .NET Framework has them built in).
+#if !NETFRAMEWORK
             Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+#endif
 
             if (suggestedCodepage != null)
             {
