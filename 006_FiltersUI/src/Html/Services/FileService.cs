@@ -34,10 +34,8 @@ namespace Filters.UI.Html.Services
             Encoding suggestedEncoding = null;
 
             // Makes code page encodings available through Encoding before any codepage is
-            // resolved (the .NET Framework has them built in).
-#if !NETFRAMEWORK
+            // resolved.
             Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
-#endif
 
             if (suggestedCodepage != null)
             {
