@@ -1,5 +1,5 @@
 // Stand-in for the studio platform's font formatting dialog: edits the font name, size, text colour and the bold,
-// italic and underline switches of a formatting group (an empty field or cleared box leaves that formatting out).
+// italic and underline switches of a formatting group (an empty field or cleared box leaves that formatting out), and describes it in a line of text.
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -56,6 +56,10 @@ namespace Garletor.FileTypeSupport.Framework.Core.Utilities.Formatting
             TextItems.Where(name => _fields[name].Text.Trim().Length > 0).Select(name => (IFormattingItem)new Item(name, _fields[name].Text.Trim()))
                 .Concat(SwitchItems.Where(name => ((CheckBox)_fields[name]).Checked).Select(name => new Item(name, "True")))
                 .ToList();
+
+        /// <summary>The formatting as one line of text, e.g. "FontName: Arial, Bold".</summary>
+        public string GetFormattingDescription() =>
+            string.Join(", ", GetFormatSettings().Select(item => item.StringValue == "True" ? item.FormattingName : item.FormattingName + ": " + item.StringValue));
 
         private sealed class Item : IFormattingItem
         {

@@ -1,4 +1,6 @@
-// Stand-in for the studio platform's conversion of a formatting group to its stored form.
+// Stand-in for the studio platform's conversion of a formatting group to its stored form and back
+// (formatting name to value).
+using System.Collections.Generic;
 using Garletor.FileTypeSupport.Framework.Core.Settings;
 using Garletor.FileTypeSupport.Framework.Formatting;
 
@@ -15,5 +17,8 @@ namespace Garletor.FileTypeSupport.Framework.Core.Utilities.Formatting
             }
             return settings;
         }
+
+        public static IDictionary<string, string> InflateFormattingToDictionary(FormattingGroupSettings formattingGroupSettings) =>
+            formattingGroupSettings == null ? new Dictionary<string, string>() : new Dictionary<string, string>(formattingGroupSettings.FormattingItems);
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for the studio platform's segmentation hint of a tag: how the segmenter treats it.
+// Stand-in for the studio platform's segmentation hint of a tag: how the segmenter treats it (DefinedByFormatting: as its
+// formatting tells).
 namespace Garletor.FileTypeSupport.Framework.NativeApi
 {
     public enum SegmentationHint
@@ -6,6 +7,7 @@ namespace Garletor.FileTypeSupport.Framework.NativeApi
         MayExclude,
         Include,
         IncludeWithText,
-        Exclude
+        Exclude,
+        DefinedByFormatting
     }
 }

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Garletor.FileTypeSupport.Framework.Core.Settings;
-using Garletor.FileTypeSupport.Framework.Core.Settings.UI;
 using Garletor.FileTypeSupport.Filters.Xml;
 using Garletor.FileTypeSupport.Filters.Xml.Resx.Settings;
 using Garletor.FileTypeSupport.Filters.Xml.Settings;

@@ -52,7 +52,7 @@ namespace Filters.UI.Xml2.Detection
         private string _lastValidatedRowRule;
         private string _lastValidatedRowRuleType;
 
-        private IContainer components;
+        private System.ComponentModel.IContainer components;
         private GroupBox groupBox1;
         private TableLayoutPanel tableLayoutPanel4;
         private DataGridView detectionRulesGrid;

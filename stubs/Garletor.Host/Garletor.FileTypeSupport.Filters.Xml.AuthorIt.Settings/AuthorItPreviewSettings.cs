@@ -1,0 +1,9 @@
+// Stand-in for the Author-it file type's preview settings: the generic ones.
+using Garletor.FileTypeSupport.Filters.Xml.Settings;
+
+namespace Garletor.FileTypeSupport.Filters.Xml.AuthorIt.Settings
+{
+    public class AuthorItPreviewSettings : PreviewSettings
+    {
+    }
+}

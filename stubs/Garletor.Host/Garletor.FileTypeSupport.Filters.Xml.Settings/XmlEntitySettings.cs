@@ -1,0 +1,10 @@
+// Stand-in for an XML file type's entity settings, which a rule import saves at their defaults (no page of this
+// part edits them, so they hold no values here).
+using Garletor.FileTypeSupport.Framework.Core.Settings;
+
+namespace Garletor.FileTypeSupport.Filters.Xml.Settings
+{
+    public class XmlEntitySettings : FileTypeSettingsBase
+    {
+    }
+}
