@@ -7,6 +7,8 @@ namespace Garletor.FileTypeSupport.Filters.Xml.Settings
 {
     public class FileTypeDetectionSettings : FileTypeSettingsBase
     {
+        protected override string SettingIdPrefix => "Detection.";
+
         public ObservableList<string> RootElementNames { get; } = new ObservableList<string>();
 
         public ObservableList<string> Namespaces { get; } = new ObservableList<string>();

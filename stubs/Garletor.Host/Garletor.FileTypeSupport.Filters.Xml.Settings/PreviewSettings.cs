@@ -6,6 +6,8 @@ namespace Garletor.FileTypeSupport.Filters.Xml.Settings
 {
     public class PreviewSettings : FileTypeSettingsBase
     {
+        protected override string SettingIdPrefix => "Preview.";
+
         public DependencyFile BaseTransform { get; set; }
 
         public string BaseDirectory { get; set; }

@@ -7,6 +7,8 @@ namespace Garletor.FileTypeSupport.Filters.Xml.Settings
 {
     public class ValidationSettings : FileTypeSettingsBase
     {
+        protected override string SettingIdPrefix => "Validation.";
+
         public bool ValidateDuringFileDetection { get; set; } = true;
 
         public bool TreatAllWarningsAsParseErrors { get; set; }

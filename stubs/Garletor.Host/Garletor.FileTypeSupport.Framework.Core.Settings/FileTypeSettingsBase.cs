@@ -14,14 +14,20 @@ namespace Garletor.FileTypeSupport.Framework.Core.Settings
         protected virtual void OnPropertyChanged(string propertyName) =>
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 
+        /// <summary>
+        /// Put before the setting ids of this object's values where settings objects of one file type would otherwise
+        /// use the same ids (e.g. "Namespaces" of the detection and the namespace settings).
+        /// </summary>
+        protected virtual string SettingIdPrefix => string.Empty;
+
         public virtual void PopulateFromSettingsBundle(ISettingsBundle settingsBundle, string fileTypeConfigurationId)
         {
             ResetToDefaults();
-            SettingsSerializer.Read(this, settingsBundle.GetSettingsGroup(fileTypeConfigurationId), string.Empty);
+            SettingsSerializer.Read(this, settingsBundle.GetSettingsGroup(fileTypeConfigurationId), SettingIdPrefix);
         }
 
         public virtual void SaveToSettingsBundle(ISettingsBundle settingsBundle, string fileTypeConfigurationId) =>
-            SettingsSerializer.Write(this, settingsBundle.GetSettingsGroup(fileTypeConfigurationId), string.Empty);
+            SettingsSerializer.Write(this, settingsBundle.GetSettingsGroup(fileTypeConfigurationId), SettingIdPrefix);
 
         public virtual void ResetToDefaults() => SettingsSerializer.Copy(Activator.CreateInstance(GetType(), true), this);
     }

@@ -12,7 +12,7 @@ namespace Filters.UI.XmlShared.Controls
 
         public AutomaticSettingsControl(string title, string description)
         {
-            _descriptionLabel = new Label { Name = "descriptionLabel", Text = description, Dock = DockStyle.Top, AutoSize = true, MaximumSize = new System.Drawing.Size(480, 0), Padding = new Padding(4) };
+            _descriptionLabel = new Label { Name = "descriptionLabel", Text = description, Dock = DockStyle.Fill, Padding = new Padding(4) };
             _groupBox = new GroupBox { Name = "groupBox", Text = title, Dock = DockStyle.Fill };
             _groupBox.Controls.Add(_descriptionLabel);
             Controls.Add(_groupBox);
