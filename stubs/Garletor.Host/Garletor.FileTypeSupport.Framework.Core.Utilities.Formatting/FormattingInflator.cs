@@ -1,4 +1,5 @@
-// Stand-in for the studio platform's conversion of a formatting group to its stored form.
+// Stand-in for the studio platform's conversion of a formatting group to its stored form and back
+// (formatting name to value).
 using System.Collections.Generic;
 using Garletor.FileTypeSupport.Framework.Core.Settings;
 using Garletor.FileTypeSupport.Framework.Formatting;
@@ -18,6 +19,6 @@ namespace Garletor.FileTypeSupport.Framework.Core.Utilities.Formatting
         }
 
         public static IDictionary<string, string> InflateFormattingToDictionary(FormattingGroupSettings formattingGroupSettings) =>
-            new Dictionary<string, string>(formattingGroupSettings.FormattingItems);
+            formattingGroupSettings == null ? new Dictionary<string, string>() : new Dictionary<string, string>(formattingGroupSettings.FormattingItems);
     }
 }

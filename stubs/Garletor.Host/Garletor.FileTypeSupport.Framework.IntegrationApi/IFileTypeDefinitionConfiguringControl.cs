@@ -1,5 +1,5 @@
-// Stand-in for the studio platform's contract of a control that configures a new file type definition: the wizard
-// tells it the definition's id, then asks it to save its settings (false keeps the wizard on its page).
+// Stand-in for the platform's contract of a control that configures a file type definition (a page of the new file
+// type wizard or of the file type's settings): it is told the definition's id and saves what it edits.
 namespace Garletor.FileTypeSupport.Framework.IntegrationApi
 {
     public interface IFileTypeDefinitionConfiguringControl
