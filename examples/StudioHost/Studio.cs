@@ -21,11 +21,7 @@ namespace StudioHost
 
         public static IContainer Start()
         {
-            foreach (var plugin in Plugins)
-            {
-                Assembly.Load(plugin);
-            }
-
+            LoadPlugins();
             var container = new SimpleInjectorContainerWrapper();
             container.InitCollectionRegistration<ICommandLineProcessor>();
             container.InitCollectionRegistration<ISpellCheckerExtension>();
@@ -102,6 +98,15 @@ namespace StudioHost
             }
 
             return container;
+        }
+
+        /// <summary>Loads the plug-ins' assemblies, as the studio's start and the API start do before the registry is asked.</summary>
+        public static void LoadPlugins()
+        {
+            foreach (var plugin in Plugins)
+            {
+                Assembly.Load(plugin);
+            }
         }
     }
 }

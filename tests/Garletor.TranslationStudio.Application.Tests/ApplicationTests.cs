@@ -16,6 +16,8 @@ namespace Garletor.TranslationStudio.Application.Tests
         [Fact]
         public void ApiStartRegistersTheMinimumTypesAndReleaseHandsTheLicenceBack()
         {
+            // As StudioHost's api-start: the plug-ins are loaded before the API start, so its registry holds them.
+            Studio.LoadPlugins();
             var bootstrapper = new ApiBootstrapper();
             var pluginContainer = bootstrapper.RegisterMinimumApiFunctionalityTypes();
 
@@ -24,6 +26,7 @@ namespace Garletor.TranslationStudio.Application.Tests
             Assert.Same(container.GetInstance<IPluginContainer>(), pluginContainer);
             Assert.Same(container.GetInstance<IPluginRegistry>(), StudioPluginManager.PluginRegistry);
             Assert.True(license.Initialized);
+            Assert.Contains(StudioPluginManager.PluginRegistry.Plugins, p => p.Id.Equals(new PluginId("DorneRix.Provider")));
 
             bootstrapper.ReleaseResources();
             Assert.False(license.Initialized);

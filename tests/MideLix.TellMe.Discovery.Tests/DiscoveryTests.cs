@@ -35,24 +35,36 @@ namespace MideLix.TellMe.Discovery.Tests
         }
 
         [Fact]
-        public void OptionsPagesAreNamedAlongTheirCategoryPathAndSingleLanguagePairsAreSkipped()
+        public void OptionsPagesAreTheFileTypePagesTheStudioRegistersNamedAlongTheirCategoryPath()
+        {
+            var controller = CreateController();
+            var items = controller.GetOptions().items;
+
+            Assert.Equal("File Types", items[0].Text);
+            Assert.Contains(items, item => item.Text == "File Types → Filter Detection" && item.Name == "FileTypes;Xml_2_FileTypeDetectionSettings");
+            Assert.False(controller.IsProjectSelected());
+            Assert.True(controller.SaveOptionsProjectSettings(_folder));
+            Assert.Equal(items.Length, JArray.Parse(File.ReadAllText(Path.Combine(_folder, "OptionsSettings.json"))).Count);
+        }
+
+        [Fact]
+        public void ProjectSettingsPagesAreNamedAlongTheirCategoryPathAndSingleLanguagePairsAreSkipped()
         {
             var general = Category("General", "general page", "second page");
             var pairs = Category("Language Pairs", "pairs page");
             pairs.SettingsPageCategories.Add(Category("English-German", "pair page"));
             pairs.SettingsPageCategories.Add(Category("All Language Pairs", "all pairs page"));
             general.SettingsPageCategories.Add(Category("Fonts", "fonts page"));
-            ((SettingsDialogService)_container.GetInstance<ISettingsDialogService>()).OptionsDialog = new SettingsDialog(new[] { general, pairs });
+            // A selected project's settings dialog, as the studio holds it.
+            ((SettingsDialogService)_container.GetInstance<ISettingsDialogService>()).ProjectSettingsDialog = new SettingsDialog(new[] { general, pairs });
 
             var controller = CreateController();
-            var items = controller.GetOptions().items;
+            var items = controller.GetProjectSettings().items;
 
+            Assert.True(controller.IsProjectSelected());
             Assert.Equal(new[] { "General", "General → second page", "General → Fonts", "Language Pairs", "Language Pairs → All Language Pairs" },
                 items.Select(item => item.Text));
             Assert.Equal("Language Pairs;All Language Pairs;all pairs page", items.Last().Name);
-            Assert.False(controller.IsProjectSelected());
-            Assert.True(controller.SaveOptionsProjectSettings(_folder));
-            Assert.Equal(5, JArray.Parse(File.ReadAllText(Path.Combine(_folder, "OptionsSettings.json"))).Count);
         }
 
         private static SettingsPageCategoryReference Category(string name, params string[] pages)

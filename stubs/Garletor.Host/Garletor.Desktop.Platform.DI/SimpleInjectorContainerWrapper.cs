@@ -12,6 +12,7 @@ namespace Garletor.Desktop.Platform.DI
     public class SimpleInjectorContainerWrapper : Garletor.Platform.Interfaces.DI.IContainer
     {
         private readonly Container _container = new Container();
+        private readonly List<Type> _fileTypeSettingsPageTypes = new List<Type>();
 
         public SimpleInjectorContainerWrapper()
         {
@@ -66,8 +67,16 @@ namespace Garletor.Desktop.Platform.DI
             foreach (var type in PluginRegistry.LoadableTypes(assembly).Where(t => PluginRegistry.Implements(t, typeof(TService)) && t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters))
             {
                 _container.Collection.Append(typeof(TService), type, Map(lifestyle));
+                if (typeof(Garletor.FileTypeSupport.Framework.IntegrationApi.IFileTypeSettingsPage).IsAssignableFrom(type))
+                {
+                    _fileTypeSettingsPageTypes.Add(type);
+                }
             }
         }
+
+        /// <summary>New instances of the file type settings pages handed to the container, for the Options dialog.</summary>
+        public IEnumerable<Garletor.FileTypeSupport.Framework.IntegrationApi.IFileTypeSettingsPage> CreateFileTypeSettingsPages() =>
+            _fileTypeSettingsPageTypes.Select(type => (Garletor.FileTypeSupport.Framework.IntegrationApi.IFileTypeSettingsPage)_container.GetInstance(type));
 
         /// <summary>Registers an open generic service, such as IJsonWriter&lt;&gt;, for every type argument.</summary>
         public void RegisterGeneric(Type openServiceType, Type openImplementationType) =>
