@@ -214,24 +214,36 @@ namespace Filters.UI.Tests
             + "<xs:element name='title' type='xs:string'/><xs:element name='para'><xs:complexType mixed='true'><xs:choice minOccurs='0' maxOccurs='unbounded'>"
             + "<xs:element name='b' type='xs:string'/></xs:choice></xs:complexType></xs:element></xs:sequence></xs:complexType></xs:element></xs:schema>";
 
-        /// <summary>The import page builds structure and inline rules from a sample, a schema or a DTD, as XPath or element-type rules.</summary>
+        private const string NamedTypeXsd = "<xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema'><xs:element name='em' type='xs:string'/>"
+            + "<xs:element name='step' type='stepType'/><xs:complexType name='stepType' mixed='true'><xs:sequence minOccurs='0' maxOccurs='unbounded'>"
+            + "<xs:element ref='em'/></xs:sequence></xs:complexType></xs:schema>";
+
+        /// <summary>
+        /// The import page builds structure and inline rules and a detection rule for the root from a sample, a schema
+        /// (its types inside the elements or named) or a DTD, as XPath or element-type rules.
+        /// </summary>
         [Theory]
-        [InlineData("book.xml", "<book><title>A book</title><para>Some <b>bold</b> text</para></book>", false, "//title=yes //book=inherit", "//b")]
-        [InlineData("book.xsd", Xsd, false, "//title=yes //book=inherit", "//b")]
+        [InlineData("book.xml", "<book><title>A book</title><para>Some <b>bold</b> text</para></book>", false, "//title=yes //book=inherit", "//b", "book")]
+        [InlineData("book.xsd", Xsd, false, "//title=yes //book=inherit", "//b", "book")]
+        [InlineData("step.xsd", NamedTypeXsd, false, "//step=yes", "//em", "step")]
         [InlineData("book.dtd", "<!ELEMENT book (title, para+)><!ELEMENT title (#PCDATA)><!ELEMENT para (#PCDATA | b)*><!ELEMENT b (#PCDATA)>", true,
-            "//*[local-name()='title']=yes //*[local-name()='book']=inherit", "//*[local-name()='b']")]
-        public void RulesAreImportedFrom(string fileName, string content, bool elementRules, string structureRules, string inlineRule)
+            "//*[local-name()='title']=yes //*[local-name()='book']=inherit", "//*[local-name()='b']", "book")]
+        public void RulesAreImportedFrom(string fileName, string content, bool elementRules, string structureRules, string inlineRule, string root)
         {
             var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + "-" + fileName);
             File.WriteAllText(file, content);
             try
             {
+                var bundle = XmlRules.Import(file, elementRules);
                 var parser = new XmlParserSettings();
-                parser.PopulateFromSettingsBundle(XmlRules.Import(file, elementRules), XmlRules.FileTypeId);
+                parser.PopulateFromSettingsBundle(bundle, XmlRules.FileTypeId);
+                var detection = new FileTypeDetectionSettings();
+                detection.PopulateFromSettingsBundle(bundle, XmlRules.FileTypeId);
 
                 var translateRules = parser.TranslateRules.Select(r => r.XPathSelector + "=" + r.Translate).ToList();
                 Assert.All(structureRules.Split(' '), rule => Assert.Contains(rule, translateRules));
                 Assert.Equal(new[] { inlineRule }, parser.WithinTextRules.Select(r => r.XPathSelector));
+                Assert.Equal(new[] { root }, detection.RootElementNames);
             }
             finally
             {

@@ -264,17 +264,19 @@ namespace Garletor.FileTypeSupport.Filters.Xml.Core.ImportingSettings
                     continue;
                 }
 
+                // The element whose declaration holds the type: the declaration itself, or none for a named top-level type.
+                var owner = complexType.SelectSingleNode("ancestor::xs:element[1]", namespaces);
                 var mixed = complexType.GetAttribute("mixed") == "true";
                 info.HasText |= mixed || complexType.SelectSingleNode("xs:simpleContent", namespaces) != null;
                 foreach (XmlElement attribute in complexType.SelectNodes(".//xs:attribute[@name]", namespaces))
                 {
-                    if (!info.Attributes.Contains(attribute.GetAttribute("name")) && attribute.SelectSingleNode("ancestor::xs:element[1]", namespaces) == declaration)
+                    if (!info.Attributes.Contains(attribute.GetAttribute("name")) && attribute.SelectSingleNode("ancestor::xs:element[1]", namespaces) == owner)
                     {
                         info.Attributes.Add(attribute.GetAttribute("name"));
                     }
                 }
                 var children = complexType.SelectNodes(".//xs:element", namespaces).Cast<XmlElement>()
-                    .Where(child => child.SelectSingleNode("ancestor::xs:element[1]", namespaces) == declaration).ToList();
+                    .Where(child => child.SelectSingleNode("ancestor::xs:element[1]", namespaces) == owner).ToList();
                 info.HasContent |= mixed || children.Count > 0 || info.HasText;
                 if (mixed)
                 {
@@ -294,9 +296,11 @@ namespace Garletor.FileTypeSupport.Filters.Xml.Core.ImportingSettings
                 text = DtdComment.Replace(reader.ReadToEnd(), string.Empty);
             }
 
+            var named = new HashSet<string>();
             foreach (Match declaration in DtdElement.Matches(text))
             {
                 var content = declaration.Groups["content"].Value.Trim();
+                named.UnionWith(content.Split('(', ')', '|', '*', '+', '?', ',', ' ', '\t', '\r', '\n'));
                 var info = found.Element(declaration.Groups["name"].Value, null, null);
                 info.HasText |= content.Contains("#PCDATA") || content == "ANY";
                 info.HasContent |= content != "EMPTY";
@@ -308,6 +312,8 @@ namespace Garletor.FileTypeSupport.Filters.Xml.Core.ImportingSettings
                     }
                 }
             }
+            // The declared elements no content model names are the document's root elements.
+            found.RootElements.AddRange(DtdElement.Matches(text).Cast<Match>().Select(m => m.Groups["name"].Value).Where(name => !named.Contains(name)));
             foreach (Match list in DtdAttributeList.Matches(text))
             {
                 var info = found.Element(list.Groups["name"].Value, null, null);
