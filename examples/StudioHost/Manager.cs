@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel.DataAnnotations;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
@@ -38,6 +37,14 @@ namespace StudioHost
             ["created"] = SortingOptions.CreationDate,
             ["due"] = SortingOptions.DueDate,
             ["words"] = SortingOptions.WordCount
+        };
+
+        private static readonly Dictionary<string, string> DateOptions = new Dictionary<string, string>
+        {
+            ["--created-from"] = nameof(IProjectsFiltersViewModel.SelectedCreatedFrom),
+            ["--created-to"] = nameof(IProjectsFiltersViewModel.SelectedCreatedTo),
+            ["--due-from"] = nameof(IProjectsFiltersViewModel.SelectedDueDateFrom),
+            ["--due-to"] = nameof(IProjectsFiltersViewModel.SelectedDueDateTo)
         };
 
         /// <summary>The projects file is set before the studio starts.</summary>
@@ -85,10 +92,18 @@ namespace StudioHost
             {
                 var filters = new ProjectsFiltersViewModel(userSettings.UserSettings.GetSettingsGroup("ManagerViewProjectFiltersControl"), events,
                     userSettings, projects.ProjectsProvider, container.GetInstance<IStudioWindow>());
-                SetDate(filters, nameof(filters.SelectedCreatedFrom), Program.Option(args, "--created-from"), ProjectsFiltersViewModel.ValidateCreatedFrom, d => filters.SelectedCreatedFrom = d);
-                SetDate(filters, nameof(filters.SelectedCreatedTo), Program.Option(args, "--created-to"), ProjectsFiltersViewModel.ValidateCreatedTo, d => filters.SelectedCreatedTo = d);
-                SetDate(filters, nameof(filters.SelectedDueDateFrom), Program.Option(args, "--due-from"), ProjectsFiltersViewModel.ValidateDueDateFrom, d => filters.SelectedDueDateFrom = d);
-                SetDate(filters, nameof(filters.SelectedDueDateTo), Program.Option(args, "--due-to"), ProjectsFiltersViewModel.ValidateDueDateTo, d => filters.SelectedDueDateTo = d);
+                // The dates are set in the order given, as the filter panel's date pickers set them.
+                for (var i = 0; i < args.Length - 1; i++)
+                {
+                    if (DateOptions.TryGetValue(args[i], out var property))
+                    {
+                        typeof(IProjectsFiltersViewModel).GetProperty(property).SetValue(filters, DateTime.Parse(args[i + 1], CultureInfo.InvariantCulture));
+                        foreach (var error in filters.GetErrors(property))
+                        {
+                            Console.WriteLine(property + ": " + error);
+                        }
+                    }
+                }
             }
 
             var sorting = container.GetInstance<IProjectSortingService>();
@@ -112,22 +127,6 @@ namespace StudioHost
             }
             Console.WriteLine($"{shown.Count} of {cards.Count} projects; sorted by {sorting.LastSelectedSortingOption}" + (sorting.SelectedSortingOption == SortingOptions.None ? " (descending)" : ""));
             return 0;
-        }
-
-        private static void SetDate(ProjectsFiltersViewModel filters, string property, string text, Func<object, ValidationContext, ValidationResult> validate, Action<DateTime?> set)
-        {
-            if (text == null)
-            {
-                return;
-            }
-            var date = DateTime.Parse(text, CultureInfo.InvariantCulture);
-            var result = validate(date, new ValidationContext(filters) { MemberName = property });
-            if (result != ValidationResult.Success)
-            {
-                Console.WriteLine(property + ": " + result.ErrorMessage);
-                return;
-            }
-            set(date);
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using Garletor.Desktop.Platform;
 using Garletor.TranslationStudio.Api.ProjectManagement;
@@ -99,12 +98,20 @@ namespace MideLix.ProjectManagement.UI.Tests
                 filters.SelectedDueDateFrom = new DateTime(2020, 1, 1);
                 Assert.Equal(new[] { "Lab Project", "alpha" }, Names(filtering.FilterProjects(studio.Cards(), null, filter)));
 
-                // A "from" after the "to" fails, the same day passes.
+                // A date that contradicts the other bound, set first or second, is refused with the panel's message and
+                // leaves its filter off; the same day passes.
                 filters.SelectedCreatedTo = new DateTime(2025, 1, 31);
-                var context = new ValidationContext(filters);
-                Assert.NotEqual(ValidationResult.Success, ProjectsFiltersViewModel.ValidateCreatedFrom(new DateTime(2025, 2, 1), context));
-                Assert.Equal(ValidationResult.Success, ProjectsFiltersViewModel.ValidateCreatedFrom(new DateTime(2025, 1, 31), context));
-                Assert.NotEqual(ValidationResult.Success, ProjectsFiltersViewModel.ValidateDueDateTo(new DateTime(2019, 12, 31), context));
+                filters.SelectedCreatedFrom = new DateTime(2025, 2, 1);
+                Assert.Null(filters.SelectedCreatedFrom);
+                Assert.Equal(new[] { "The start date must not be later than " + new DateTime(2025, 1, 31).ToShortDateString() + "." },
+                    filters.GetErrors(nameof(filters.SelectedCreatedFrom)).Cast<string>());
+                filters.SelectedDueDateTo = new DateTime(2019, 12, 31);
+                Assert.Null(filters.SelectedDueDateTo);
+                Assert.Single(filters.GetErrors(nameof(filters.SelectedDueDateTo)));
+                Assert.Equal(new[] { "Lab Project" }, Names(filtering.FilterProjects(studio.Cards(), null, filter)));
+                filters.SelectedCreatedFrom = new DateTime(2025, 1, 31);
+                Assert.Empty(filters.GetErrors(nameof(filters.SelectedCreatedFrom)));
+                filters.SelectedCreatedFrom = null;
 
                 studio.Events.Publish(new SaveManagerViewStateEvent());
                 var restored = new ProjectsFiltersViewModel(settings, studio.Events, studio.UserSettings, projects, studio.Container.GetInstance<IStudioWindow>());
