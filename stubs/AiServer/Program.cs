@@ -8,7 +8,7 @@
 //
 // --max-segments N answers requests with more than N segments with 400 (as a model would whose
 // context is exceeded); --models names the models the model list reports; --engines the language
-// pairs of the generative engine the engine list reports.
+// pairs of the generative engine the engine list reports. Each request is printed as a line: method, URL, status.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -81,6 +81,7 @@ namespace AiServer
                 (status, reply) = (400, Error(ex.Message));
             }
 
+            Console.WriteLine($"{context.Request.HttpMethod} {context.Request.RawUrl} {status}");
             byte[] bytes = Encoding.UTF8.GetBytes(reply.ToString(Formatting.None));
             context.Response.StatusCode = status;
             context.Response.ContentType = "application/json";
@@ -248,12 +249,12 @@ namespace AiServer
             return segments;
         }
 
-        /// <summary>The schema a prompt states after its [OUTPUT_SCHEMA] line, if any.</summary>
+        /// <summary>The schema a prompt states after its [OUTPUT_SCHEMA] line (the section header, not a mention in a sentence), if any.</summary>
         private static JToken SchemaIn(string system)
         {
-            int at = system.IndexOf("[OUTPUT_SCHEMA]", StringComparison.Ordinal);
-            if (at < 0) return null;
-            try { return JToken.Parse(system.Substring(at + "[OUTPUT_SCHEMA]".Length)); }
+            var at = Regex.Match(system, @"^\[OUTPUT_SCHEMA\]\r?$", RegexOptions.Multiline);
+            if (!at.Success) return null;
+            try { return JToken.Parse(system.Substring(at.Index + at.Length)); }
             catch (JsonException) { return null; }
         }
 

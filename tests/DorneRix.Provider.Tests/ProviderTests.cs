@@ -34,9 +34,9 @@ namespace DorneRix.Provider.Tests
         }
 
         /// <summary>The provider as a project holds it: its state without secrets, the key in the credential store.</summary>
-        private ITranslationProvider CreateProvider(bool ignoreTranslated = false, string apiKey = "test-key")
+        private ITranslationProvider CreateProvider(bool ignoreTranslated = false, string apiKey = "test-key", string providerId = "openai")
         {
-            var connection = new ModelConnection { Id = "c1", Name = "Stand-in", Provider = "openai", Endpoint = _server.Endpoint, Model = "model-a", ApiKey = apiKey };
+            var connection = new ModelConnection { Id = "c1", Name = "Stand-in", Provider = providerId, Endpoint = _server.Endpoint, Model = "model-a", ApiKey = apiKey };
             var store = new TranslationProviderCredentialStore();
             store.AddCredential(ProviderUri, new TranslationProviderCredential(CredentialEnvelope.Pack(connection), true));
             var stateConnection = connection.Clone();
@@ -129,6 +129,16 @@ namespace DorneRix.Provider.Tests
             var results = Translate(CreateProvider(), TextUnit("One"), TextUnit("Two"), TextUnit("Three"));
 
             Assert.Equal(new[] { "One", "Two", "Three" }, results.Select(Proposal));
+        }
+
+        [Fact]
+        public void AnthropicBatchIsAnsweredInOneRequest()
+        {
+            _server.Requests();
+            var results = Translate(CreateProvider(providerId: "anthropic"), TextUnit("One"), TaggedUnit());
+
+            Assert.Equal(new[] { "One", "Press <1>Save & quit</1> now<2/>v2" }, results.Select(Proposal));
+            Assert.Equal(new[] { "POST /v1/messages 200" }, _server.Requests());
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -46,6 +47,16 @@ namespace DorneRix.Provider.Tests
 
         /// <summary>The OpenAI-compatible endpoint.</summary>
         public string Endpoint { get; }
+
+        /// <summary>The requests the server printed since the last call, up to a model list request of its own that ends them.</summary>
+        public List<string> Requests()
+        {
+            string marker = "/models?" + Guid.NewGuid().ToString("N");
+            new WebClient().DownloadString(Endpoint + marker);
+            var lines = new List<string>();
+            for (string line; !(line = _process.StandardOutput.ReadLine()).EndsWith(marker + " 200");) lines.Add(line);
+            return lines;
+        }
 
         public void Dispose()
         {

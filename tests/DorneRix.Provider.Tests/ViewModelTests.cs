@@ -10,6 +10,7 @@ using DorneRix.Provider.Extensions;
 using DorneRix.Provider.Interfaces;
 using DorneRix.Provider.Services;
 using DorneRix.Provider.TranslationProvider.ViewModel;
+using Garletor.LanguageCloud.IdentityApi;
 using Xunit;
 
 namespace DorneRix.Provider.Tests
@@ -116,6 +117,23 @@ namespace DorneRix.Provider.Tests
 
             vm.Endpoint = "http://127.0.0.1:1/v1";
             await ((AsyncCommandHandler)vm.TestConnectionCommand).ExecuteAsync(null);
+            Assert.StartsWith(PluginResources.Message_Connection_Failed, vm.ConnectionTestMessage);
+        }
+
+        [Fact]
+        public async Task DrarovexCloudConnectionTestPassesWithTheSignedInSessionOnly()
+        {
+            var extra = new Dictionary<string, object> { ["drarovex.generativeTranslationUrl"] = _server.Endpoint.Replace("/v1", "/translate") };
+            var vm = new AppendModelViewModel(_dialog, new ModelConnection { Provider = "drarovex-cloud", ExtraParameters = extra }, new ObservableCollection<ModelConnection>(), false);
+            var test = (AsyncCommandHandler)vm.TestConnectionCommand;
+
+            // A signed-in session: a bearer JWT expiring in 2100 and a tenant.
+            LanguageCloudIdentityApi.Instance = new LanguageCloudIdentityApi { AccessToken = "eyJhbGciOiJub25lIn0.eyJleHAiOjQxMDI0NDQ4MDB9.sig", ActiveTenantId = "tenant-1" };
+            await test.ExecuteAsync(null);
+            Assert.Equal(PluginResources.Message_Connection_Successful, vm.ConnectionTestMessage);
+
+            LanguageCloudIdentityApi.Instance = new LanguageCloudIdentityApi();
+            await test.ExecuteAsync(null);
             Assert.StartsWith(PluginResources.Message_Connection_Failed, vm.ConnectionTestMessage);
         }
 

@@ -7,10 +7,13 @@ using DorneRix.Provider.API.Models;
 
 namespace DorneRix.Provider.API.Implementations
 {
-    /// <summary>Tests a connection with one short live translation, bypassing the cache.</summary>
+    /// <summary>
+    /// Tests a connection with one short live translation, bypassing the cache; a Drarovex Cloud connection first gets
+    /// the signed-in session through the caller's applySession, as translation applies it.
+    /// </summary>
     public static class ConfigurationTester
     {
-        public static async Task<BaseResponse> TestAsync(ModelConnection connection)
+        public static async Task<BaseResponse> TestAsync(ModelConnection connection, Action<ProviderConfig> applySession = null)
         {
             if (connection == null)
             {
@@ -20,6 +23,7 @@ namespace DorneRix.Provider.API.Implementations
             try
             {
                 var (descriptor, config) = ProviderConfigMapper.Map(connection);
+                if (descriptor.Transport == Transport.DrarovexCloud) applySession?.Invoke(config);
                 var request = new TranslateRequest
                 {
                     SourceLanguage = "en-US",

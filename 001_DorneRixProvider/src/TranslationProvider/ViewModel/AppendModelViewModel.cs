@@ -404,7 +404,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
 		/// <summary>One short live translation with the connection as entered.</summary>
 		private async Task TestConnectionAsync()
 		{
-			var response = await ConfigurationTester.TestAsync(BuildConnection());
+			var response = await ConfigurationTester.TestAsync(BuildConnection(), DrarovexCloudIdentity.ApplyTo);
 			ConnectionTestMessage = response.Successful
 				? PluginResources.Message_Connection_Successful
 				: $"{PluginResources.Message_Connection_Failed}\n\nCode: {response.ErrorCode}\nMessage: {response.ErrorMessage}";

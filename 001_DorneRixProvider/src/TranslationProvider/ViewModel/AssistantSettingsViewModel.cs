@@ -1254,7 +1254,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
                 Mouse.OverrideCursor = Cursors.Wait;
                 // A wait cursor is shown while the selected connection is tested. The cursor is
                 // reset before any message box, and again in finally if the test throws.
-                var result = await API.Implementations.ConfigurationTester.TestAsync(SelectedConnection);
+                var result = await API.Implementations.ConfigurationTester.TestAsync(SelectedConnection, Services.DrarovexCloudIdentity.ApplyTo);
                 Mouse.OverrideCursor = null;
                 if (!result.Successful)
                 {

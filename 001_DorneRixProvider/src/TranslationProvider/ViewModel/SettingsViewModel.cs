@@ -997,7 +997,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
             try
             {
                 Mouse.OverrideCursor = Cursors.Wait;
-                var response = await ConfigurationTester.TestAsync(SelectedConnection);
+                var response = await ConfigurationTester.TestAsync(SelectedConnection, Services.DrarovexCloudIdentity.ApplyTo);
                 // Reset here so the cursor returns before a message box appears; the finally block
                 // covers the exception path.
                 Mouse.OverrideCursor = null;
