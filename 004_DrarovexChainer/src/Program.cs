@@ -76,7 +76,7 @@ namespace Drarovex.Chainer
                         Logger.Log.Info("Logging started.");
                         Logger.Log.Info(argumentReader);
 
-                        if (argumentReader.UILevel == UserInterfaceLevel.All)
+                        if (argumentReader.UILevel >= UserInterfaceLevel.All)
                         {
                             if (TaskOperationNames.Verb(argumentReader.Task) == "removeorrepair")
                             {

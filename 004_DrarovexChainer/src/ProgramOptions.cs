@@ -10,7 +10,8 @@ using NLog;
 namespace Drarovex.Chainer
 {
     /// <summary>
-    /// The chainer's command line: the switches below, then Name=Value arguments that set suite data items.
+    /// The chainer's command line: the switches below, then Name=Value arguments that set suite data items;
+    /// other arguments (such as the -s that PrerequisiteCheck passes on) stay in Arguments, unused.
     /// A missing or wrong value leaves ErrorMessage set; -help leaves HelpRequested set.
     /// </summary>
     internal class ProgramOptions : GenericCommandLineReader
@@ -155,7 +156,7 @@ namespace Drarovex.Chainer
                 var equals = argument.IndexOf('=');
                 if (equals <= 0)
                 {
-                    return $"'{argument}' is not an option nor a Name=Value property.";
+                    continue;
                 }
                 Properties[argument.Substring(0, equals)] = argument.Substring(equals + 1);
             }

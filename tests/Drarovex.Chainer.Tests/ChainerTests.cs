@@ -38,7 +38,6 @@ namespace Drarovex.Chainer.Tests
                 Assert.Equal(1, run.Run("-task install -suite"));
                 Assert.Contains("Missing required value for option '-suite'", run.Output);
                 Assert.Equal(1, run.Run("-task upgrade -suite suite.xml"));
-                Assert.Equal(1, run.Run("-task install -suite suite.xml stray"));
             }
         }
 
@@ -61,6 +60,42 @@ namespace Drarovex.Chainer.Tests
                 Assert.Equal("", File.ReadAllText(run.ProductsFile));
                 Assert.DoesNotContain(id, File.ReadAllText(ChainerRun.TrackingFile));
                 Assert.Contains("Package 'Test' was successfully removed.", run.Log);
+            }
+        }
+
+        [Fact]
+        public void PrerequisiteCheckSilentStart_RunsTheChainerItNamesAndInstalls()
+        {
+            // PrerequisiteCheck starts ChainerName with ChainerSilentParameters and then its own arguments, -s among them.
+            var settings = XDocument.Load(Path.Combine(ChainerRun.Bin, "data", "PrerequisiteCheck.exe.config")).Descendants("setting")
+                .ToDictionary(s => (string)s.Attribute("name"), s => (string)s.Element("value"));
+            using (var run = new ChainerRun())
+            {
+                run.WriteSuite(Package + "<Task Operation='install'><Package Name='Test' /></Task>");
+                Assert.Equal(0, run.Run(settings["ChainerSilentParameters"] + " -s -suite suite.xml -logdir logs", settings["ChainerName"]));
+                Assert.StartsWith(PackageCode + "\t", File.ReadAllText(run.ProductsFile));
+            }
+        }
+
+        [Fact]
+        public void DetailLevels_ShowCollectPagesAsAllDoes()
+        {
+            // A page that finishes at once: it succeeds when the chainer put it in its window, else it cancels.
+            var source = "using Drarovex.Common; public class Page : Drarovex.Chainer.DataCollection.CollectorControl {" +
+                         " public override void Run(int step, Drarovex.Chainer.WorkflowDirection direction) {" +
+                         " OnFinished(new Drarovex.Chainer.DataCollection.FinishedEventArgs(FindForm() != null ? TaskResult.Success : TaskResult.Cancel)); } }";
+            using (var run = new ChainerRun())
+            {
+                var page = Path.Combine(run.Folder, "Page.dll");
+                var options = new CompilerParameters(new[] { "System.dll", "System.Windows.Forms.dll", "Drarovex.Common.dll", "Drarovex.Chainer.Customisation.dll",
+                    "Drarovex.Chainer.DataCollection.dll" }.Select(d => d.StartsWith("Drarovex") ? Path.Combine(ChainerRun.Bin, d) : d).ToArray(), page);
+                using (var provider = new CSharpCodeProvider())
+                {
+                    Assert.False(provider.CompileAssemblyFromSource(options, source).Errors.HasErrors);
+                }
+                run.WriteSuite($"<Task Operation='install'><Collect Class='Page' Module='{page}' Description='Page' /></Task>");
+                Assert.Equal(0, run.Run("-task install -suite suite.xml -uilevel fulldetails -logdir logs"));
+                Assert.Equal(0, run.Run("-task install -suite suite.xml -uilevel nodetails -logdir logs"));
             }
         }
 

@@ -140,7 +140,7 @@ namespace Drarovex.Chainer.ChainerSteps
 					CreateCollector( );
 
 					// Order here important - DisplayCollector ends up calling Framework.AddControl, which requires collector != null
-					if ( Program.Interface.Level == UserInterfaceLevel.All )
+					if ( Program.Interface.Level >= UserInterfaceLevel.All )
 					{
 						workflow.Framework.InstallCollector( collector );
 					}
