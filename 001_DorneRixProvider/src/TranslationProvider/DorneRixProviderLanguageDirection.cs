@@ -281,7 +281,7 @@ namespace DorneRix.Provider.TranslationProvider
                 TargetXml = targetXml,
                 IncludeTranslation = DorneRixTranslationProvider.ProviderOptions.IncludeTranslation,
                 PromptModel = DorneRixTranslationProvider.Connection.Model,
-                PromptName = DorneRixTranslationProvider.ProviderOptions.Prompt.Name,
+                PromptName = DorneRixTranslationProvider.ProviderOptions.Prompt?.Name,
                 SystemInstructions = DorneRixTranslationProvider.ProviderOptions.Prompt?.SystemText,
                 HasXmlTags = hasXmlTags,
                 HasLockedTags = hasLockedTags,
@@ -624,7 +624,7 @@ namespace DorneRix.Provider.TranslationProvider
             var request = (ITranslationContext)_windowShared.Clone();
             request.SegmentPair = tu.DocumentSegmentPair;
             request.SourceSegment = tu.SourceSegment.Duplicate();
-            request.TargetSegment = tu.TargetSegment.Duplicate();
+            request.TargetSegment = tu.TargetSegment?.Duplicate();
             _windowSourceXmlByUnit.TryGetValue(unitIndex, out var sourceXml);
             request.SourceXml = sourceXml;
 
