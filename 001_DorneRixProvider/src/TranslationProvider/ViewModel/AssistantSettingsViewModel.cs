@@ -777,6 +777,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
                 grid.UpdateLayout();
                 if (grid.Items.Count > 0)
                 {
+                    selected = Math.Max(selected, 0);
                     if (selected > 0)
                     {
                         // Pulls the previous selection index back onto the last remaining row. For
@@ -974,7 +975,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
                 UpdatePromptOrder(_promptItems);
 
                 // Replacing the collection raises change notifications for the list and its count.
-                PromptItems = new ObservableCollection<ModelPrompt>(PromptItems);
+                PromptItems = new ObservableCollection<ModelPrompt>(_promptItems);
 
                 OnPropertyChanged("SelectedPrompt");
                 OnPropertyChanged("PromptsCount");
