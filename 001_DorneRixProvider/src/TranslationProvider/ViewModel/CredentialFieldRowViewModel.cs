@@ -52,9 +52,10 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
                 if (string.Equals(_value, value, StringComparison.Ordinal)) return;
                 _value = value ?? string.Empty;
                 OnPropertyChanged(nameof(Value));
-                // HasValue derives from _value and has no setter, so it is raised here for
-                // bindings to refresh.
+                // HasValue and IsMissingRequiredValue derive from _value and have no setter, so
+                // they are raised here for bindings to refresh.
                 OnPropertyChanged(nameof(HasValue));
+                OnPropertyChanged(nameof(IsMissingRequiredValue));
             }
         }
 
