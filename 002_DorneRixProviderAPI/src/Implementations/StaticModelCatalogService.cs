@@ -183,7 +183,7 @@ public class StaticModelCatalogService : IModelCatalogService
 
 			return await ListOpenAICompatibleModelsAsync(http, connection.Provider, baseUrl, modelsPath, cancellationToken).ConfigureAwait(false);
 		}
-		catch (OperationCanceledException)
+		catch (OperationCanceledException) when (cancellationToken.IsCancellationRequested)
 		{
 			// Cancellation is rethrown so it is not mistaken for a fetch failure and turned into a
 			// static fallback.
@@ -391,7 +391,8 @@ public class StaticModelCatalogService : IModelCatalogService
 		string path = string.IsNullOrWhiteSpace(modelsPath) ? defaultPath : modelsPath!;
 
 		// If modelsPath is an absolute URL, use it directly.
-		if (Uri.TryCreate(path, UriKind.Absolute, out var absolute))
+		if (Uri.TryCreate(path, UriKind.Absolute, out var absolute)
+			&& (absolute.Scheme == Uri.UriSchemeHttp || absolute.Scheme == Uri.UriSchemeHttps))
 		{
 			return absolute.ToString().TrimEnd('/');
 		}
@@ -471,6 +472,10 @@ public class StaticModelCatalogService : IModelCatalogService
 	private static IReadOnlyList<string> GetFallbackModels(string providerId)
 	{
 		if (string.IsNullOrWhiteSpace(providerId)) providerId = "openai";
+		if (ProviderExtensions.UserStaticModels.TryGetValue(providerId, out var userModels)
+			&& userModels != null
+			&& userModels.Count > 0)
+			return userModels;
 		return Catalog.TryGetValue(providerId, out var models)
 			? models
 			: Array.Empty<string>();
