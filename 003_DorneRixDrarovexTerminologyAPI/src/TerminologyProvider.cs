@@ -271,9 +271,10 @@ namespace DorneRix.Drarovex.Terminology.API
         public List<TermEntry> GetTerms(IList<EntryLanguage> entryLanguages, CultureCode languageMapping, string source = null)
         {
             var terms = new List<TermEntry>();
-            // A single pass accepts the first entry language that meets any of the three tests, in
-            // list order. Unlike GetLanguageMapping, an exact match does not take priority here.
-            var language = entryLanguages?.FirstOrDefault(a => string.Compare(a.Locale.Name, languageMapping.Name, StringComparison.InvariantCultureIgnoreCase) == 0 || string.Compare(a.Locale.Name, languageMapping.RegionNeutralName, StringComparison.InvariantCultureIgnoreCase) == 0 || string.Compare(a.Locale.RegionNeutralName, languageMapping.RegionNeutralName, StringComparison.InvariantCultureIgnoreCase) == 0);
+            // An exact locale match takes priority. Otherwise the first entry language that meets
+            // any of the three tests, in list order, is accepted.
+            var language = entryLanguages?.FirstOrDefault(a => string.Compare(a.Locale.Name, languageMapping.Name, StringComparison.InvariantCultureIgnoreCase) == 0)
+                ?? entryLanguages?.FirstOrDefault(a => string.Compare(a.Locale.Name, languageMapping.Name, StringComparison.InvariantCultureIgnoreCase) == 0 || string.Compare(a.Locale.Name, languageMapping.RegionNeutralName, StringComparison.InvariantCultureIgnoreCase) == 0 || string.Compare(a.Locale.RegionNeutralName, languageMapping.RegionNeutralName, StringComparison.InvariantCultureIgnoreCase) == 0);
             if (language == null && entryLanguages != null)
             {
                 // This loop does not stop on a match, so the last matching entry language wins.
