@@ -214,6 +214,7 @@ namespace Drarovex.Chainer
 
             // Show details of steps to execute
             listView.Items.Clear();
+            listViewItemMap.Clear();
             // Steps are listed and mapped only for a SystemAlterationWorkflow or FullDetails.
             // Later lookups use ContainsKey, so unlisted steps are skipped. A step may appear only
             // once, because Dictionary.Add throws on a duplicate key.
