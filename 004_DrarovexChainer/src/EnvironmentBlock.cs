@@ -92,9 +92,9 @@ namespace Drarovex.Chainer
             {
                 foreach (DictionaryEntry variable in Environment.GetEnvironmentVariables())
                 {
-                    // Contains on the list is case-sensitive, unlike the merge dictionary, so a
-                    // name differing only in case from the registry entry counts as deleted.
-                    if (!(evaluationOrder.Contains(variable.Key as string)))
+                    // Names are compared ignoring case, like the merge dictionary, so a name
+                    // differing only in case from the registry entry is not deleted.
+                    if (!(evaluationOrder.Contains(variable.Key as string, StringComparer.OrdinalIgnoreCase)))
                     {
                         // Setting an empty value deletes the variable from the process
                         // environment.
@@ -115,8 +115,8 @@ namespace Drarovex.Chainer
             }
         }
         /// <summary>
-        /// Repeatedly takes the first pending entry and emits it once it references no other
-        /// still-pending name; otherwise it goes back to the end of the queue. Example: A=%B%x and
+        /// Repeatedly takes the next pending entry and emits it once it references no other
+        /// still-pending name; otherwise it is passed over until a later round. Example: A=%B%x and
         /// B=1 yield the order B, A.
         /// </summary>
         private IList<string> CalculateExpansionOrder(IDictionary<string, ExpansionInfo> allVars)
@@ -129,13 +129,14 @@ namespace Drarovex.Chainer
                 orderingMap.Add(pair.Key, pair.Value);
             }
             IList<string> returnValue = new List<string>(allVars.Count);
-            // Counts entries re-queued since the last progress; once every remaining entry has
-            // been re-queued in a row, no further progress is possible and the loop ends.
+            // Counts entries passed over since the last progress. A passed-over entry is added back
+            // into the slot it just freed, so it keeps its place and the next entry to try is at this
+            // index; once every remaining entry has been passed over in a row, the loop ends.
             uint longestMove = 0;
             // Exits either when all names are ordered or after a full pass with no entry emitted.
             while (orderingMap.Count > 0 && longestMove < orderingMap.Count)
             {
-                KeyValuePair<string, ExpansionInfo> current = orderingMap.First();
+                KeyValuePair<string, ExpansionInfo> current = orderingMap.ElementAt((int)longestMove);
                 orderingMap.Remove(current.Key);
                 if (returnValue.Contains(current.Key))
                 {
