@@ -26,6 +26,7 @@ namespace Drarovex.Chainer
         private bool isFirstTime = true;
         private bool progressInitialised;
         private bool cancelled;
+        private bool attached;
 
         public enum CommandID
         {
@@ -80,19 +81,21 @@ namespace Drarovex.Chainer
             isFirstTime = true;
             progressInitialised = false;
             cancelled = false;
+            attached = true;
             Trace.WriteLine("Out ExternalUIHandler.Attach");
         }
         public void Detach()
         {
             Trace.WriteLine("In ExternalUIHandler.Detach");
-            // Restoration happens only after at least one message has been handled; if none
-            // arrived, the handler and owner installed by Attach stay in place.
-            if (isFirstTime == false)
+            // Restoration happens whenever Attach has been called, whether or not any
+            // message has been handled since.
+            if (attached == true)
             {
                 InternalUI.RestoreUIHandler();
                 InternalUI.RestoreDefaultUI();
                 InternalUI.OwnerWindow = previousParentWindow;
                 isFirstTime = true;
+                attached = false;
             }
             Trace.WriteLine("Out ExternalUIHandler.Detach");
         }
