@@ -115,12 +115,12 @@ namespace Drarovex.Chainer.Packages
 			}
 			productVersion = null;
 
-			// This assertion holds for tracked packages only; a package built with removeAll but
-			// not tracked stores its guid as an upgrade code and fails the assertion.
+			// A package that is tracked or built with removeAll stores its guid as an upgrade
+			// code; any other package stores it as a product code.
 			Trace.Assert( productVersion == null &&
-				( ( isPackageTracked && upgradeCode != Guid.Empty && productCodeGuid == Guid.Empty ) ||
-				  ( !isPackageTracked && upgradeCode == Guid.Empty && productCodeGuid != Guid.Empty ) ),
-				"productVersion == null &&\r\n\t\t\t\t\t\t  ((isPackageTracked && upgradeCode != Guid.Empty && productCodeGuid == Guid.Empty) ||\r\n\t\t\t\t\t\t   (!isPackageTracked && upgradeCode == Guid.Empty && productCodeGuid != Guid.Empty))" );
+				( ( ( isPackageTracked || RemoveAnyVersion ) && upgradeCode != Guid.Empty && productCodeGuid == Guid.Empty ) ||
+				  ( !( isPackageTracked || RemoveAnyVersion ) && upgradeCode == Guid.Empty && productCodeGuid != Guid.Empty ) ),
+				"productVersion == null &&\r\n\t\t\t\t\t\t  (((isPackageTracked || RemoveAnyVersion) && upgradeCode != Guid.Empty && productCodeGuid == Guid.Empty) ||\r\n\t\t\t\t\t\t   (!(isPackageTracked || RemoveAnyVersion) && upgradeCode == Guid.Empty && productCodeGuid != Guid.Empty))" );
 
 			Trace.WriteLine( "Out MSIPackage.MSIPackage" );
 		}
@@ -388,10 +388,10 @@ namespace Drarovex.Chainer.Packages
 						Program.Logger.Log.Info( string.Format( REPORT_NO_REGISTRATIONS_SO_REMOVE, Name ) );
 
 						PerformRemoval( );
-						// The registration is dropped only after a removal that returned plain
-						// Success. A reboot-required or failed result keeps the registration, so
+						// The registration is dropped only after a successful removal, including
+						// one that needs a reboot. A failed result keeps the registration, so
 						// the product is still counted as in use.
-						if ( opResult == TaskResult.Success )
+						if ( opResult.Succeeded )
 						{
 							Program.Tracker.Deregister( upgradeCode );
 						}
@@ -717,6 +717,7 @@ namespace Drarovex.Chainer.Packages
 				return true;
 			}
 
+			var installedCode = InstalledProductCode();
 			if (featuresMandatedInstall != null && !featuresMandatedInstall.IsBlank && !featuresMandatedInstall.IsEmpty && !string.IsNullOrEmpty(featuresMandatedInstall.Expand()))
 			{
 				var allInstallFeatures = featuresMandatedInstall.Expand().Split(',');
@@ -724,9 +725,9 @@ namespace Drarovex.Chainer.Packages
 				{
 					API.FeatureState state;
 
-					// The features are looked up against productCodeGuid. For a guid-only tracked
-					// package this is the empty guid.
-					Utility.TranslateError(API.QueryFeatureState(feature, productCodeGuid, out state));
+					// The features are looked up against the installed product code, or against
+					// productCodeGuid when no product is installed.
+					Utility.TranslateError(API.QueryFeatureState(feature, installedCode != Guid.Empty ? installedCode : productCodeGuid, out state));
 					Trace.WriteLine(string.Format("ADDLOCAL feature = {0}, state = {1}", feature, state));
 					if (state != API.FeatureState.Installed)
 					{
@@ -742,7 +743,7 @@ namespace Drarovex.Chainer.Packages
 				{
 					API.FeatureState state;
 					
-					Utility.TranslateError(API.QueryFeatureState(feature, productCodeGuid, out state));
+					Utility.TranslateError(API.QueryFeatureState(feature, installedCode != Guid.Empty ? installedCode : productCodeGuid, out state));
 					Trace.WriteLine(string.Format("REMOVE feature = {0}, state = {1}", feature, state));
 					// Unknown counts as removed, so a feature the product does not report never
 					// forces a reinstall.
