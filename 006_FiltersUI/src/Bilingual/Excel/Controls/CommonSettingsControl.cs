@@ -325,8 +325,9 @@ namespace Filters.UI.Bilingual.Excel.Controls
 	            return StringResources.NotUniqueColumnErrorProviderFailure;
 	        }
 
-	        // Only the optional fields are checked against source and translation.
-	        if (columnIsOptional && (AreColumnsEqual(sourceTextBox.Text, column) || AreColumnsEqual(translationTextBox.Text, column)))
+	        // The optional fields are checked against source and translation, and source and
+	        // translation against each other.
+	        if (columnIsOptional ? (AreColumnsEqual(sourceTextBox.Text, column) || AreColumnsEqual(translationTextBox.Text, column)) : AreColumnsEqual(sourceTextBox.Text, translationTextBox.Text))
 	        {
 	            return StringResources.NotUniqueColumnErrorProviderFailure;
             }
