@@ -342,6 +342,7 @@ namespace Filters.UI.Html.EmbeddedContent
                         ParserRuleConditionPath = addEditEmbeddedContentDataForm.EmbeddedProcessingRule.ParserRuleConditionPath
                     });
 
+            _availableParserRules = GetAvailableRules();
             _lastSelectedIndex = selectedItemIndex;
             UpdateParserRulesListView();
             EnableButtons();
