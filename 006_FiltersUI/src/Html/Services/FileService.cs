@@ -103,7 +103,7 @@ namespace Filters.UI.Html.Services
 
         public Stream WritePreview(string outputFilePath)
         {
-            return File.OpenWrite(outputFilePath);
+            return new FileStream(outputFilePath, FileMode.Create, FileAccess.Write);
         }
 
         /// <summary>
