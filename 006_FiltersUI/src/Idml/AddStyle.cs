@@ -40,8 +40,8 @@ namespace Filters.UI.Idml
             }
             set
             {
-                // A null value throws. A key not in the list makes GetContextID return the item
-                // count, which is out of range for SelectedIndex.
+                // A null value throws. A key not in the list makes GetContextID add an item for
+                // it, so the index it returns is in range for SelectedIndex.
                 _ActualMapping = value;
                 tb_StyleName.Text = _ActualMapping.StyleName;
                 cbl_Contexts.SelectedIndex = GetContextID(_ActualMapping.ContextKey);
@@ -87,8 +87,8 @@ namespace Filters.UI.Idml
         private int GetContextID(string contextKey)
         {
             // Returns the index of the first item whose key matches (== on strings is ordinal and
-            // case-sensitive). If none match, it returns the item count. For example, five items
-            // and no match give 5.
+            // case-sensitive). If none match, it adds an item for the key and returns its index.
+            // For example, five items and no match give 5.
             int retVal = 0;
 
             foreach (object item in cbl_Contexts.Items)
@@ -98,6 +98,11 @@ namespace Filters.UI.Idml
                     break;
                 }
                 retVal++;
+            }
+
+            if (retVal == cbl_Contexts.Items.Count)
+            {
+                cbl_Contexts.Items.Add(new ComboString(contextKey, contextKey));
             }
 
             return retVal;
