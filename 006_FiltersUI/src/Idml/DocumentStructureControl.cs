@@ -180,6 +180,11 @@ namespace Filters.UI.Idml
                 // Resources/Styles.xml entry.
                 ZipFile zip = new ZipFile(openFileDialog1.FileName);
                 ZipEntry zipEntry = zip.GetEntry(@"Resources/Styles.xml");
+                if (zipEntry == null)
+                {
+                    zip.Close();
+                    return;
+                }
                 using (System.IO.Stream idmlStream = zip.GetInputStream(zipEntry))
                 {
                     XmlDocument document = new XmlDocument();
