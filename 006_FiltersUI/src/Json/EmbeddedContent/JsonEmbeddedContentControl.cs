@@ -161,7 +161,7 @@ namespace Filters.UI.Json.EmbeddedContent
 				return;
 			}
 
-			if (_lastSelectedIndex == -1)
+			if (_lastSelectedIndex == -1 || _lastSelectedIndex >= listViewEmbeddedContentProcessors.Items.Count)
 			{
 				_lastSelectedIndex = 0;
 			}
