@@ -14,9 +14,9 @@ namespace Filters.UI.Odf
         private OdfSettings odfSettings;
 
         /// <summary>
-        /// Cleared while OnCellReadingDirectionChanged runs, so the Checked writes in
-        /// UpdateCellReadingDirection do not re-enter it. It starts true so the first change is
-        /// processed.
+        /// Cleared while UpdateCellReadingDirection writes the radio buttons, so those Checked
+        /// writes do not re-enter OnCellReadingDirectionChanged. It starts true so the first change
+        /// is processed.
         /// </summary>
         private bool processCellReadingEvents = true;
 
@@ -171,10 +171,13 @@ namespace Filters.UI.Odf
         /// </summary>
         private void UpdateCellReadingDirection()
         {
+            bool previousProcessCellReadingEvents = processCellReadingEvents;
+            processCellReadingEvents = false;
             this.radioButtonTopLeftToBottomRightByColumn.Checked = CellReadingDirections.TopLeftToBottomRightByColumn == this.odfSettings.CellReadingDirection;
             this.radioButtonTopLeftToBottomRightByRow.Checked = this.odfSettings.CellReadingDirection == CellReadingDirections.TopLeftToBottomRightByRow;
             this.radioButtonTopRightToBottomLeftByColumn.Checked = CellReadingDirections.TopRightToBottomLeftByColumn == this.odfSettings.CellReadingDirection;
             this.radioButtonTopRightToBottomLeftByRow.Checked = CellReadingDirections.TopRightToBottomLeftByRow == this.odfSettings.CellReadingDirection;
+            processCellReadingEvents = previousProcessCellReadingEvents;
         }
 
         private void SetCellReadingDirection()
