@@ -101,21 +101,30 @@ namespace Filters.UI.RegEx
 		}
 
 		/// <summary>
-		/// Runs on both checking and clearing, and writes this button's Tag either way.
+		/// Runs on both checking and clearing, and writes this button's Tag only when it is checked.
 		/// </summary>
 		private void radioButtonPreserve_CheckedChanged(object sender, EventArgs e)
 		{
-			_settings.WriteUtf8Bom = (WriteUtf8BomType)radioButtonPreserve.Tag;
+			if (radioButtonPreserve.Checked)
+			{
+				_settings.WriteUtf8Bom = (WriteUtf8BomType)radioButtonPreserve.Tag;
+			}
 		}
 
 		private void radioButtonAddIfMissing_CheckedChanged(object sender, EventArgs e)
 		{
-			_settings.WriteUtf8Bom = (WriteUtf8BomType)radioButtonAddIfMissing.Tag;
+			if (radioButtonAddIfMissing.Checked)
+			{
+				_settings.WriteUtf8Bom = (WriteUtf8BomType)radioButtonAddIfMissing.Tag;
+			}
 		}
 
 		private void radioButtonRemoveIfPresent_CheckedChanged(object sender, EventArgs e)
 		{
-			_settings.WriteUtf8Bom = (WriteUtf8BomType)radioButtonRemoveIfPresent.Tag;
+			if (radioButtonRemoveIfPresent.Checked)
+			{
+				_settings.WriteUtf8Bom = (WriteUtf8BomType)radioButtonRemoveIfPresent.Tag;
+			}
 		}
 
 		private void aWarning_CheckedChanged(object sender, EventArgs e)
