@@ -215,6 +215,7 @@ namespace Filters.UI.RegEx
 				errorProvider.SetIconPadding(tb_End, -20); // negative number moves icon towards center
 				errorProvider.SetError(tb_End, StringResources.Error_IncorrectRX + "\n" + ae.Message);
 				tb_End.ForeColor = System.Drawing.Color.Red;
+				b_Add.Enabled = false;
 			}
 		}
 
