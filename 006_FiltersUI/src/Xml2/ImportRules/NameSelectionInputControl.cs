@@ -82,7 +82,7 @@ namespace Filters.UI.Xml2.ImportRules
 
 		private void _attributeNameComboBox_SelectedValueChanged(object sender, EventArgs e)
 		{
-			AttributeNameTextChanged?.Invoke(_attributeNameComboBox.SelectedText);
+			AttributeNameTextChanged?.Invoke(_attributeNameComboBox.SelectedItem as string ?? _attributeNameComboBox.Text);
 		}
 
 		private void _elementNameComboBox_SelectedIndexChanged(object sender, EventArgs e)
