@@ -21,6 +21,11 @@ namespace Filters.UI.Xml2.Preview
         {
             InitializeComponent();
 
+            foreach (DataGridViewColumn column in _additionalFiles_dataGridView.Columns)
+            {
+                column.SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
+
             // UpdateButtons reads only controls, so it can run before Settings is assigned.
             UpdateButtons();
         }
