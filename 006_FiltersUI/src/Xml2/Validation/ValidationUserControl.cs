@@ -142,17 +142,16 @@ namespace Filters.UI.Xml2.Validation
                 var schemaFileName = (string)_listBox_SchemaFiles.SelectedItems[0];
 
                 // We need to remove the file from the Settings object
-                if (!Path.IsPathRooted(schemaFileName))
+                // A bare file name matches the first non-master dependency file with that name;
+                // a full path matches only that exact non-master file.
+                for (var i = 0; i < _settings.DependencyFiles.Count; i++)
                 {
-                    // Matches on bare file name and removes only the first dependency file with
-                    // that name.
-                    for (var i = 0; i < _settings.DependencyFiles.Count; i++)
+                    var dependencyFile = _settings.DependencyFiles[i];
+                    var shownName = Path.IsPathRooted(schemaFileName) ? dependencyFile.Filename : Path.GetFileName(dependencyFile.Filename);
+                    if (!dependencyFile.IsMasterFile && shownName == schemaFileName)
                     {
-                        if (Path.GetFileName(_settings.DependencyFiles[i].Filename) == schemaFileName)
-                        {
-                            _settings.DependencyFiles.RemoveAt(i);
-                            break;
-                        }
+                        _settings.DependencyFiles.RemoveAt(i);
+                        break;
                     }
                 }
 
@@ -281,17 +280,16 @@ namespace Filters.UI.Xml2.Validation
                 var schemaFileName = (string)_listBox_MasterSchemaFiles.SelectedItems[0];
 
                 // We need to remove the file from the Settings object
-                if (!Path.IsPathRooted(schemaFileName))
+                // A bare file name matches the first master dependency file with that name;
+                // a full path matches only that exact master file.
+                for (var i = 0; i < _settings.DependencyFiles.Count; i++)
                 {
-                    // Matches on bare file name and removes only the first dependency file with
-                    // that name.
-                    for (var i = 0; i < _settings.DependencyFiles.Count; i++)
+                    var dependencyFile = _settings.DependencyFiles[i];
+                    var shownName = Path.IsPathRooted(schemaFileName) ? dependencyFile.Filename : Path.GetFileName(dependencyFile.Filename);
+                    if (dependencyFile.IsMasterFile && shownName == schemaFileName)
                     {
-                        if (Path.GetFileName(_settings.DependencyFiles[i].Filename) == schemaFileName)
-                        {
-                            _settings.DependencyFiles.RemoveAt(i);
-                            break;
-                        }
+                        _settings.DependencyFiles.RemoveAt(i);
+                        break;
                     }
                 }
 
