@@ -83,8 +83,13 @@ namespace ManagedCompactEncodingDetector
         /// <returns>a encoding name or NULL</returns>
         private static IntPtr DetectEncoding(IntPtr text, int length, out int bytesConsumed, out bool isReliable)
         {
-            // The process bitness picks the import, so only the DLL matching the running process
-            // is loaded, at the first call.
+            // On Unix the shared object is used; otherwise the process bitness picks the import,
+            // so only the DLL matching the running process is loaded, at the first call.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                return DetectEncodingLinux(text, length, out bytesConsumed, out isReliable);
+            }
+
             if (Environment.Is64BitProcess)
             {
                 return DetectEncodingWin64(text, length, out bytesConsumed, out isReliable);

@@ -1,6 +1,7 @@
-/* Native stand-in for CompactEncodingDetector_x64.dll / _x86.dll (a Windows DLL that is not
- * available here): DetectEncoding hands the bytes to Debian's libuchardet and returns the name
- * of the encoding it finds, or an empty string when nothing can be told. */
+/* Native stand-in for CompactEncodingDetector.so (the detector library, on Windows
+ * CompactEncodingDetector_x64.dll / _x86.dll; not available here): DetectEncoding hands the
+ * bytes to Debian's libuchardet and returns the name of the encoding it finds, or an empty
+ * string when nothing can be told. */
 #include <string.h>
 #include <uchardet/uchardet.h>
 
