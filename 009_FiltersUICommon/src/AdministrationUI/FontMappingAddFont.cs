@@ -228,6 +228,14 @@ namespace Filters.UI.Common.AdministrationUI
 			{
 				CurrentRule.RemoveSourceFont("<AllFonts>");
 
+				for (var index = 0; index < clb_Source.Items.Count; index++)
+				{
+					if (!clb_Source.GetItemChecked(index))
+					{
+						CurrentRule.RemoveSourceFont(clb_Source.Items[index].ToString());
+					}
+				}
+
 				foreach (string s in clb_Source.CheckedItems)
 				{
 					CurrentRule.AddSourceFont(s);
