@@ -57,9 +57,8 @@ namespace Filters.UI.Common.AdministrationUI.QuickTagsUI
 			if (tagString.Contains(" "))
 			{
 				// Only the first word before a space is kept as the closing tag name, e.g. "font
-				// face=\"Verdana\"" gives "font". The index is taken from the untrimmed text, so
-				// leading spaces shift it.
-				tagString = tagString.Substring(0, elementText.IndexOf(" "));
+				// face=\"Verdana\"" gives "font". The index is taken from the trimmed text.
+				tagString = tagString.Substring(0, tagString.IndexOf(" "));
 			}
 
 
