@@ -89,6 +89,7 @@ namespace Filters.UI.Common.AdministrationUI.QuickTagsUI
         {
             // With no settings the grid stays empty and the buttons reflect no selection.
             _dataSource.Rows.Clear();
+            _rowsTag.Clear();
 
             if (_settings != null)
             {
