@@ -224,6 +224,11 @@ namespace PrerequisiteCheck
             logInfo("RunInstaller: " + path + " " + p.StartInfo.Arguments + " ");
             p.Start();
             p.WaitForExit();
+            // 3010 and 1641: installed, a reboot is required or was started.
+            if (p.ExitCode != 0 && p.ExitCode != 3010 && p.ExitCode != 1641)
+            {
+                throw new InvalidOperationException("Installer for " + name + " exited with code " + p.ExitCode);
+            }
             logInfo("RunInstaller: Done ");
         }
 
