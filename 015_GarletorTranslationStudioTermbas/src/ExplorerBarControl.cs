@@ -171,6 +171,8 @@ namespace Garletor.TranslationStudio.TermbaseManager
       if (select)
       {
         termbaseNode.BringIntoView();
+        _isUpdatingSelection = true;
+        _tree.SelectedNodes.Clear();
         // Clears the guard so this selection reaches the service and raises SelectedNodeChanged.
         _isUpdatingSelection = false;
         termbaseNode.Selected = true;
@@ -192,6 +194,7 @@ namespace Garletor.TranslationStudio.TermbaseManager
         selectedNode = TryTransferSelection(node);
       
       node.Remove();
+      _isUpdatingSelection = false;
 
       if (selectedNode != null)
       {
@@ -282,6 +285,7 @@ namespace Garletor.TranslationStudio.TermbaseManager
 					if ((_tree.SelectedNodes.Count != 1) || ((_tree.SelectedNodes[0] != mouseOverNode)))
 					{
 						// select the current one (necessary so right-click context menu can work on the selected object)
+						_tree.SelectedNodes.Clear();
 						_tree.ActiveNode = mouseOverNode;
 						mouseOverNode.Selected = true;
 					}
