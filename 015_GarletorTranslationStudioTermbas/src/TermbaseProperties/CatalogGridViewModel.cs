@@ -162,20 +162,21 @@ namespace Garletor.TranslationStudio.TermbaseManager.TermbaseProperties
 
         private void OnImport()
         {
-            var item = BrowseCatalogObject();
-
-            // Null means the user cancelled the open dialog, so the list is left untouched.
-            if (item != null)
+            CatalogItem item = null;
+            try
             {
-                try
+                item = BrowseCatalogObject();
+
+                // Null means the user cancelled the open dialog, so the list is left untouched.
+                if (item != null)
                 {
                     // Refresh the list after the import.
                     LoadData();
                 }
-                catch (Exception ex)
-                {
-                    _logger.LogError(ex, "Error importing catalog with ID {CatalogId} and TYPE {CatalogType}.", item.Id, CatalogObjectType);
-                }
+            }
+            catch (Exception ex)
+            {
+                _logger.LogError(ex, "Error importing catalog with ID {CatalogId} and TYPE {CatalogType}.", item?.Id, CatalogObjectType);
             }
         }
 
