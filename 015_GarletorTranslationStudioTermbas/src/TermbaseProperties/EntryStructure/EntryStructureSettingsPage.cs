@@ -79,7 +79,7 @@ public class EntryStructureSettingsPage : AbstractTermbaseSettingsPage
         }
     }
 
-    public override void Save()
+    public override async void Save()
     {
         // A read-only context never writes, even if the tree was changed.
         if (_viewModel is null || Context is null || Context.ReadOnly) return;
@@ -90,10 +90,9 @@ public class EntryStructureSettingsPage : AbstractTermbaseSettingsPage
             if (Termbase is not null && _viewModel.HasTreeBeenUpdated)
             {
                 var updatedTree = _viewModel.GetUpdatedTree();
-                // The returned task is not awaited, so a failure inside the asynchronous save is
-                // not caught by the handler below; only exceptions thrown before the call returns
-                // are reported.
-                Termbase.SaveEntryStructureAsync(updatedTree);
+                // The returned task is awaited, so a failure inside the asynchronous save is
+                // caught and reported by the handler below.
+                await Termbase.SaveEntryStructureAsync(updatedTree);
             }
         }
         catch (Exception ex)
