@@ -117,7 +117,7 @@ namespace Garletor.TranslationStudio.TermbaseManager.TermbaseProperties.Language
 		/// <summary>
 		/// Apply the UI settings to the object.
 		/// </summary>
-		public override void Save()
+		public override async void Save()
 		{
             // Nothing is written when the page is read-only, the context is missing, or validation
             // fails.
@@ -139,9 +139,9 @@ namespace Garletor.TranslationStudio.TermbaseManager.TermbaseProperties.Language
 					// Save to persistent store immediately
 					if (Termbase != null)
 					{
-						// The returned task is not awaited, so any exception it raises later is
-						// not caught by this try block.
-						Termbase.SaveNewLanguagesAsync(newLanguages);
+						// The returned task is awaited, so any exception it raises is caught by
+						// this try block and the pending languages are kept.
+						await Termbase.SaveNewLanguagesAsync(newLanguages);
                         
                         // Clear the context NewLanguages to prevent duplicates
                         Context.NewLanguages.Clear();
