@@ -541,7 +541,7 @@ namespace Drarovex.Chainer.CommonDialogs
 			if (invalidEvent.Severity == XmlSeverityType.Error)
 			{
 				// Only schema errors end the step. Validation warnings are ignored.
-				OnFinished(new FinishedEventArgs(new TaskResult(new Error(invalidEvent.Exception))));
+				throw invalidEvent.Exception;
 			}
 		}
 
