@@ -89,9 +89,6 @@ namespace Drarovex.Chainer.Customisation {
         if (keyName == null) {
           throw new ArgumentNullException("keyName");
         }
-        if (keyName == String.Empty) {
-          throw new ArgumentException(REPORT_BLANK_KEYNAME, "keyName");
-        }
         if (baseKey == 0) {
           throw new ArgumentException(REPORT_NO_KEY, "baseKey");
         }
@@ -193,6 +190,15 @@ namespace Drarovex.Chainer.Customisation {
             retval = wordBuffer;
           }
             break;
+          case RegistryValueKind.QWord: {
+            byte[] resultBuffer;
+            regResult = GetBinaryValue(valueName, valueType, out resultBuffer, qwValue);
+            if (regResult == SUCCESS) {
+              retval = BitConverter.ToInt64(resultBuffer, 0);
+            }
+          }
+            break;
+          case RegistryValueKind.None:
           case RegistryValueKind.Binary: {
             byte[] resultBuffer;
             regResult = GetBinaryValue(valueName, valueType, out resultBuffer, qwValue);
@@ -211,7 +217,7 @@ namespace Drarovex.Chainer.Customisation {
             }
           }
             break;
-          // QWord, None and other types are not handled and throw.
+          // Other types are not handled and throw.
           default:
             throw new SystemException();
         }
@@ -595,8 +601,8 @@ namespace Drarovex.Chainer.Customisation {
     }
 
     /// <summary>
-    /// Unlike GetRegistryKey, a path that is only a root has no backslash. IndexOf then gives -1,
-    /// so the whole path is used as the subkey name.
+    /// A path that is only a root has no backslash, so an empty subkey name is passed and the
+    /// root itself is opened.
     /// </summary>
     private AlternateRegistryKey GetAlternateRegistryKey(string path) {
       AlternateRegistryKey regKey = null;
@@ -609,7 +615,7 @@ namespace Drarovex.Chainer.Customisation {
       var hiveKey = hiveNameEnumMap[root];
 
       try {
-        regKey = new AlternateRegistryKey(hiveKey, path.Substring(path.IndexOf(@"\") + 1));
+        regKey = new AlternateRegistryKey(hiveKey, path.Contains(@"\") ? path.Substring(dividerPos + 1) : String.Empty);
       }
       catch (Win32Exception w32ex) {
         //we expect just this exception
