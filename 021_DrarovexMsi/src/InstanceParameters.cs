@@ -63,7 +63,8 @@ namespace Drarovex.Msi
             // Some SIDs cannot map to an account. In that case the raw SID string stays as the
             // output, so ToString does not throw for those SIDs.
             if (User != null && User.IsValidTargetType(typeof(NTAccount))) // Translate SID to account name with domain, if necessary
-                user = ((NTAccount) User.Translate(typeof(NTAccount))).ToString();
+                try { user = ((NTAccount) User.Translate(typeof(NTAccount))).ToString(); }
+                catch (IdentityNotMappedException) { }
 
             return $"{GetType().FullName}: product = {Product}, user = {user}, context = {Context}";
         }
