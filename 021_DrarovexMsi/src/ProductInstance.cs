@@ -239,12 +239,11 @@ namespace Drarovex.Msi
                     ? "Installed per machine."
                     : "Installed per user.");
 
-                // Translate throws if the SID has no account mapping, so ToString can throw for
-                // per-user instances.
+                // If the SID has no account mapping, the SID string is shown instead.
                 strBuilder.AppendFormat("Installed for: {0}\n",
                     installParameters.Context == InstallContext.Machine
                         ? "All users"
-                        : ((NTAccount) installParameters.User.Translate(typeof (NTAccount))).ToString());
+                        : AccountName(installParameters.User));
 
                 if (IsAdvertised)
                     strBuilder.AppendLine("Advertised.");
@@ -264,6 +263,18 @@ namespace Drarovex.Msi
                         IsAdvertised ? SourcePackage.ToString() : System.IO.Path.Combine(SourceLocation, SourcePackage.ToString()));
             }
             return strBuilder.ToString().Trim();
+        }
+
+        private static string AccountName(SecurityIdentifier sid)
+        {
+            try
+            {
+                return ((NTAccount) sid.Translate(typeof (NTAccount))).ToString();
+            }
+            catch (IdentityNotMappedException)
+            {
+                return sid.Value;
+            }
         }
 
         /// <summary>
