@@ -173,7 +173,10 @@ namespace MideLix.Packaging
                 {
                     Uri fileUri = new Uri(string.Format(URI_FORMAT, file), UriKind.Relative);
                     PackagePart part = pkg.GetPart(fileUri);
-                    string outputPath = Path.Combine(targetDirectory, file);
+                    string outputPath = Path.GetFullPath(Path.Combine(targetDirectory, file));
+                    string targetRoot = Path.GetFullPath(targetDirectory).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                    if (!outputPath.StartsWith(targetRoot, StringComparison.Ordinal))
+                        throw new InvalidOperationException("The package contains a file outside the target directory.");
 
                     using (Stream partStream = part.GetStream())
                     using (Stream fileStream = File.Create(outputPath))
@@ -234,6 +237,7 @@ namespace MideLix.Packaging
 
             // Compare signatures and hashes
             long[] partPositions = new long[numParts];
+            var seenUris = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             var positionBytes = reader.ReadBytes(numParts * 8);
             Buffer.BlockCopy(positionBytes, 0, partPositions, 0, positionBytes.Length);
 
@@ -251,6 +255,12 @@ namespace MideLix.Packaging
                     part = package.GetPart(new Uri(uri, UriKind.Relative));
                 }
                 catch (Exception)
+                {
+                    results[0] = VerificationResult.Tampered;
+                    return results;
+                }
+
+                if (!seenUris.Add(part.Uri.ToString()))
                 {
                     results[0] = VerificationResult.Tampered;
                     return results;
@@ -300,8 +310,7 @@ namespace MideLix.Packaging
                     if (referencedAssemblies.Any(a => a.Name == "MideLix.API"))
                     {
                         var publicKeyToken = assembly.GetName().GetPublicKeyToken();
-                        var garletorKeyToken = new HashSet<byte>(GARLETOR_ASSEMBLYKEY_TOKEN);
-                        var isSigned = garletorKeyToken.SetEquals(publicKeyToken);
+                        var isSigned = GARLETOR_ASSEMBLYKEY_TOKEN.SequenceEqual(publicKeyToken);
                         return isSigned ? VerificationResult.Success : VerificationResult.NotSecure;
                     }
 
