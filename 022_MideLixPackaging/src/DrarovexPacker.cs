@@ -170,7 +170,10 @@ namespace MideLix.Packaging
                 {
                     Uri fileUri = new Uri(string.Format(URI_FORMAT, file), UriKind.Relative);
                     PackagePart part = pkg.GetPart(fileUri);
-                    string outputPath = Path.Combine(targetDirectory, file);
+                    string outputPath = Path.GetFullPath(Path.Combine(targetDirectory, file));
+                    string rootPath = Path.GetFullPath(targetDirectory).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                    if (!outputPath.StartsWith(rootPath, StringComparison.Ordinal))
+                        throw new InvalidOperationException("Package file path is outside the target directory.");
 
                     using (Stream partStream = part.GetStream())
                     using (Stream fileStream = File.Create(outputPath))
@@ -235,6 +238,7 @@ namespace MideLix.Packaging
             long[] partPositions = new long[numParts];
             var positionBytes = reader.ReadBytes(numParts * 8);
             Buffer.BlockCopy(positionBytes, 0, partPositions, 0, positionBytes.Length);
+            var seenUris = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
             for (int i = 0; i < partPositions.Length; i++)
             {
@@ -250,6 +254,12 @@ namespace MideLix.Packaging
                     part = package.GetPart(new Uri(uri, UriKind.Relative));
                 }
                 catch (Exception)
+                {
+                    results[0] = VerificationResult.Tampered;
+                    return results;
+                }
+
+                if (!seenUris.Add(part.Uri.ToString()))
                 {
                     results[0] = VerificationResult.Tampered;
                     return results;
@@ -299,8 +309,8 @@ namespace MideLix.Packaging
                     if (referencedAssemblies.Any(a => a.Name == "MideLix.API"))
                     {
                         var publicKeyToken = assembly.GetName().GetPublicKeyToken();
-                        var garletorKeyToken = new HashSet<byte>(GARLETOR_ASSEMBLYKEY_TOKEN);
-                        var isSigned = garletorKeyToken.SetEquals(publicKeyToken);
+                        var garletorKeyToken = GARLETOR_ASSEMBLYKEY_TOKEN;
+                        var isSigned = garletorKeyToken.SequenceEqual(publicKeyToken);
                         return isSigned ? VerificationResult.Success : VerificationResult.NotSecure;
                     }
 
