@@ -88,6 +88,7 @@ namespace MideLix.ProjectManagement.UI.Commands
         private void OnSelectedProjectsChanged(SelectedProjectChangedEvent e)
         {
             _selectedProjects = e.SelectedProjects;
+            OnCanExecuteChanged();
         }
     }
 }
