@@ -13,7 +13,7 @@ class CreatedFromFilter : AbstractProjectFilter
     private readonly DateTime? _createdFrom;
 	private readonly ISettingsGroup _settingsGroup;
 
-    public CreatedFromFilter(DateTime? createdFrom, ISettingsGroup settingsGroup) : base(createdFrom.HasValue ? "ProjectCreatedToFilter" : "", "ManagerViewProjectCreatedFromFilter")
+    public CreatedFromFilter(DateTime? createdFrom, ISettingsGroup settingsGroup) : base(createdFrom.HasValue ? "ProjectCreatedFromFilter" : "", "ManagerViewProjectCreatedFromFilter")
     {
         _createdFrom = createdFrom;
 		_settingsGroup = settingsGroup;
