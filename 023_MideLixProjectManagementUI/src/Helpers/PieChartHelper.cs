@@ -141,7 +141,7 @@ public class PieChartHelper : IPieChartHelper
         // text gives 0.
         if (double.TryParse(data, out var result)) return result;
 
-        if (double.TryParse(data.TrimEnd('*'), out result)) return result;
+        if (data != null && double.TryParse(data.TrimEnd('*'), out result)) return result;
 
         return 0;
     }
