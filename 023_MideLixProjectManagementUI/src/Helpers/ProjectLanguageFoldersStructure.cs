@@ -17,7 +17,7 @@ public class ProjectLanguageFoldersStructure : IProjectLanguageFoldersStructure
         var rootProjectFolder = CreateRootProjectDirectory(rootFolder, projectFileData.Project.Name);
         var rootProjectDirectory = CreateProjectFolders(rootProjectFolder);
         var allFolders = new List<Folder>();
-        GetAllFolders(rootProjectDirectory.Folder, allFolders);
+        GetAllProjectFolders(rootProjectDirectory, allFolders);
 
         return allFolders;
     }
@@ -31,6 +31,17 @@ public class ProjectLanguageFoldersStructure : IProjectLanguageFoldersStructure
 
         var subfolders = folder.GetFolders();
         foreach (var subfolder in subfolders) GetAllFolders(subfolder, allFolders);
+    }
+
+    private void GetAllProjectFolders(ProjectFolder projectFolder, List<Folder> allFolders)
+    {
+        // Walks the filtered directory tree depth first, parent before children.
+        if (projectFolder?.Folder == null) return;
+
+        allFolders.Add(projectFolder.Folder);
+
+        if (projectFolder is not ProjectDirectory directory) return;
+        foreach (var item in directory.Items) GetAllProjectFolders(item as ProjectFolder, allFolders);
     }
 
     private ProjectFolder CreateProjectFolders(ProjectFolder projectDirectory)
