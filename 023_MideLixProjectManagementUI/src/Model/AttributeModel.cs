@@ -58,11 +58,11 @@ namespace MideLix.ProjectManagement.UI.Model
                     var links = new List<string>(splittedSource);
                     var dict = new Dictionary<string, string>();
 
-                    for (var i = 0; i < links.Count; i += 2)
+                    for (var i = 0; i + 1 < links.Count; i += 2)
                     {
-                        // An odd number of entries throws an index exception, and a repeated link
-                        // throws on Add.
-                        dict.Add(links[i], links[i + 1]);
+                        // A trailing link without text is skipped, and a repeated link keeps its
+                        // last text.
+                        dict[links[i]] = links[i + 1];
                     }
 
                     foreach (var tuple in dict)
