@@ -131,9 +131,9 @@ namespace MideLix.ProjectManagement.UI.Services
                         ? allProjects.OrderBy(p => p.Project.CreatedAt).ToList()
                         : allProjects.OrderByDescending(p => p.Project.CreatedAt).ToList();
                     
-                    // The ascending state is recorded under its own option value, while the last
+                    // The ascending state is recorded under the option itself, while the last
                     // option keeps the plain option for highlighting.
-                    SelectedSortingOption = isNewSortingOptionSelected ? SortingOptions.CreationDateAscending : SortingOptions.None;
+                    SelectedSortingOption = isNewSortingOptionSelected ? SortingOptions.CreationDate : SortingOptions.None;
                     LastSelectedSortingOption = SortingOptions.CreationDate;
                     break;
                 
@@ -143,7 +143,7 @@ namespace MideLix.ProjectManagement.UI.Services
                         ? allProjects.OrderBy(p => p.Project.DueDate).ToList()
                         : allProjects.OrderByDescending(p => p.Project.DueDate).ToList();
                     
-                    SelectedSortingOption = isNewSortingOptionSelected ? SortingOptions.DuesDateAscending : SortingOptions.None;
+                    SelectedSortingOption = isNewSortingOptionSelected ? SortingOptions.DueDate : SortingOptions.None;
                     LastSelectedSortingOption = SortingOptions.DueDate;
                     break;
 
@@ -153,7 +153,7 @@ namespace MideLix.ProjectManagement.UI.Services
                         ? allProjects.OrderBy(p => p.TotalWordCount).ToList()
                         : allProjects.OrderByDescending(p => p.TotalWordCount).ToList();
                     
-                    SelectedSortingOption = isNewSortingOptionSelected ? SortingOptions.WordCountAscending : SortingOptions.None;
+                    SelectedSortingOption = isNewSortingOptionSelected ? SortingOptions.WordCount : SortingOptions.None;
                     LastSelectedSortingOption = SortingOptions.WordCount;
                     break;
 
