@@ -36,6 +36,7 @@ namespace MideLix.ProjectManagement.UI.View.ExplorerBar
         {
             // The calendar sits inside the editor's template, so it is looked up by type there.
             XamMonthCalendar calendar = Utilities.GetTemplateChild<XamMonthCalendar>(this.dueDateFrom);
+            calendar.DisabledDates.Clear();
             // DataContext must be a ProjectsFiltersViewModel; reading it here picks up a replaced
             // one.
             _viewModel = (ProjectsFiltersViewModel)DataContext;
@@ -57,6 +58,7 @@ namespace MideLix.ProjectManagement.UI.View.ExplorerBar
         private void dueDateTo_DropDownOpened(object sender, RoutedEventArgs e)
         {
             XamMonthCalendar calendar = Utilities.GetTemplateChild<XamMonthCalendar>(this.dueDateTo);
+            calendar.DisabledDates.Clear();
             _viewModel = (ProjectsFiltersViewModel)DataContext;
             if (_viewModel.SelectedDueDateFrom != null)
             {
@@ -76,6 +78,7 @@ namespace MideLix.ProjectManagement.UI.View.ExplorerBar
         {
             // Same rule as the due-date pair, applied to creation dates.
             XamMonthCalendar calendar = Utilities.GetTemplateChild<XamMonthCalendar>(this.createdFrom);
+            calendar.DisabledDates.Clear();
             _viewModel = (ProjectsFiltersViewModel)DataContext;
             if (_viewModel.SelectedCreatedTo != null)
             {
@@ -93,6 +96,7 @@ namespace MideLix.ProjectManagement.UI.View.ExplorerBar
         {
             // Disables creation dates before the chosen "from" date.
             XamMonthCalendar calendar = Utilities.GetTemplateChild<XamMonthCalendar>(this.createdTo);
+            calendar.DisabledDates.Clear();
             _viewModel = (ProjectsFiltersViewModel)DataContext;
             if (_viewModel.SelectedCreatedFrom != null)
             {
