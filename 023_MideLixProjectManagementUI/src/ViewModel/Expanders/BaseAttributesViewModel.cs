@@ -149,7 +149,7 @@ namespace MideLix.ProjectManagement.UI.ViewModel.Expanders
                 }
                 else
                 {
-                    _applicationDispatcher.BeginInvoke(async () => { await viewer.SetDocumentTextAsync(string.Format("<pre>{0}</pre>", model.Value)); });
+                    _applicationDispatcher.BeginInvoke(async () => { await viewer.SetDocumentTextAsync(string.Format("<pre>{0}</pre>", System.Net.WebUtility.HtmlEncode(model.Value))); });
                 }
                 // ShowDialog blocks here, so the queued BeginInvoke calls run while the dialog is
                 // open and fill it after it appears.
