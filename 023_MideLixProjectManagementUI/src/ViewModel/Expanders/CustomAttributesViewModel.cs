@@ -16,6 +16,8 @@ namespace MideLix.ProjectManagement.UI.ViewModel.Expanders
     {
         private readonly IDisposable _selectedProjectChanged;
         private readonly IDisposable _selectedFilesChanged;
+        private readonly IDisposable _projectForcedReload;
+        private readonly IDisposable _customAttributesSelected;
         private readonly IEventAggregator _eventAggregator;
         private readonly IApplicationDispatcher _applicationDispatcher;
         private List<IProjectFile> _selectedFiles;
@@ -28,10 +30,10 @@ namespace MideLix.ProjectManagement.UI.ViewModel.Expanders
             _eventAggregator = eventAggregator;
             _applicationDispatcher = applicationDispatcher;
             _selectedProjectChanged = _eventAggregator.GetEvent<SelectedProjectChangedEvent>().Subscribe(OnSelectedProjectChanged);
-            var projectForcedReload = _eventAggregator.GetEvent<ProjectForcedReloadEvent>().Subscribe(OnSelectedProjectReloaded);
+            _projectForcedReload = _eventAggregator.GetEvent<ProjectForcedReloadEvent>().Subscribe(OnSelectedProjectReloaded);
 
             _selectedFilesChanged = _eventAggregator.GetEvent<SelectedFilesChangedEvent>().Subscribe(OnSelectedFilesChangedEvent);
-            var customAttributesSelected = _eventAggregator.GetEvent<CustomAttributesExpanderSelectedEvent>().Subscribe(OnCustomAttributesExpandedEvent);
+            _customAttributesSelected = _eventAggregator.GetEvent<CustomAttributesExpanderSelectedEvent>().Subscribe(OnCustomAttributesExpandedEvent);
         }
 
         public IProjectAttributesViewModel ProjectAttributesViewModel { get; }
@@ -177,6 +179,8 @@ namespace MideLix.ProjectManagement.UI.ViewModel.Expanders
         {
             _selectedProjectChanged.Dispose();
             _selectedFilesChanged.Dispose();
+            _projectForcedReload.Dispose();
+            _customAttributesSelected.Dispose();
         }
     }
 }
