@@ -445,9 +445,14 @@ namespace MideLix.ProjectManagement.UI.ViewModel
 
 		private void OnProjectChangedEvent(Garletor.ProjectApi.Events.SelectedProjectChangedEvent eventArgs)
 		{
-			// Only the first selected project drives the panels. An empty selection makes First()
-			// throw, and an open panel stays open across the switch.
-			_project = eventArgs.SelectedProjects.First();
+			// Only the first selected project drives the panels. An empty selection closes every
+			// panel and clears the project; otherwise an open panel stays open across the switch.
+			var selectedProject = eventArgs.SelectedProjects.FirstOrDefault();
+			if (selectedProject == null)
+			{
+				OnCloseAllExpandersEvent(null);
+			}
+			_project = selectedProject;
 
 			// The CanExecute lambdas read _project, which is not observable, so each command must
 			// be told to requery after every project change.
