@@ -555,7 +555,7 @@ namespace MideLix.ProjectManagement.UI.ViewModel.ExplorerBar
                    CanResetCreatedDate() ||
                    SelectedStatus != StatusItems[0] ||
                    SelectedType != TypeItems[0] ||
-                   SelectedCustomer != CustomerItems[0];
+                   SelectedCustomer != CustomerItems.FirstOrDefault();
         }
         #endregion
     }
