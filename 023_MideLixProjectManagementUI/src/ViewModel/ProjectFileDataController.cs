@@ -202,7 +202,7 @@ namespace MideLix.ProjectManagement.UI.ViewModel
                         var parentFolder = folders.First(lf => lf.FullPath == nf.Parent.FullPath);
                         var newFolderPath = System.IO.Path.Combine(Project.LocalDataFolder, t.IsoAbbreviation, parentFolder.FullPath, nf.Name);
                         _directoryWrapper.CreateDirectory(newFolderPath);
-                        _addFilesOrchestrator.ExecuteAddFilesOperation(parentFolder, new[] { nf.Name },
+                        _addFilesOrchestrator.ExecuteAddFilesOperation(parentFolder, new[] { newFolderPath },
                             targetLanguageProjectFileData);
                     }
                 }
