@@ -81,12 +81,12 @@ namespace MideLix.ProjectManagement.UI.ViewModel
                 item.IsSelected = false;
             }
 
-            if (null == e.SelectedProjects)
+            if (null == e.SelectedProjects || !e.SelectedProjects.Any())
             {
                 return;
             }
 
-            // Only the first selected project is highlighted; an empty list would throw here.
+            // Only the first selected project is highlighted.
             item = Items.FirstOrDefault(i => i.ProjectCard.Project == e.SelectedProjects[0]);
 
             if (null != item)
