@@ -26,11 +26,14 @@ namespace MideLix.ProjectManagement.UI.ViewModel.Reports
             Language targetLangauge = (values[0] as Garletor.ProjectApi.Implementation.LanguageDirection)?.TargetLanguage;
             var languagesList = (values[1] as List<LanguageItem>);
             // With no target language a generic 24x24 icon is shown. Otherwise the flag is looked
-            // up by ISO code, ignoring case. If no item matches, Find returns null and the Image
-            // access throws.
+            // up by ISO code, ignoring case. If no item matches, no image is returned.
             var image = targetLangauge == null ? IconUtil
                 .IconToBitmap(ImageResources.LanguageDirections_Category, 24, 24) :
-                 languagesList.Find(t => t.IsoCode.Equals(targetLangauge?.CultureInfo.Name, StringComparison.OrdinalIgnoreCase)).Image;
+                 languagesList.Find(t => t.IsoCode.Equals(targetLangauge?.CultureInfo.Name, StringComparison.OrdinalIgnoreCase))?.Image;
+            if (image == null)
+            {
+                return null;
+            }
 
             // The bitmap is encoded as PNG into a stream, which is rewound so the BitmapImage
             // reads it from the start.
