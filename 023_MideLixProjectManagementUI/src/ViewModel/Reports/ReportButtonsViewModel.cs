@@ -85,18 +85,21 @@ namespace MideLix.ProjectManagement.UI.ViewModel.Reports
 					ReportFormat format = availableFormats[dlg.FilterIndex - 1];
 					Guid reportGuid = _report.Guid;
 					byte[] reportData;
-					// The cache is keyed by report Guid only, not by format, so a cached rendering
-					// is saved whatever format was chosen in the dialog.
-					if (_reportCacheService.TryGetCachedReportData(reportGuid, out byte[] cachedData))
+					// The cache holds the preview's rendering (HTML, else XML) under the report
+					// Guid, so it serves only a save in that format; another format is rendered
+					// and not cached.
+					bool isPreviewFormat = format == (availableFormats.FirstOrDefault(f => f.Name == "HTML") ?? availableFormats.FirstOrDefault(f => f.Name == "XML"));
+					if (isPreviewFormat && _reportCacheService.TryGetCachedReportData(reportGuid, out byte[] cachedData))
 					{
 						reportData = cachedData;
 					}
 					else
 					{
 						// Rendering runs on a worker thread so the dialog's UI thread stays
-						// responsive; the result is cached for later views and saves.
+						// responsive; a rendering in the preview's format is cached for later
+						// views and saves.
 						reportData = await Task.Run(() => _report.RenderReport(format));
-						_reportCacheService.AddToCache(reportGuid, reportData);
+						if (isPreviewFormat) _reportCacheService.AddToCache(reportGuid, reportData);
 					}
 					await Task.Run(() => File.WriteAllBytes(dlg.FileName, reportData));
 				}
