@@ -27,6 +27,7 @@ public class SignalRClient : ISignalRClient, IDisposable
     private readonly ILoggerProvider _loggerProvider;
 
     private HubConnection? _connection;
+    private string? _accessToken;
     private readonly ConcurrentDictionary<Guid, ObjectMailbox> _mailboxes = new();
 
     private readonly ITelemetryService _telemetryService;
@@ -174,9 +175,9 @@ public class SignalRClient : ISignalRClient, IDisposable
     public async Task UpdateAccessTokenAsync(string newAccessToken)
     {
         _logger.LogInformation("Updating access token");
-        // Only the server is told about the new token; the AccessTokenProvider set in
-        // SetupHubConnection still returns the token captured at setup, which is used when the
-        // connection is started again.
+        // The server is told about the new token, and the AccessTokenProvider set in
+        // SetupHubConnection returns it when the connection is started again.
+        _accessToken = newAccessToken;
         await _connection!.SendAsync("UpdateAccessToken", newAccessToken);
     }
 
@@ -198,6 +199,7 @@ public class SignalRClient : ISignalRClient, IDisposable
 
             _logger.LogInformation("Configuring websocket connection");
             _logger.LogInformation("TraceId for signalR connection: " + traceId);
+            _accessToken = accessToken;
 
             // Because of Uri combining rules, if the base URL lacks a trailing slash its last path
             // segment is replaced by HubName.
@@ -212,7 +214,7 @@ public class SignalRClient : ISignalRClient, IDisposable
                     options.Headers.Add("AccountId", accountId);
                     
                     // Configure authentication
-                    options.AccessTokenProvider = () => Task.FromResult(accessToken);
+                    options.AccessTokenProvider = () => Task.FromResult(_accessToken);
                     
                     // Configure connection options
                     // With skipNegotiation true, must use WebSockets transport only
@@ -372,15 +374,21 @@ public class SignalRClient : ISignalRClient, IDisposable
     }
 
     // Protected implementation of Dispose pattern.
-    protected virtual async void Dispose(bool disposing)
+    protected virtual void Dispose(bool disposing)
     {
         // If disposing equals true, dispose all managed and unmanaged resources.
         if (disposing && _connection is not null)
         {
-            // async void: Dispose returns at the first await, so the connection may still be
-            // shutting down when the caller continues, and exceptions from DisposeAsync are not
-            // observed by the caller.
-            await _connection.DisposeAsync();
+            // Dispose waits for the connection to shut down before the caller continues;
+            // exceptions from DisposeAsync are logged.
+            try
+            {
+                _connection.DisposeAsync().AsTask().GetAwaiter().GetResult();
+            }
+            catch (Exception exception)
+            {
+                _logger.LogError(exception, "Error while disposing connection");
+            }
         }
     }
 }
