@@ -37,6 +37,10 @@ namespace MideLix.TellMe.UI.Search.Implementation
 
             // Massage space delimited terms.
             var terms = text.SplitByWhiteSpace();
+            if (terms.Count == 0)
+            {
+                return Enumerable.Empty<AbstractTellMeAction>();
+            }
 
             // If there are n spaces, we need to match n prelim words, then the last word as a suggestion. 
             for (var i = 0; i < terms.Count - 1; i++)
