@@ -1,7 +1,7 @@
 // Stand-in for the push notification service: a SignalR hub at /<hub> (default "notifications") that takes
 // project subscriptions (one group per project) and sends the project messages posted to /send/<key> to the
-// project's subscribers; /subscriptions lists the subscribe calls received. Prints the address it listens on
-// (start it with --urls http://127.0.0.1:0 for a free port).
+// project's subscribers; /subscriptions lists the subscribe calls received, with the connection's AccountId and
+// Authorization headers. Prints the address it listens on (start it with --urls http://127.0.0.1:0 for a free port).
 using System.Collections.Concurrent;
 using System.Text.Json;
 using Microsoft.AspNetCore.SignalR;
@@ -25,14 +25,14 @@ app.Start();
 Console.WriteLine(app.Urls.First());
 app.WaitForShutdown();
 
-record Subscription(string ConnectionId, string? AccountId, string[] ProjectIds);
+record Subscription(string ConnectionId, string? AccountId, string? Authorization, string[] ProjectIds);
 
 class NotificationHub(ConcurrentQueue<Subscription> subscriptions) : Hub
 {
     public async Task<string> SubscribeToProjectChanges(string[] projectIds)
     {
-        var accountId = Context.GetHttpContext()?.Request.Headers["AccountId"].ToString();
-        subscriptions.Enqueue(new Subscription(Context.ConnectionId, accountId, projectIds));
+        var headers = Context.GetHttpContext()?.Request.Headers;
+        subscriptions.Enqueue(new Subscription(Context.ConnectionId, headers?["AccountId"].ToString(), headers?.Authorization.ToString(), projectIds));
         foreach (var projectId in projectIds)
             await Groups.AddToGroupAsync(Context.ConnectionId, projectId);
         return $"{projectIds.Length} subscribed";

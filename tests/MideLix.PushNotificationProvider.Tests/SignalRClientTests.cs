@@ -184,6 +184,19 @@ namespace MideLix.PushNotificationProvider.Tests
         }
 
         [Fact]
+        public async Task AReconnectUsesTheUpdatedAccessToken()
+        {
+            await _client.UpdateAccessTokenAsync("token-2");
+            await _client.SubscribeToProjectChangesAsync(new[] { Guid.NewGuid().ToString() });
+            Func<JToken[]> subscriptions = () => JArray.Parse(_hub.Call("subscriptions")).ToArray();
+
+            _hub.Restart();
+            await WaitUntil(() => subscriptions().Length == 1);
+
+            Assert.Equal("Bearer token-2", (string)subscriptions()[0]["authorization"]);
+        }
+
+        [Fact]
         public async Task UnregisterDropsTheMailboxWithItsWaitingMessages()
         {
             var a = Guid.NewGuid();
