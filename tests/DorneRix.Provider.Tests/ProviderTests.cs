@@ -34,7 +34,7 @@ namespace DorneRix.Provider.Tests
         }
 
         /// <summary>The provider as a project holds it: its state without secrets, the key in the credential store.</summary>
-        private ITranslationProvider CreateProvider(bool ignoreTranslated = false, string apiKey = "test-key", string providerId = "openai")
+        private ITranslationProvider CreateProvider(bool ignoreTranslated = false, string apiKey = "test-key", string providerId = "openai", bool withPrompt = true)
         {
             var connection = new ModelConnection { Id = "c1", Name = "Stand-in", Provider = providerId, Endpoint = _server.Endpoint, Model = "model-a", ApiKey = apiKey };
             var store = new TranslationProviderCredentialStore();
@@ -44,7 +44,7 @@ namespace DorneRix.Provider.Tests
             var state = JsonConvert.SerializeObject(new ProviderOptions
             {
                 Connection = stateConnection,
-                Prompt = new ModelPrompt { Id = "p1", Name = "Translate", SystemText = "Keep the tone.", Text = "Translate it." },
+                Prompt = withPrompt ? new ModelPrompt { Id = "p1", Name = "Translate", SystemText = "Keep the tone.", Text = "Translate it." } : null,
                 IncludeTags = true,
                 IgnoreTranslated = ignoreTranslated
             });
@@ -129,6 +129,23 @@ namespace DorneRix.Provider.Tests
             var results = Translate(CreateProvider(), TextUnit("One"), TextUnit("Two"), TextUnit("Three"));
 
             Assert.Equal(new[] { "One", "Two", "Three" }, results.Select(Proposal));
+        }
+
+        [Fact]
+        public void OneSegmentIsTranslatedWithNoPromptSelected()
+        {
+            var results = Translate(CreateProvider(withPrompt: false), TextUnit("One"));
+
+            Assert.Equal("One", Proposal(results.Single()));
+        }
+
+        [Fact]
+        public void BatchTranslatesUnitsThatHaveNoTargetSegmentYet()
+        {
+            var units = new[] { TextUnit("One"), TextUnit("Two") };
+            foreach (var unit in units) unit.TargetSegment = null;
+
+            Assert.Equal(new[] { "One", "Two" }, Translate(CreateProvider(), units).Select(Proposal));
         }
 
         [Fact]
