@@ -23,6 +23,9 @@ namespace DorneRix.Drarovex.Terminology.API.Tests
                 + "<langSet xml:lang=\"de-DE\"><tig><term>Prinz</term></tig></langSet></termEntry>"
                 + "<termEntry id=\"3\"><langSet xml:lang=\"en-US\"><tig><term>paper tray</term></tig></langSet>"
                 + "<langSet xml:lang=\"de\"><tig><term>Papierfach</term></tig></langSet></termEntry>"
+                + "<termEntry id=\"4\"><langSet xml:lang=\"en-US\"><tig><term>cabinet</term></tig></langSet>"
+                + "<langSet xml:lang=\"de-AT\"><tig><term>Kasten</term></tig></langSet>"
+                + "<langSet xml:lang=\"de-DE\"><tig><term>Schrank</term></tig></langSet></termEntry>"
                 + "</body></text></martif>");
         }
 
@@ -46,6 +49,18 @@ namespace DorneRix.Drarovex.Terminology.API.Tests
             Assert.True(printer.Terms[0].IsPreferred);
             Assert.True(printer.Terms[1].IsForbidden);
             Assert.Equal("Papierfach", entries.Single(e => e.Text == "paper tray").Terms.Single().Translation);
+        }
+
+        [Fact]
+        public void TakesTheTermsOfTheExactTargetLocaleOverAnotherRegionalVariant()
+        {
+            var project = new FileBasedProject("project.sdlproj");
+            project.GetTermbaseConfiguration().Termbases.Add(new Termbase { Enabled = true, SettingsXML = "<TermbaseSettings><Path>" + _termbase + "</Path></TermbaseSettings>" });
+            var uri = _provider.GetDefaultTermbaseUri(project, out int depth, out int minimumMatch);
+
+            var entry = _provider.GetTermEntries(uri, depth, minimumMatch, "en-US", "de-DE", "Open the cabinet.").Single();
+
+            Assert.Equal("Schrank", entry.Terms.Single().Translation);
         }
     }
 }
