@@ -226,8 +226,8 @@ namespace DorneRix.Provider.API.Implementations.DrarovexCloud
 				using (HttpClient http = new HttpClient())
 				{
 					// An HttpClient timeout surfaces as TaskCanceledException, which derives from
-					// OperationCanceledException. The first catch below therefore rethrows it
-					// instead of returning a failure result.
+					// OperationCanceledException. The first catch below rethrows only a cancellation
+					// the caller asked for, so a timeout returns a failure result.
 					http.Timeout = TimeSpan.FromSeconds(30);
 					DrarovexCloudEngineCatalog catalog = new DrarovexCloudEngineCatalog(http);
 					DrarovexCloudEngineResult result = await catalog.GetEnginesAsync(config, cancellationToken).ConfigureAwait(false);
@@ -239,7 +239,7 @@ namespace DorneRix.Provider.API.Implementations.DrarovexCloud
 					};
 				}
 			}
-			catch (OperationCanceledException)
+			catch (OperationCanceledException) when (cancellationToken.IsCancellationRequested)
 			{
 				throw;
 			}
