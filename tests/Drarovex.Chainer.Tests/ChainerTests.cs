@@ -64,6 +64,25 @@ namespace Drarovex.Chainer.Tests
         }
 
         [Fact]
+        public void HigherVersionWithTheFeaturesInstalled_IsKept()
+        {
+            using (var run = new ChainerRun())
+            {
+                // Version 3 of Reboot.msi's product family (tracked by no other test), under another product code,
+                // with its feature Main local.
+                var higher = "{0A1B2C3D-4E5F-4061-8273-94A5B6C7D8E9}\t{8A9B0C1D-2E3F-4051-8263-748596A7B8C9}\t3.0.0\tTest Reboot\t\t" +
+                             Path.Combine(ChainerRun.Bin, "data", "Reboot.msi") + "\tMain\n";
+                File.WriteAllText(run.ProductsFile, higher);
+                run.WriteSuite("<MsiPackage Name='Test' Path='{data}/Reboot.msi' Tracked='true'><Property Name='ADDLOCAL'>Main</Property></MsiPackage>" +
+                               "<Task Operation='install'><Package Name='Test' /></Task><Task Operation='remove'><Package Name='Test' /></Task>");
+
+                Assert.Equal(0, run.RunTask("install"));
+                Assert.Equal(0, run.RunTask("remove"));
+                Assert.Equal(higher, File.ReadAllText(run.ProductsFile));
+            }
+        }
+
+        [Fact]
         public void PrerequisiteCheckSilentStart_RunsTheChainerItNamesAndInstalls()
         {
             // PrerequisiteCheck starts ChainerName with ChainerSilentParameters and then its own arguments, -s among them.
