@@ -194,8 +194,9 @@ namespace Filters.UI.Xml2.EmbeddedContent
 				return;
 			}
 
-			// -1 means no row was chosen yet, so the first row is used.
-			if (_lastSelectedIndex == -1)
+			// -1 means no row was chosen yet, and an index past the rows (left from settings with
+			// more rules) is out of range, so the first row is used.
+			if (_lastSelectedIndex == -1 || _lastSelectedIndex >= listViewEmbeddedContentProcessors.Items.Count)
 			{
 				_lastSelectedIndex = 0;
 			}
