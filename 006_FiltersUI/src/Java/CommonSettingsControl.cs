@@ -87,17 +87,26 @@ namespace Filters.UI.Java
 
 		private void radioButtonPreserve_CheckedChanged(object sender, System.EventArgs e)
 		{
-			generalSettings.WriteUtf8Bom = (WriteUtf8BomType)this.radioButtonPreserve.Tag;
+			if (this.radioButtonPreserve.Checked)
+			{
+				generalSettings.WriteUtf8Bom = (WriteUtf8BomType)this.radioButtonPreserve.Tag;
+			}
 		}
 
 		private void radioButtonAddIfMissing_CheckedChanged(object sender, System.EventArgs e)
 		{
-			generalSettings.WriteUtf8Bom = (WriteUtf8BomType)this.radioButtonAddIfMissing.Tag;
+			if (this.radioButtonAddIfMissing.Checked)
+			{
+				generalSettings.WriteUtf8Bom = (WriteUtf8BomType)this.radioButtonAddIfMissing.Tag;
+			}
 		}
 
 		private void radioButtonRemoveIfPresent_CheckedChanged(object sender, System.EventArgs e)
 		{
-			generalSettings.WriteUtf8Bom = (WriteUtf8BomType)this.radioButtonRemoveIfPresent.Tag;
+			if (this.radioButtonRemoveIfPresent.Checked)
+			{
+				generalSettings.WriteUtf8Bom = (WriteUtf8BomType)this.radioButtonRemoveIfPresent.Tag;
+			}
 		}
 
 		public CommonSettings Settings
