@@ -113,23 +113,32 @@ namespace Filters.UI.Subtitle
         }
 
         /// <summary>
-        /// This ignores Checked and runs both when the button is checked and when it is unchecked.
-        /// The stored value is the tag of whichever button's event runs last. The other five radio
-        /// handlers behave the same way.
+        /// Runs both when the button is checked and when it is unchecked, and stores the tag only
+        /// when it is checked, as do the other two BOM handlers. The three language handlers below
+        /// ignore Checked, so their stored value is the tag of whichever button's event runs last.
         /// </summary>
         private void radioButtonPreserve_CheckedChanged(object sender, System.EventArgs e)
         {
-            _settings.WriteUtf8Bom = (string)radioButtonPreserve.Tag;
+            if (radioButtonPreserve.Checked)
+            {
+                _settings.WriteUtf8Bom = (string)radioButtonPreserve.Tag;
+            }
         }
 
         private void radioButtonAddIfMissing_CheckedChanged(object sender, System.EventArgs e)
         {
-            _settings.WriteUtf8Bom = (string)radioButtonAddIfMissing.Tag;
+            if (radioButtonAddIfMissing.Checked)
+            {
+                _settings.WriteUtf8Bom = (string)radioButtonAddIfMissing.Tag;
+            }
         }
 
         private void radioButtonRemoveIfPresent_CheckedChanged(object sender, System.EventArgs e)
         {
-            _settings.WriteUtf8Bom = (string)radioButtonRemoveIfPresent.Tag;
+            if (radioButtonRemoveIfPresent.Checked)
+            {
+                _settings.WriteUtf8Bom = (string)radioButtonRemoveIfPresent.Tag;
+            }
         }
 
         private void radioButtonChangeSourceToTarget_CheckedChanged(object sender, System.EventArgs e)
