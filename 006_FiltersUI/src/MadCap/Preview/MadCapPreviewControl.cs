@@ -18,6 +18,12 @@ namespace Filters.UI.MadCap.Preview
         public MadCapPreviewControl()
         {
             InitializeComponent();
+
+            foreach (DataGridViewColumn column in _additionalFiles_dataGridView.Columns)
+            {
+                column.SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
+
             // The grid is empty here, so both remove buttons start disabled.
             UpdateButtons();
         }
