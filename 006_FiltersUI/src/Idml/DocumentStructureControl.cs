@@ -48,8 +48,7 @@ namespace Filters.UI.Idml
         }
 
         /// <summary>
-        /// List order follows rule order. Each rule's context type must be a key in the standard
-        /// context table, because StyleMapper looks it up.
+        /// List order follows rule order.
         /// </summary>
         public void UpdateControl()
         {

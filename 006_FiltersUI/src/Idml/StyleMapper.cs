@@ -46,9 +46,9 @@ namespace Filters.UI.Idml
         {
             base.SubItems.Clear();
             StyleName = stylename;
-            // The context key must be in the standard context table. The row shows the display
-            // name, while ContextKey keeps the key stored in rules.
-            ContextName = Garletor.FileTypeSupport.Framework.Core.Utilities.NativeApi.StandardContextTypes.StandardContextData[contextkey].Name;
+            // The row shows the display name of a key in the standard context table, and any
+            // other key as it is, while ContextKey keeps the key stored in rules.
+            ContextName = Garletor.FileTypeSupport.Framework.Core.Utilities.NativeApi.StandardContextTypes.StandardContextData.TryGetValue(contextkey, out var context) ? context.Name : contextkey;
             ContextKey = contextkey;
         }
         public string ContextKey { get; set; }
