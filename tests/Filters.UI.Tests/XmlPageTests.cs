@@ -172,6 +172,25 @@ namespace Filters.UI.Tests
             Assert.Equal(new[] { "b=urn:b" }, stored.Namespaces.Select(n => n.Prefix + "=" + n.Uri));
         }
 
+        /// <summary>Removing a schema removes that schema, not a master schema of the same file name.</summary>
+        [Fact]
+        public void ARemovedSchemaLeavesTheMasterSchemaOfTheSameName()
+        {
+            var bundle = SettingsUtil.CreateSettingsBundle(null);
+            var settings = new ValidationSettings { ManuallySpecifySchema = true };
+            settings.DependencyFiles.Add(new DependencyFile { Filename = "/master/doc.xsd", IsMasterFile = true });
+            settings.DependencyFiles.Add(new DependencyFile { Filename = "/schemas/doc.xsd" });
+            settings.SaveToSettingsBundle(bundle, "filetype");
+            using (var form = Show("Xml_2_ValidationSettings", bundle, out var page))
+            {
+                Find<ListBox>(page, "_listBox_SchemaFiles").SelectedIndex = 0;
+                Find<Button>(page, "_button_RemoveSchemaLocation").PerformClick();
+                Assert.True(form.Accept());
+            }
+
+            Assert.Equal(new[] { "/master/doc.xsd" }, Load<ValidationSettings>(RoundTrip(bundle)).DependencyFiles.Select(d => d.Filename));
+        }
+
         [Fact]
         public void RemovedPreviewFilesStayRemovedAndAResetClearsTheTransform()
         {
