@@ -1,9 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Filters.UI.Common.AdministrationUI;
 using Filters.UI.Common.AdministrationUI.QuickTagsUI;
 using Filters.UI.Common.Processors.Logic;
 using Garletor.FileTypeSupport.Filters.Processors;
+using Garletor.FileTypeSupport.Framework.Core.Settings;
 using Garletor.FileTypeSupport.Framework.Core.Settings.QuickInserts;
 using Xunit;
 
@@ -56,6 +58,27 @@ namespace Filters.UI.Common.Tests
 
             Assert.Equal("Font", quickInsert.CommandName);
             Assert.Equal("<font face=\"Arial\">...</font>", quickInsert.Markup.ToString());
+        }
+
+        /// <summary>Modifying a font rule: a source font unchecked in the dialog leaves the rule on OK.</summary>
+        [Fact]
+        public void FontMappingDialogDropsAnUncheckedSourceFont()
+        {
+            var settings = new FontMappingSettings();
+            settings.CustomFontList.Add("Sans A");
+            settings.CustomFontList.Add("Sans B");
+            settings.CustomFontList.Add("Serif T");
+            var rule = new FontRuleNode(new FontMappingRule { ApplyFont = "Serif T", Font = new List<string> { "Sans A", "Sans B" } });
+            new TreeNode("de-DE").Nodes.Add(rule);
+            using (var dialog = new FontMappingAddFont(rule, settings))
+            {
+                dialog.Show();
+                var sources = (CheckedListBox)dialog.Controls.Find("clb_Source", true).Single();
+                sources.SetItemChecked(sources.Items.IndexOf("Sans B"), false);
+                ((Button)dialog.Controls.Find("okButton", true).Single()).PerformClick();
+            }
+
+            Assert.Equal(new[] { "Sans A" }, rule.SourceFonts);
         }
 
         [Theory]
