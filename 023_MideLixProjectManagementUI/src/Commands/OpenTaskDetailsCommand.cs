@@ -81,9 +81,8 @@ namespace MideLix.ProjectManagement.UI.Commands
 
         private void OnSelectedProjectChanged(SelectedProjectChangedEvent obj)
         {
-            // First() throws on an empty selection, and only the first of several projects is
-            // kept.
-            _project = obj.SelectedProjects.First();
+            // Only the first of several projects is kept; an empty selection keeps the last one.
+            _project = obj.SelectedProjects.FirstOrDefault() ?? _project;
         }
     }
 }
