@@ -108,9 +108,9 @@ namespace MideLix.ProjectManagement.UI.ViewModel.TaskHistory
 
         private void OnProjectChangedEvent(SelectedProjectChangedEvent eventArgs)
         {
-            // Only the first selected project is used; an unsupported project hides the panel
-            // without loading.
-            _project = eventArgs.SelectedProjects.First();
+            // Only the first selected project is used, and an empty selection keeps the last one;
+            // an unsupported project hides the panel without loading.
+            _project = eventArgs.SelectedProjects.FirstOrDefault() ?? _project;
 
             if (IsSupportedProject)
             {
