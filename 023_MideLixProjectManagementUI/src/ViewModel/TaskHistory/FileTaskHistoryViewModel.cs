@@ -115,9 +115,9 @@ namespace MideLix.ProjectManagement.UI.ViewModel.TaskHistory
 
         private void OnProjectChangedEvent(SelectedProjectChangedEvent eventArgs)
         {
-            // Only the first selected project is tracked; the panel stays hidden until a single
-            // file is selected.
-            _project = eventArgs.SelectedProjects.First();
+            // Only the first selected project is tracked, and an empty selection keeps the last
+            // one; the panel stays hidden until a single file is selected.
+            _project = eventArgs.SelectedProjects.FirstOrDefault() ?? _project;
             IsTaskHistoryVisible = false;
         }
 
