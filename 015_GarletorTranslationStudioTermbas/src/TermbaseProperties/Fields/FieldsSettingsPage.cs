@@ -75,7 +75,7 @@ namespace Garletor.TranslationStudio.TermbaseManager.TermbaseProperties.Fields
 			return true;
 		}
 
-		public override void Save()
+		public override async void Save()
 		{
 			if (_viewModel == null || Context == null || Context.ReadOnly || Termbase == null)
 				return;
@@ -86,7 +86,7 @@ namespace Garletor.TranslationStudio.TermbaseManager.TermbaseProperties.Fields
 
 			try
 			{
-				Termbase.SaveNewFieldsAsync(newFields);
+				await Termbase.SaveNewFieldsAsync(newFields);
 			}
 			catch (Exception ex)
 			{
