@@ -80,7 +80,8 @@ namespace Infragistics.Win.UltraWinTree
 
         internal void Attach(UltraTree tree, UltraTreeNode parent, TreeNodesCollection collection)
         {
-            _tree = tree;
+            // A child list made before its node joined the tree has no tree: the parent's is taken.
+            _tree = tree ?? parent?._tree;
             Parent = parent;
             _collection = collection;
         }
