@@ -138,6 +138,21 @@ namespace Garletor.TranslationStudio.TermbaseManager.Tests
         }
 
         [Fact]
+        public void TheExplorerTreeSelectsAnOpenedTermbaseAloneAndFollowsTheSelectionAfterAnotherIsRemoved()
+        {
+            CreateTermbase("Beta.ttb");
+            CreateTermbase("Alpha.ttb");
+            CreateTermbase("Gamma.ttb");
+            Assert.Equal("Gamma", Service.SelectedTermbase?.Name);
+
+            var tree = ((Control)_container.GetInstance<IStudioWindow>().Views["TermbaseManagerView"].GetExplorerBarControl()).Controls[0].Controls.OfType<TreeView>().Single();
+            Assert.NotEqual(IntPtr.Zero, tree.Handle);
+            Service.RemoveTermbase(Service.Termbases.Single(t => t.Name == "Beta"));
+            tree.SelectedNode = tree.Nodes[0].Nodes[0];
+            Assert.Equal("Alpha", Service.SelectedTermbase?.Name);
+        }
+
+        [Fact]
         public void ImportCountsTheImportedAndFailedConcepts()
         {
             var path = CreateTermbase("Glossary.ttb");
