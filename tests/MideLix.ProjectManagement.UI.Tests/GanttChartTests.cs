@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Threading;
+using Garletor.ProjectApi;
+using Garletor.ProjectApi.Events;
 using MideLix.ProjectManagement.UI.Events;
 using MideLix.ProjectManagement.UI.ViewModel;
 using Xunit;
@@ -44,6 +47,21 @@ namespace MideLix.ProjectManagement.UI.Tests
                 chart.Items[1].DueDate = new DateTime(2025, 7, 1);
                 Assert.Contains("2025-06-01", File.ReadAllText(studio.ProjectsFile));
                 Assert.Equal("alpha", chart.ProjectCardToSave.Name);
+            }
+        }
+
+        [Fact]
+        public void ClearingTheProjectSelection_UnmarksTheChartItem()
+        {
+            using (var studio = new ManagerStudio())
+            {
+                var chart = (ProjectGanttChartViewModel)studio.Container.GetInstance<IProjectGanttChartViewModel>();
+                studio.Events.Publish(new ProjectsFilteredEvent(studio.Cards(), null));
+                studio.Events.Publish(new SelectedProjectChangedEvent(new List<IProject> { studio.Project("alpha") }));
+                Assert.True(chart.Items.Single(i => i.Name == "alpha").IsSelected);
+
+                studio.Events.Publish(new SelectedProjectChangedEvent(new List<IProject>()));
+                Assert.DoesNotContain(chart.Items, i => i.IsSelected);
             }
         }
     }
