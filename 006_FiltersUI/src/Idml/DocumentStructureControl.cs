@@ -48,8 +48,7 @@ namespace Filters.UI.Idml
         }
 
         /// <summary>
-        /// List order follows rule order. Each rule's context type must be a key in the standard
-        /// context table, because StyleMapper looks it up.
+        /// List order follows rule order.
         /// </summary>
         public void UpdateControl()
         {
@@ -180,6 +179,11 @@ namespace Filters.UI.Idml
                 // Resources/Styles.xml entry.
                 ZipFile zip = new ZipFile(openFileDialog1.FileName);
                 ZipEntry zipEntry = zip.GetEntry(@"Resources/Styles.xml");
+                if (zipEntry == null)
+                {
+                    zip.Close();
+                    return;
+                }
                 using (System.IO.Stream idmlStream = zip.GetInputStream(zipEntry))
                 {
                     XmlDocument document = new XmlDocument();
