@@ -412,7 +412,7 @@ namespace Filters.UI.Common.AdministrationUI
 						button.DialogResult = DialogResult.Cancel;
 						// Lets the dialog close while another field holds input that fails
 						// validation.
-						button.CausesValidation = false; // Bug 689
+						button.CausesValidation = false;
 						break;
 				}
 

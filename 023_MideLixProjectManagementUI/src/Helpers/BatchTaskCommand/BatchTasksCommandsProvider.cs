@@ -75,7 +75,7 @@ namespace MideLix.ProjectManagement.UI.Helpers.BatchTaskCommand
 			// Cloud-based projects get an empty menu, not even the custom entry.
 			if (project.IsCloudBased)
 			{
-				// SH-457 - Cloud based tasks are not supported.
+				// Cloud based tasks are not supported.
 				return new List<IManagerFileCommand>();
 			}
 
@@ -134,7 +134,7 @@ namespace MideLix.ProjectManagement.UI.Helpers.BatchTaskCommand
 			// Complex tasks are never offered for LC projects or projects that are not current.
 			var selectedFiles = _selectedFiles;
 
-			// SDLPM-21849 Disable batch tasks always for LC projects
+			// Disable batch tasks always for LC projects
 			if (_project == null || _project.Status != ProjectStatus.Current ||
 				_project.IsLCProject || selectedFiles == null || selectedFiles.Count == 0)
 			{
@@ -185,7 +185,7 @@ namespace MideLix.ProjectManagement.UI.Helpers.BatchTaskCommand
 
 		private void AddCustomTaskCommand()
 		{
-			// SDLPM-26030 we need to enable Custom task, even if _selectedFiles.Count equals 1
+			// We need to enable Custom task, even if _selectedFiles.Count equals 1
 			if (_project != null && _project.Status == ProjectStatus.Current && _selectedFiles != null &&
 				_selectedFiles.Count > 0)
 			{
