@@ -425,7 +425,7 @@ public static class API
 		// This is a sizing call. A null buffer with len 0 makes the API report the value length in
 		// len, returning ERROR_SUCCESS or ERROR_MORE_DATA (234).
 		int num = MsiGetProductInfo(productCode.ToString("B"), propertyName, null, ref len);
-		if (num == 0 || num == 234)
+		if (num == 0 || num == ERROR_MORE_DATA)
 		{
 			// Capacity is set to the reported length, then len grows by one for the terminating
 			// null. A 5-character value gives capacity 5 and len 6.
@@ -480,7 +480,7 @@ public static class API
 		string userSid = installation.User?.ToString();
 		int len = 0;
 		int num = MsiGetProductInfoEx(installation.Product.ToString("B"), userSid, (uint)installation.Context, propertyName, null, ref len);
-		if (num == 0 || num == 234)
+		if (num == 0 || num == ERROR_MORE_DATA)
 		{
 			StringBuilder stringBuilder = new StringBuilder(len++);
 			num = MsiGetProductInfoEx(installation.Product.ToString("B"), userSid, (uint)installation.Context, propertyName, stringBuilder, ref len);
@@ -530,7 +530,7 @@ public static class API
 		try
 		{
 			StringBuilder stringBuilder = new StringBuilder(GUIDLength);
-			StringBuilder stringBuilder2 = new StringBuilder(70);
+			StringBuilder stringBuilder2 = new StringBuilder(SIDLength);
 			// The native call writes the context and reads and updates the SID length through
 			// these pointers. Each one gets an unmanaged int slot, which the finally block frees.
 			installContext = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(int)));
@@ -658,7 +658,7 @@ public static class API
 		InstallState installState = MsiQueryProductState(product.ToString("B"));
 		if (installState == InstallState.InvalidArg)
 		{
-			return 87;
+			return ERROR_INVALID_PARAMETER;
 		}
 		state = (ProductState)installState;
 		return 0;
@@ -684,7 +684,7 @@ public static class API
 		InstallState installState = MsiQueryFeatureState(product.ToString("B"), feature);
 		if (installState == InstallState.InvalidArg)
 		{
-			return 87;
+			return ERROR_INVALID_PARAMETER;
 		}
 		state = (FeatureState)installState;
 		return 0;
@@ -723,7 +723,7 @@ public static class API
 		propertyValue = "";
 		int len = 0;
 		int num = MsiGetProductProperty(database, propertyName, null, ref len);
-		if (num == 234 || num == 0)
+		if (num == ERROR_MORE_DATA || num == 0)
 		{
 			// This uses the same two-call sizing as GetProductInfo. On failure propertyValue stays
 			// an empty string rather than null.
@@ -799,7 +799,7 @@ public static class API
 			location = stringBuilder.ToString();
 			return 0;
 		}
-		return 87;
+		return ERROR_INVALID_PARAMETER;
 	}
 
 	public static void EnableLog(LogMode mode, string logFile, LogAttributes attributes)
@@ -985,7 +985,7 @@ public static class API
 		StringBuilder stringBuilder = new StringBuilder("x");
 		int len = 0;
 		int num = MsiRecordGetString(record, fieldNumber, stringBuilder, ref len);
-		if (num != 234)
+		if (num != ERROR_MORE_DATA)
 		{
 			return num;
 		}
@@ -1041,7 +1041,7 @@ public static class API
 		StringBuilder stringBuilder = new StringBuilder(0);
 		int len = 0;
 		int num = MsiFormatRecord(sessionHandle, record, stringBuilder, ref len);
-		if (num != 234)
+		if (num != ERROR_MORE_DATA)
 		{
 			return num;
 		}
