@@ -529,21 +529,21 @@ public static class API
 		IntPtr len = IntPtr.Zero;
 		try
 		{
-			StringBuilder stringBuilder = new StringBuilder(GUIDLength);
-			StringBuilder stringBuilder2 = new StringBuilder(SIDLength);
+			StringBuilder productBuffer = new StringBuilder(GUIDLength);
+			StringBuilder sidBuffer = new StringBuilder(SIDLength);
 			// The native call writes the context and reads and updates the SID length through
 			// these pointers. Each one gets an unmanaged int slot, which the finally block frees.
 			installContext = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(int)));
 			len = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(int)));
 			// The length is counted in characters; a builder of capacity 70 gives 71.
-			System.Runtime.InteropServices.Marshal.WriteInt32(len, stringBuilder2.Capacity + 1);
-			int num = MsiEnumProductsEx(restrictProduct, restrictSid, (uint)filter.Context, index, stringBuilder, installContext, stringBuilder2, len);
+			System.Runtime.InteropServices.Marshal.WriteInt32(len, sidBuffer.Capacity + 1);
+			int num = MsiEnumProductsEx(restrictProduct, restrictSid, (uint)filter.Context, index, productBuffer, installContext, sidBuffer, len);
 			if (num == 0)
 			{
-				installed.Product = new Guid(stringBuilder.ToString());
+				installed.Product = new Guid(productBuffer.ToString());
 				installed.Context = (InstallContext)Enum.ToObject(typeof(InstallContext), System.Runtime.InteropServices.Marshal.ReadInt32(installContext));
 				// An empty SID buffer yields a null user, as for per-machine products.
-				installed.User = ((stringBuilder2.Length == 0) ? null : new SecurityIdentifier(stringBuilder2.ToString()));
+				installed.User = ((sidBuffer.Length == 0) ? null : new SecurityIdentifier(sidBuffer.ToString()));
 			}
 			else
 			{
@@ -671,14 +671,14 @@ public static class API
 			throw new ArgumentException("A feature name must be specified.", "feature");
 		}
 		state = FeatureState.Unknown;
-		ProductState state2;
-		Utility.TranslateError(QueryProductState(product, out state2));
+		ProductState productState;
+		Utility.TranslateError(QueryProductState(product, out productState));
 		// NotInstalled and OtherUser skip the feature query entirely.
-		if (state2 == ProductState.NotInstalled || state2 == ProductState.OtherUser)
+		if (productState == ProductState.NotInstalled || productState == ProductState.OtherUser)
 		{
 			// The product state is cast straight across. NotInstalled (-1) becomes
 			// FeatureState.Unknown and OtherUser (2) becomes FeatureState.Absent.
-			state = (FeatureState)state2;
+			state = (FeatureState)productState;
 			return 0;
 		}
 		InstallState installState = MsiQueryFeatureState(product.ToString("B"), feature);
