@@ -22,7 +22,7 @@ namespace Garletor.TranslationStudio.Application.DI
         /// <summary>
         /// Register the application types on a new container.
         /// </summary>
-        public IContainer RegisterTypes(ISplashScreen spashScreen)
+        public IContainer RegisterTypes(ISplashScreen splashScreen)
         {
             try
             {
@@ -31,7 +31,7 @@ namespace Garletor.TranslationStudio.Application.DI
                 var container = new SimpleInjectorContainerWrapper();
                 container.InitCollectionRegistration<ICommandLineProcessor>();
                 container.InitCollectionRegistration<ISpellCheckerExtension>();
-                container.Register<ISplashScreen>(() => spashScreen);
+                container.Register<ISplashScreen>(() => splashScreen);
 
                 // Order matters: all modules register first, then global services are resolved
                 // from the filled container, then exported types, and services start last.

@@ -18,7 +18,7 @@ namespace Filters.UI.Html.Parser
 		private HtmlContextInformationProperties _context;
 		private ContentProtection _contentProtection;
 		private FormattingGroupSettings _formatting;
-		private ConditionExpression _conditionExpresion;
+		private ConditionExpression _conditionExpression;
 		
 		public string ElementName
 		{
@@ -43,13 +43,13 @@ namespace Filters.UI.Html.Parser
 		{
 			get
 			{
-				return _conditionExpresion;
+				return _conditionExpression;
 			}
 			set
 			{
-				_conditionExpresion = value;
+				_conditionExpression = value;
 				// Throws if value is null, as the display text is read immediately.
-				SubItems[1].Text = _conditionExpresion.ConditionPath;
+				SubItems[1].Text = _conditionExpression.ConditionPath;
 			}
 		}
 

@@ -250,7 +250,7 @@ namespace Filters.UI.Xml2.Parser
 
             var firstColumnHeader = listItemsGrid.Columns[0].HeaderText;
             var secondColumnHeader = listItemsGrid.Columns[1].HeaderText;
-            var thirdColumnHeder = listItemsGrid.Columns[2].HeaderText;
+            var thirdColumnHeader = listItemsGrid.Columns[2].HeaderText;
 
             var hasNotificationsColumn = listItemsGrid.Columns[0].HeaderText == StringResources.ParserRulesNotificationColumn;
 
@@ -266,7 +266,7 @@ namespace Filters.UI.Xml2.Parser
                     listItemsGrid.Columns.Insert(1, column);
                     listItemsGrid.Columns[0].HeaderText = StringResources.ParserRulesElementColumn;
                 }
-                else if (hasNotificationsColumn && thirdColumnHeder != StringResources.ParserRulesAttributeColumn)
+                else if (hasNotificationsColumn && thirdColumnHeader != StringResources.ParserRulesAttributeColumn)
                 {
                     var column = new DataGridViewTextBoxColumn
                       {
@@ -523,7 +523,7 @@ namespace Filters.UI.Xml2.Parser
         /// Runs after every rebind, including search filtering and repopulation, so disabled rules
         /// are greyed again. Active rows keep their default colour.
         /// </summary>
-        private void DataBidingCompleteHandle(object sender, DataGridViewBindingCompleteEventArgs e)
+        private void DataBindingCompleteHandle(object sender, DataGridViewBindingCompleteEventArgs e)
         {
             ShowDisabledRulesAsGreyedOut();
         }
@@ -1410,7 +1410,7 @@ namespace Filters.UI.Xml2.Parser
             this.listItemsGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.listItemsGrid.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.listItemsGrid_CellFormatting);
             this.listItemsGrid.CellToolTipTextNeeded += new System.Windows.Forms.DataGridViewCellToolTipTextNeededEventHandler(this.listItemsGrid_CellToolTipTextNeeded);
-            this.listItemsGrid.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.DataBidingCompleteHandle);
+            this.listItemsGrid.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.DataBindingCompleteHandle);
             this.listItemsGrid.SelectionChanged += new System.EventHandler(this.listItemsGrid_SelectedIndexChanged);
             this.listItemsGrid.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this.listItemsGrid_UserDeletingRow);
             this.listItemsGrid.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listItemsGrid_MouseDoubleClick);
