@@ -66,10 +66,10 @@ namespace SylaTo
 
         public static string ExtractZip(string filePath)
         {
-            var strNow = DateTime.Now;
+            var now = DateTime.Now;
             // The folder is named after the current tick count under the TEMP variable, so two
             // calls in the same tick get the same folder.
-            var destinationDir = GetEnvTempDir() + @"\" + strNow.Ticks;
+            var destinationDir = GetEnvTempDir() + @"\" + now.Ticks;
             try
             {
                 var di = Directory.CreateDirectory(destinationDir);
@@ -162,7 +162,7 @@ namespace SylaTo
         public string CompressAtTemp(string SourcePath, string TargetPath)
         {
             //Create the ZIP file in the Temp directory 
-            var TargetPath_ = Path.Combine(Path.GetTempPath(), string.Format("filtersgeneral_{0}.tmp", Guid.NewGuid()));
+            var tempZipPath = Path.Combine(Path.GetTempPath(), string.Format("filtersgeneral_{0}.tmp", Guid.NewGuid()));
 
             // SearchFolder always returns a list, so the archive is written even when the list is
             // empty.
@@ -171,7 +171,7 @@ namespace SylaTo
             {
                 //Make ZIP file in the Temp folder
                 if (paths != null)
-                    Zip(SourcePath, TargetPath_);
+                    Zip(SourcePath, tempZipPath);
             }
             catch (Exception)
             {
@@ -188,10 +188,10 @@ namespace SylaTo
             }
 
             //Copy ZIP file from Temp directory to Target folder
-            File.Copy(TargetPath_, TargetPath, true);
+            File.Copy(tempZipPath, TargetPath, true);
             // The temp archive is removed only after the copy succeeds; if the copy throws, it
             // stays behind.
-            File.Delete(TargetPath_);
+            File.Delete(tempZipPath);
 
             return TargetPath;
         }
@@ -223,13 +223,13 @@ namespace SylaTo
         /// <param name="path">Full path</param>
         private ArrayList SearchFolder(string path)
         {
-            var dir = Directory.GetFiles(path, "*.*");
+            var files = Directory.GetFiles(path, "*.*");
 
             var alFiles = new ArrayList();
 
-            if (dir != null)
+            if (files != null)
             {
-                foreach (var fi in dir)
+                foreach (var fi in files)
                     alFiles.Add(fi);
             }
 
@@ -239,8 +239,8 @@ namespace SylaTo
                 foreach (var di in subDir)
                     if (HasPermissionToProcess(di))
                     {
-                        var alFiles_ = SearchFolder(di);
-                        alFiles.AddRange(alFiles_);
+                        var subFolderFiles = SearchFolder(di);
+                        alFiles.AddRange(subFolderFiles);
                     }
             }
             return alFiles;

@@ -103,8 +103,8 @@ namespace Filters.UI.Icml
             {
                 // Enum.GetValues returns members sorted by numeric value, so new members appear
                 // automatically in value order.
-                var _values = Enum.GetValues(typeof(ContentInfoExtractMode));
-                foreach (ContentInfoExtractMode value in _values)
+                var values = Enum.GetValues(typeof(ContentInfoExtractMode));
+                foreach (ContentInfoExtractMode value in values)
                 {
                     cbl_FileInfo.Items.Add(
                      new ComboboxItem<ContentInfoExtractMode>(

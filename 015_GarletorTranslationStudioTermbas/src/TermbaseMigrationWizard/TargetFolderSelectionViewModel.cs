@@ -136,11 +136,11 @@ namespace Garletor.TranslationStudio.TermbaseManager.TermbaseMigrationWizard
                 defaultDirectory = SelectedTargetDirectory;
             }
 
-            var SelectedPath = BrowseFolder(defaultDirectory);
+            var selectedPath = BrowseFolder(defaultDirectory);
             // A cancelled dialog returns null, which leaves the previous selection unchanged.
-            if (!string.IsNullOrEmpty(SelectedPath))              /* Check If Folder Is Selected */
+            if (!string.IsNullOrEmpty(selectedPath))              /* Check If Folder Is Selected */
             {
-                SelectedTargetDirectory = SelectedPath;
+                SelectedTargetDirectory = selectedPath;
             }
         }
 
