@@ -72,7 +72,7 @@ namespace SylaTo
             var destinationDir = GetEnvTempDir() + @"\" + now.Ticks;
             try
             {
-                var di = Directory.CreateDirectory(destinationDir);
+                Directory.CreateDirectory(destinationDir);
             }
             catch (Exception)
             {
@@ -178,12 +178,10 @@ namespace SylaTo
                 throw;
             }
 
-            var newFileAttribute = FileAttributes.Normal;
-
             // Clears attributes such as ReadOnly first so the existing target can be deleted.
             if (File.Exists(TargetPath))
             {
-                File.SetAttributes(TargetPath, newFileAttribute);
+                File.SetAttributes(TargetPath, FileAttributes.Normal);
                 File.Delete(TargetPath);
             }
 
