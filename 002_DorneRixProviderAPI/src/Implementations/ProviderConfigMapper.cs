@@ -10,7 +10,7 @@ namespace DorneRix.Provider.API.Implementations
     /// (<see cref="ProviderDescriptor"/>, <see cref="ProviderConfig"/>) pair for the generic
     /// <see cref="HttpProviderClient"/>.
     ///
-    /// Phase 4 stage 2 routes every model operation through the catalog descriptors. The
+    /// It routes every model operation through the catalog descriptors. The
     /// per-model package type is mapped to a descriptor id (see
     /// <see cref="NormalizeDescriptorId"/>), any unrecognised id falls back to the
     /// OpenAI descriptor (which still understands the historical "Azure OpenAI" display
