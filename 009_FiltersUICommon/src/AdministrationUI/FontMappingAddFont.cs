@@ -180,7 +180,7 @@ namespace Filters.UI.Common.AdministrationUI
 			{
 				clb_Source.Enabled = true;
 
-				//Uncheck all source font when toggle off <AllFonts>. User has to specify the source fonts that they want to map to <AllFonts>. #ISSUE DG-2603
+				//Uncheck all source font when toggle off <AllFonts>. User has to specify the source fonts that they want to map to <AllFonts>.
 				for (var index = 0; index < clb_Source.Items.Count; index++)
 				{
 					clb_Source.SetItemChecked(index, false);
