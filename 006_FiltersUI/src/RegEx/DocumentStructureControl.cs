@@ -132,10 +132,10 @@ namespace Filters.UI.RegEx
 			if (alvExternalPatterns.SelectedItems.Count == 0)
 				return;
 			// MultiSelect is off, so the first selected item is the only one.
-			StructureRuleListItem slri = (StructureRuleListItem) alvExternalPatterns.SelectedItems[0];
-			slri.OpeningPattern = tb_Start.Text;
-			slri.ClosingPattern = tb_End.Text;
-			slri.IsMultiLine = cb_IsMultiline.Checked;
+			StructureRuleListItem srli = (StructureRuleListItem) alvExternalPatterns.SelectedItems[0];
+			srli.OpeningPattern = tb_Start.Text;
+			srli.ClosingPattern = tb_End.Text;
+			srli.IsMultiLine = cb_IsMultiline.Checked;
 			tb_Start.Text = "";
 			tb_End.Text = "";
 			cb_IsMultiline.Checked = false;

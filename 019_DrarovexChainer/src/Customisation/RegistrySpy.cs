@@ -113,15 +113,15 @@ namespace Drarovex.Chainer.Customisation {
           SAM |= (uint) RegWow64Options.Access32BitRegistry;
         }
 
-        IntPtr bah;
-        var success = RegOpenKeyEx(baseKey, keyName, 0, SAM, out bah);
+        IntPtr keyHandle;
+        var success = RegOpenKeyEx(baseKey, keyName, 0, SAM, out keyHandle);
         if (success != 0) {
           // A missing key gives native error 2. GetAlternateRegistryKey catches that code, so a
           // caller sees null rather than this exception.
           throw new Win32Exception(success, string.Format(REPORT_CANT_OPEN_KEY, baseKey.ToString() + "\\" + keyName));
         }
         // The handle now owns the HKEY, so RegCloseKey runs when it is disposed or finalized.
-        handle = new RegistryHandle(bah, true);
+        handle = new RegistryHandle(keyHandle, true);
 
         // The name is used only in messages and ToString. The hive is shown in hex because there
         // is no hive name here.
