@@ -102,7 +102,7 @@ namespace MideLix.Packaging
                 using (BinaryWriter writer = new BinaryWriter(signatureStream))
                 {
                     writer.Write(parts.Count);
-                    long paritionDataPosition = signatureStream.Position;
+                    long partitionDataPosition = signatureStream.Position;
                     long[] partPositions = new long[parts.Count];
                     writer.Seek(parts.Count * 8, SeekOrigin.Current);
 
@@ -134,7 +134,7 @@ namespace MideLix.Packaging
                     }
 
                     long position = signatureStream.Position;
-                    signatureStream.Position = paritionDataPosition;
+                    signatureStream.Position = partitionDataPosition;
                     foreach (var pos in partPositions)
                     {
                         writer.Write(pos); // Write part positions

@@ -35,12 +35,12 @@ namespace DorneRix.Provider.TranslationProvider
         private TranslationContext _windowShared;
         private Dictionary<int, string> _windowSourceXmlByUnit;
 
-        public DorneRixProviderLanguageDirection(ITranslationProvider translationProvider, LanguagePair langaugePair)
+        public DorneRixProviderLanguageDirection(ITranslationProvider translationProvider, LanguagePair languagePair)
         {
             TranslationProvider = translationProvider;
             DorneRixTranslationProvider = translationProvider as DorneRixProvider;
-            SourceLanguage = langaugePair.SourceCulture;
-            TargetLanguage = langaugePair.TargetCulture;
+            SourceLanguage = languagePair.SourceCulture;
+            TargetLanguage = languagePair.TargetCulture;
             CanReverseLanguageDirection = false;
 
             FileTypeManager = DefaultFileTypeManager.CreateInstance(true);

@@ -54,8 +54,8 @@ namespace MideLix.ProjectManagement.UI.Model
                 {
                     // The value holds comma-separated pairs, link first then text; for example
                     // "a,A,b,B" gives two children linking a to A and b to B.
-                    var splittedSource = value.Split(new[] {','}, System.StringSplitOptions.RemoveEmptyEntries);
-                    var links = new List<string>(splittedSource);
+                    var splitSource = value.Split(new[] {','}, System.StringSplitOptions.RemoveEmptyEntries);
+                    var links = new List<string>(splitSource);
                     var dict = new Dictionary<string, string>();
 
                     for (var i = 0; i + 1 < links.Count; i += 2)

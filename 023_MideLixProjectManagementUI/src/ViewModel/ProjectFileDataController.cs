@@ -131,7 +131,7 @@ namespace MideLix.ProjectManagement.UI.ViewModel
 
                 QuickAddTranslatableFiles(kv.Key.Key, tempTranslatableDirectory);
 
-                AddRefenceFilesInLanguageFolders(projectLanguageFolders, kv.Key.Key, tempReferenceDirectory);
+                AddReferenceFilesInLanguageFolders(projectLanguageFolders, kv.Key.Key, tempReferenceDirectory);
 
                 // Both temp folders are deleted once their files are added, whether or not the add
                 // succeeded.
@@ -140,7 +140,7 @@ namespace MideLix.ProjectManagement.UI.ViewModel
             }
         }
 
-        private void AddRefenceFilesInLanguageFolders(
+        private void AddReferenceFilesInLanguageFolders(
             Dictionary<ProjectFileData, List<Folder>> projectLanguageFolders, Folder folder,
             string tempReferenceDirectory)
         {

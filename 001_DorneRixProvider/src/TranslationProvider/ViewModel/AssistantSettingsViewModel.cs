@@ -635,7 +635,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
         }
 
 
-        private void AddPromptItem(object paramter)
+        private void AddPromptItem(object parameter)
         {
             // The new prompt's Id is replaced when the dialog is accepted, because add mode
             // creates its own ModelPrompt.
@@ -647,7 +647,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
             // Once the prompt has been added, the last row (the newly appended item) is selected
             // and focused. UpdateLayout runs first so the row container exists before it is looked
             // up.
-            if (paramter is DataGrid grid)
+            if (parameter is DataGrid grid)
             {
                 grid.ForceCursor = true;
                 Keyboard.Focus(grid);
@@ -667,7 +667,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
 
         }
 
-        private void EditPromptItem(object paramter)
+        private void EditPromptItem(object parameter)
         {
             if (SelectedPrompt == null)
             {
@@ -676,7 +676,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
 
             OpenAppendPromptItem(SelectedPrompt, true);
 
-            if (paramter is DataGrid grid)
+            if (parameter is DataGrid grid)
             {
                 var selected = grid.SelectedIndex;
 
@@ -698,7 +698,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
             }
         }
 
-        private void DuplicatePromptItem(object paramter)
+        private void DuplicatePromptItem(object parameter)
         {
             // Empty prompts are not duplicated.
             if (SelectedPrompt == null || SelectedPrompt.IsEmpty())
@@ -743,9 +743,9 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
             return $"{candidate} ({counter})";
         }
 
-        private void RemovePromptItem(object paramter)
+        private void RemovePromptItem(object parameter)
         {
-            if (paramter is DataGrid grid)
+            if (parameter is DataGrid grid)
             {
                 var selected = grid.SelectedIndex;
                 // Selected prompts are collected by Name and then looked up by Name. Each pass
@@ -799,7 +799,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
             }
         }
 
-        private void MovePromptItemUp(object paramter)
+        private void MovePromptItemUp(object parameter)
         {
             var resource = SelectedPrompt;
             // The index comes from the filtered view and is used on _promptItems, which only
@@ -817,7 +817,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
                 _promptItems.Move(index, index - 1);
                 OnPropertyChanged("PromptItems");
 
-                if (paramter is SortAwareDataGrid grid)
+                if (parameter is SortAwareDataGrid grid)
                 {
                     grid.Focus();
                     grid.ForceCursor = true;
@@ -837,7 +837,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
             }
         }
 
-        private void MovePromptItemDown(object paramter)
+        private void MovePromptItemDown(object parameter)
         {
             var resource = SelectedPrompt;
             var index = PromptItems.IndexOf(SelectedPrompt);
@@ -852,7 +852,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
                 _promptItems.Move(index, index + 1);
                 OnPropertyChanged("PromptItems");
 
-                if (paramter is SortAwareDataGrid grid)
+                if (parameter is SortAwareDataGrid grid)
                 {
                     grid.Focus();
                     grid.ForceCursor = true;
@@ -920,7 +920,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
             SelectedPrompt = dragged;
         }
 
-        private void MouseDoubleClickPrompt(object paramter)
+        private void MouseDoubleClickPrompt(object parameter)
         {
             if (SelectedPrompt != null)
             {
@@ -1059,7 +1059,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
             }
         }
 
-        private void AddModelItem(object paramter)
+        private void AddModelItem(object parameter)
         {
             OpenAppendModelItem(new ModelConnection
             {
@@ -1067,7 +1067,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
             }, false);
         }
 
-        private void EditModelItem(object paramter)
+        private void EditModelItem(object parameter)
         {
             if (SelectedConnection != null)
             {
@@ -1075,7 +1075,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
             }
         }
 
-        private void RemoveModelItem(object paramter)
+        private void RemoveModelItem(object parameter)
         {
             if (SelectedConnection != null)
             {
@@ -1174,7 +1174,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
             }
         }
 
-        private async void ClearCacheItems(object paramter)
+        private async void ClearCacheItems(object parameter)
         {
             // This only raises the ClearCache flag that callers read through the property. Nothing
             // is cleared here, and the flag is never reset while this instance exists.

@@ -443,7 +443,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
         #region Command Methods
 
         //prompts
-        private void AddPromptItem(object paramter)
+        private void AddPromptItem(object parameter)
         {
             var prompt = new ModelPrompt
             {
@@ -452,7 +452,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
 
             OpenAppendPromptItem(prompt, false);
 
-            if (paramter is DataGrid grid)
+            if (parameter is DataGrid grid)
             {
                 // Select the last row
                 grid.ForceCursor = true;
@@ -481,7 +481,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
             // placeholder, the last prompt, normally the one just added, is chosen.
             if (SelectedPrompt.IsEmpty()) SelectedPrompt = PromptItems.LastOrDefault();
         }
-        private void EditPromptItem(object paramter)
+        private void EditPromptItem(object parameter)
         {
             if (SelectedPrompt == null)
             {
@@ -490,7 +490,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
 
             OpenAppendPromptItem(SelectedPrompt, true);
 
-            if (paramter is DataGrid grid)
+            if (parameter is DataGrid grid)
             {
                 // Select the edited row again
                 int selectedIndex = grid.SelectedIndex;
@@ -515,7 +515,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
             }
         }
 
-        private void DuplicatePromptItem(object paramter)
+        private void DuplicatePromptItem(object parameter)
         {
             if (SelectedPrompt == null || SelectedPrompt.IsEmpty())
             {
@@ -563,10 +563,10 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
 
         private bool CanEditPrompt(object a) => SelectedPrompt != null && !SelectedPrompt.IsEmpty();
 
-        private void RemovePromptItem(object paramter)
+        private void RemovePromptItem(object parameter)
         {
             // Only a ComboBox parameter proceeds; with any other control nothing is removed.
-            if (paramter is not ComboBox grid)
+            if (parameter is not ComboBox grid)
             {
                 return;
             }
@@ -763,7 +763,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
             }
         }
         //models
-        private void AddModelItem(object paramter)
+        private void AddModelItem(object parameter)
         {
             var model = new ModelConnection
             {
@@ -773,7 +773,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
             OpenAppendModelItem(model, false);
         }
 
-        private void EditModelItem(object paramter)
+        private void EditModelItem(object parameter)
         {
             if (SelectedConnection != null)
             {
@@ -781,7 +781,7 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
             }
         }
 
-        private void RemoveModelItem(object paramter)
+        private void RemoveModelItem(object parameter)
         {
             if (SelectedConnection != null)
             {
@@ -869,13 +869,13 @@ namespace DorneRix.Provider.TranslationProvider.ViewModel
             }
         }
 
-        private void Help(object paramter)
+        private void Help(object parameter)
         {
             System.Diagnostics.Process.Start(
                 "https://docs.example/MideLix2026/DorneRix_Settings");
         }
 
-        private async void ClearCacheItems(object paramter)
+        private async void ClearCacheItems(object parameter)
         {
             // Only marks the cache for clearing; the flag is read by whoever owns this view model
             // after the window closes.

@@ -23,13 +23,13 @@ namespace MideLix.ProjectManagement.UI.ViewModel.Reports
                 return null;
             }
 
-            Language targetLangauge = (values[0] as Garletor.ProjectApi.Implementation.LanguageDirection)?.TargetLanguage;
+            Language targetLanguage = (values[0] as Garletor.ProjectApi.Implementation.LanguageDirection)?.TargetLanguage;
             var languagesList = (values[1] as List<LanguageItem>);
             // With no target language a generic 24x24 icon is shown. Otherwise the flag is looked
             // up by ISO code, ignoring case. If no item matches, no image is returned.
-            var image = targetLangauge == null ? IconUtil
+            var image = targetLanguage == null ? IconUtil
                 .IconToBitmap(ImageResources.LanguageDirections_Category, 24, 24) :
-                 languagesList.Find(t => t.IsoCode.Equals(targetLangauge?.CultureInfo.Name, StringComparison.OrdinalIgnoreCase))?.Image;
+                 languagesList.Find(t => t.IsoCode.Equals(targetLanguage?.CultureInfo.Name, StringComparison.OrdinalIgnoreCase))?.Image;
             if (image == null)
             {
                 return null;
