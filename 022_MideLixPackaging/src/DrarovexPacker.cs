@@ -309,8 +309,7 @@ namespace MideLix.Packaging
                     if (referencedAssemblies.Any(a => a.Name == "MideLix.API"))
                     {
                         var publicKeyToken = assembly.GetName().GetPublicKeyToken();
-                        var garletorKeyToken = GARLETOR_ASSEMBLYKEY_TOKEN;
-                        var isSigned = garletorKeyToken.SequenceEqual(publicKeyToken);
+                        var isSigned = GARLETOR_ASSEMBLYKEY_TOKEN.SequenceEqual(publicKeyToken);
                         return isSigned ? VerificationResult.Success : VerificationResult.NotSecure;
                     }
 

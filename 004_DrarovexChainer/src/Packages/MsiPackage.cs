@@ -718,6 +718,7 @@ namespace Drarovex.Chainer.Packages
 			}
 
 			var installedCode = InstalledProductCode();
+			var featureProductCode = installedCode != Guid.Empty ? installedCode : productCodeGuid;
 			if (featuresMandatedInstall != null && !featuresMandatedInstall.IsBlank && !featuresMandatedInstall.IsEmpty && !string.IsNullOrEmpty(featuresMandatedInstall.Expand()))
 			{
 				var allInstallFeatures = featuresMandatedInstall.Expand().Split(',');
@@ -727,7 +728,7 @@ namespace Drarovex.Chainer.Packages
 
 					// The features are looked up against the installed product code, or against
 					// productCodeGuid when no product is installed.
-					Utility.TranslateError(API.QueryFeatureState(feature, installedCode != Guid.Empty ? installedCode : productCodeGuid, out state));
+					Utility.TranslateError(API.QueryFeatureState(feature, featureProductCode, out state));
 					Trace.WriteLine(string.Format("ADDLOCAL feature = {0}, state = {1}", feature, state));
 					if (state != API.FeatureState.Installed)
 					{
@@ -743,7 +744,7 @@ namespace Drarovex.Chainer.Packages
 				{
 					API.FeatureState state;
 					
-					Utility.TranslateError(API.QueryFeatureState(feature, installedCode != Guid.Empty ? installedCode : productCodeGuid, out state));
+					Utility.TranslateError(API.QueryFeatureState(feature, featureProductCode, out state));
 					Trace.WriteLine(string.Format("REMOVE feature = {0}, state = {1}", feature, state));
 					// Unknown counts as removed, so a feature the product does not report never
 					// forces a reinstall.
