@@ -53,7 +53,6 @@ namespace Drarovex.Chainer.Customisation {
 
       private const int MaxNameLength = 256;
       private const string REPORT_NO_KEY = "Zero is not a valid HKEY.";
-      private const string REPORT_BLANK_KEYNAME = "Registry key name cannot be blank.";
       private const string REPORT_CANT_OPEN_KEY = "Unable to open registry key {0}.";
       private const string REPORT_CANT_ENUM_SUBKEYS = "Unable to enumerate subkeys of registry key {0}.";
       private const string REPORT_CANT_ENUM_VALUES = "Unable to enumerate values of registry key {0}.";

@@ -22,17 +22,6 @@ public class ProjectLanguageFoldersStructure : IProjectLanguageFoldersStructure
         return allFolders;
     }
 
-    private void GetAllFolders(Folder folder, List<Folder> allFolders)
-    {
-        // Walks depth first, parent before children, so the list starts with the root folder.
-        if (folder == null) return;
-
-        allFolders.Add(folder);
-
-        var subfolders = folder.GetFolders();
-        foreach (var subfolder in subfolders) GetAllFolders(subfolder, allFolders);
-    }
-
     private void GetAllProjectFolders(ProjectFolder projectFolder, List<Folder> allFolders)
     {
         // Walks the filtered directory tree depth first, parent before children.
