@@ -3,7 +3,10 @@ using System.Linq;
 using System.Windows.Forms;
 using Filters.UI.Common.AdministrationUI.QuickTagsUI;
 using Filters.UI.Xml2.Detection;
+using Filters.UI.Xml2.FileTypeCreator;
+using Filters.UI.Xml2.ImportRules;
 using Filters.UI.Xml2.NamespaceMapping;
+using Filters.UI.Xml2.Parser;
 using Garletor.Core.Settings;
 using Garletor.FileTypeSupport.Filters.Xml.Settings;
 using StudioHost;
@@ -31,6 +34,7 @@ namespace Filters.UI.Tests
         [InlineData("Xml_2_ValidationSettings", "_checkBox_ValidateDuringTranslation")]
         [InlineData("Xml_2_WhitespaceNormalization", "_alwaysPreserve")]
         [InlineData("Xml_2_EmbedddedContentProcessor", "processEmbeddedContentCheckBox")]
+        [InlineData("Xml_2_EmbedddedContentProcessor", "processCdataRadioBtn")]
         public void AChangeIsSavedReloadedAndReset(string pageId, string buttonName)
         {
             var bundle = SettingsUtil.CreateSettingsBundle(null);
@@ -94,6 +98,40 @@ namespace Filters.UI.Tests
                 Assert.Equal("//p:item", grid.Rows[0].Cells[0].Value);
                 page.ResetToDefaults();
                 Assert.Equal(0, grid.Rows.Count);
+            }
+        }
+
+        /// <summary>
+        /// After an import that included an old filter settings file, the rules grid gets the notification column, a
+        /// rule whose prefix is not mapped gets its message and icon, and the grid's paints ask once to review them.
+        /// </summary>
+        [Fact]
+        public void RulesImportedWithOldFilterSettingsGetTheirNotifications()
+        {
+            var bundle = SettingsUtil.CreateSettingsBundle(null);
+            var parser = new XmlParserSettings();
+            parser.TranslateRules.Add(new XmlParserTranslateRule("//p:item", "yes", "yes", null));
+            parser.SaveToSettingsBundle(bundle, "filetype");
+            var context = new EventContext();
+            using (var form = new Form())
+            using (var control = new ParserRulesControl(bundle, context) { NamespaceSettings = new XmlNamespaceSettings(), Dock = DockStyle.Fill })
+            using (var answers = new DialogAnswers(Enumerable.Repeat(Press("OK"), 10).ToArray()))
+            {
+                form.Controls.Add(control);
+                form.Show();
+                context.RulesImported(context, new RulesEventArgs { FileTypeDefinitionId = "filetype", ImportedOldFilterSettings = true });
+
+                var grid = (DataGridView)control.Controls.Find("listItemsGrid", true).Single();
+                Assert.IsType<DataGridViewImageColumn>(grid.Columns[0]);
+                var rule = ((BindingSource)grid.DataSource).List.Cast<ParserRule>().Single();
+                Assert.NotEmpty(rule.Message);
+                Assert.NotNull(rule.InfoImage);
+
+                for (var until = System.DateTime.Now.AddSeconds(2); System.DateTime.Now < until; System.Threading.Thread.Sleep(20))
+                {
+                    Application.DoEvents();
+                }
+                Assert.Single(answers.Titles);
             }
         }
 

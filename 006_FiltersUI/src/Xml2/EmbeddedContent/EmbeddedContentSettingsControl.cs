@@ -66,14 +66,14 @@ namespace Filters.UI.Xml2.EmbeddedContent
 		{
 			UpdateParserRulesListView();
 			UpdateStructureInfoListView();
+			// This must run before EnableButtons, which calls GetParserRulesForCombobox, and that
+			// method filters _structureRules. Setting Checked below raises handlers that call it.
+			_structureRules = GetStructureRulesFromSettings();
 			processEmbeddedContentCheckBox.Checked = _embeddedSettings.ProcessEmbeddedContent;
 			processEmbeddedFromElementsRadioBtn.Checked = _embeddedSettings.ProcessEmbeddedContentInsideElements;
 			processCdataRadioBtn.Checked = _embeddedSettings.ProcessEmbeddedContentInsideCdata;
 			docStructInfoRadioBtn.Checked = _embeddedSettings.ProcessDocStructInfoEmbeddedContent;
 
-			// This must run before EnableButtons, which calls GetParserRulesForCombobox, and that
-			// method filters _structureRules.
-			_structureRules = GetStructureRulesFromSettings();
 			cdataProcessorComboBox.Initialize(_subContentFileTypeConfigurationIds, _embeddedSettings.CdataProcessorId);
 			EnableButtons();
 		}
@@ -100,15 +100,16 @@ namespace Filters.UI.Xml2.EmbeddedContent
 		/// </summary>
 		public void UpdateSettings()
 		{
-			// Each Save method below writes into SettingsBundle under FileTypeConfigurationId.
+			// SaveCdataSettings only sets values, so it runs before the Save methods that write into
+			// SettingsBundle under FileTypeConfigurationId.
 			_embeddedSettings.ProcessEmbeddedContent =
 				processEmbeddedContentCheckBox.Checked;
 			_embeddedSettings.ProcessDocStructInfoEmbeddedContent  =
 				docStructInfoRadioBtn.Checked;
 
+			SaveCdataSettings();
 			SaveRulesAndProcessorMatch();
 			SaveStructureInfoAndRegexRuleMatch();
-			SaveCdataSettings();
 		}
 
 		private void SaveCdataSettings()

@@ -166,8 +166,8 @@ namespace Filters.UI.Xml2.Parser
             if (!_importedOldFilterSettings || _informationMessageShown)
                 return;
 
-            MessageBox.Show(StringResources.ReviewParserRules, StringResources.ReviewParserRulesTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
             _informationMessageShown = true;
+            MessageBox.Show(StringResources.ReviewParserRules, StringResources.ReviewParserRulesTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void OnRulesUpdated(object sender, RulesEventArgs args)
@@ -213,7 +213,6 @@ namespace Filters.UI.Xml2.Parser
             _showDropdownWithImportedMetadata = true;
             _importSettingsMetadata = new XmlSettingsImportMetadata();
             _importSettingsMetadata.PopulateFromSettingsBundle(_settingsBundle, e.FileTypeDefinitionId);
-            UpdateUI();
             _importedOldFilterSettings = e.ImportedOldFilterSettings;
             if (_importedOldFilterSettings)
             {
@@ -221,6 +220,7 @@ namespace Filters.UI.Xml2.Parser
                 // file. Its icons are loaded only here, so they stay null until then.
                 InsertImageColumn();
             }
+            UpdateUI();
         }
 
         private void SetupGrid()
