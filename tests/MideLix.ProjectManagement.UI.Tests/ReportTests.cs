@@ -52,7 +52,7 @@ namespace MideLix.ProjectManagement.UI.Tests
         }
 
         [Fact]
-        public void Report_IsRenderedOnce_FallsBackToXml_AndAFailedRenderShowsTheCancelledPage()
+        public void Report_IsRenderedOnce_FallsBackToXml_AndAFailedRenderOrNoFormatShowsTheCancelledPage()
         {
             var events = new EventAggregator();
             var content = new ReportContentViewModel(events, new ReportCacheService(), new FileWrapper());
@@ -74,6 +74,13 @@ namespace MideLix.ProjectManagement.UI.Tests
             Select(events, () => content.SelectedReport = failing);
             Assert.Contains("Report loading cancelled.", File.ReadAllText(content.ReportHtmlUri));
             Assert.Contains(failing.Guid.ToString(), content.ReportHtmlUri);
+            File.Delete(content.ReportHtmlUri);
+
+            // A report with neither an HTML nor an XML format gets the cancelled page too.
+            var pdfOnly = new FakeReport(new ReportFormat("PDF", "*.pdf"));
+            Select(events, () => content.SelectedReport = pdfOnly);
+            Assert.False(content.IsReportLoading);
+            Assert.Contains("Report loading cancelled.", File.ReadAllText(content.ReportHtmlUri));
             File.Delete(content.ReportHtmlUri);
         }
 

@@ -120,15 +120,15 @@ namespace MideLix.ProjectManagement.UI.ViewModel.Reports
 				xmlFormat = _report.AvailableFormats.FirstOrDefault(format => format.Name == "XML");
 			}
 
-			if (htmlFormat == null && xmlFormat == null)
-			{
-				// This is thrown before the try block, so a report with neither format does not
-				// get the cancelled page.
-				throw new InvalidOperationException(StringResources.ReportRendererNotFound);
-			}
-
 			try
 			{
+				if (htmlFormat == null && xmlFormat == null)
+				{
+					// Thrown inside the try block, so a report with neither format gets the
+					// cancelled page.
+					throw new InvalidOperationException(StringResources.ReportRendererNotFound);
+				}
+
 				byte[] reportData = await Task.Run(() => _report.RenderReport(htmlFormat ?? xmlFormat));
 				_reportCacheService.AddToCache(reportGuid, reportData);
 				await SaveReportToFileAsync(reportData); 
