@@ -144,11 +144,11 @@ namespace MideLix.TellMe.UI.ViewModel
             // Telemetry runs first, while InputText and SearchResults still hold the search that
             // led to this action.
             TelemetryHelper.TrackSuccessfulSearch(InputText, SearchResults.Count, selectedAction);
+            // Set before the results are cleared and hidden so that hiding is not recorded as
+            // abandoned; the next Search resets it.
+            _actionTriggered = true;
             ClearResults();
             ShowResults = false;
-            // Set after ShowResults = false so that hiding is not recorded as abandoned; the next
-            // Search resets it.
-            _actionTriggered = true;
             selectedAction.Execute();
         }
 
