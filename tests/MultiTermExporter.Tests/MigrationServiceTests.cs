@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.Data.Sqlite;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using MultiTermExporter.Database;
 using MultiTermExporter.Database.AccessDatabase.Models;
@@ -28,17 +30,18 @@ namespace MultiTermExporter.Tests
             Directory.Delete(_work, true);
         }
 
-        private static MigrationService CreateService()
+        private static MigrationService CreateService(IDatabaseCreationService creation = null, ILogger<MigrationService> logger = null)
         {
-            return new MigrationService(new DatabaseCreationService(NullLogger<DatabaseCreationService>.Instance),
-                new MappingService(), NullLogger<MigrationService>.Instance, NullLogger<FieldsManagerSQL>.Instance);
+            return new MigrationService(creation ?? new DatabaseCreationService(NullLogger<DatabaseCreationService>.Instance),
+                new MappingService(), logger ?? NullLogger<MigrationService>.Instance, NullLogger<FieldsManagerSQL>.Instance);
         }
 
         /// <summary>
         /// A MultiTerm termbase with two indexes and two concepts. The German group names its language
-        /// "DE-DE", which matches no locale, so its term is found through the index name.
+        /// "DE-DE", which matches no locale, so its term is found through the index name. Extra rows are
+        /// added as given.
         /// </summary>
-        private string CreateAccessTermbase()
+        private string CreateAccessTermbase(params object[] extraRows)
         {
             var path = Path.Combine(_work, "Glossary.sdltb");
             using var context = ContextFactory.CreateContext(DatabaseType.Access, DatabaseUtilities.CreateConnectionString(path, DatabaseType.Access));
@@ -54,6 +57,7 @@ namespace MultiTermExporter.Tests
                     "<lG><l lang=\"EN\" type=\"English\"/><tG><t>hut</t><dG><d type=\"Note\">informal<d type=\"Source\">dict</d></d></dG></tG></lG>" +
                     "<lG><l lang=\"DE-DE\" type=\"German\"/><tG><t> Hütte </t></tG></lG></cG>" },
                 new MtConcept { ConceptId = 2, Text = "<cG><c>2</c><lG><l lang=\"EN\" type=\"English\"/><tG><t>cabin</t></tG></lG></cG>" });
+            context.AddRange(extraRows);
             context.SaveChanges();
             return path;
         }
@@ -115,6 +119,68 @@ namespace MultiTermExporter.Tests
 
             Assert.Contains("Migrating from SQLite to Access is not supported!", messages);
             Assert.False(File.Exists(target));
+        }
+
+        [Fact]
+        public async Task KeepsMigratingTermsAfterOneConceptsTermsAreRejected()
+        {
+            static MtConcept Concept(int id, string fields, string term) => new MtConcept { ConceptId = id, Text =
+                $"<cG><c>{id}</c>{fields}<lG><l lang=\"EN\" type=\"English\"/><tG><t>{term}</t></tG></lG></cG>" };
+            // The target takes each term text once, so concepts 3 and 5, which repeat earlier terms, cannot be
+            // saved. Concept 5 has an entry field, whose save takes its terms along.
+            var source = CreateAccessTermbase(Concept(3, "", "cabin"), Concept(4, "", "shed"),
+                Concept(5, "<dG><d type=\"Note\">again</d></dG>", "hut"), Concept(6, "", "barn"));
+            var target = Path.Combine(_work, "Glossary.ttb");
+            var creation = new ConstrainedTargetCreation("CREATE UNIQUE INDEX ux_terms_text ON mtTerms(TermText)");
+
+            Assert.True(await CreateService(creation).MigrateTermbaseAsync(source, target));
+
+            using var connection = new SqliteConnection($"Data Source={target}");
+            connection.Open();
+            Assert.Equal(new[] { "1|hut", "1|Hütte", "2|cabin", "4|shed", "6|barn" }, Query(connection, "SELECT ConceptId, TermText FROM mtTerms ORDER BY TermId"));
+        }
+
+        [Fact]
+        public async Task FailsTheMigrationAtATableBatchTheTargetRejects()
+        {
+            // The first 50,000 locks fill one table batch. Two of them share a session, which the target allows once.
+            var source = CreateAccessTermbase(Enumerable.Range(1, 50001).Select(i => new MtLock { ConceptId = i, SessionId = "s" + (i == 2 ? 1 : i) }).ToArray());
+            var creation = new ConstrainedTargetCreation("CREATE UNIQUE INDEX ux_locks_session ON mtLocks(SessionId)");
+            var log = new WarningLog();
+
+            Assert.False(await CreateService(creation, log).MigrateTermbaseAsync(source, Path.Combine(_work, "Glossary.ttb")));
+
+            // The batch is tried three times, and not again for the row after it or at the table's end.
+            Assert.Equal(new[] { "Retry 1", "Retry 2" }, log.Warnings.Select(w => w.Substring(0, 7)));
+        }
+
+        /// <summary>
+        /// Creates the target as the real service does, then runs one more statement on it.
+        /// </summary>
+        private class ConstrainedTargetCreation : IDatabaseCreationService
+        {
+            private readonly string _sql;
+            public ConstrainedTargetCreation(string sql) => _sql = sql;
+
+            public async Task<IFileBasedTermbaseContextBase> CreateDatabaseAsync(string filePath, DatabaseType databaseType)
+            {
+                var context = await new DatabaseCreationService(NullLogger<DatabaseCreationService>.Instance).CreateDatabaseAsync(filePath, databaseType);
+                await context.Database.ExecuteSqlRawAsync(_sql);
+                return context;
+            }
+        }
+
+        private class WarningLog : ILogger<MigrationService>
+        {
+            public readonly List<string> Warnings = new List<string>();
+            public IDisposable BeginScope<TState>(TState state) => null;
+            public bool IsEnabled(LogLevel logLevel) => true;
+
+            public void Log<TState>(LogLevel logLevel, EventId eventId, TState state, Exception exception, Func<TState, Exception, string> formatter)
+            {
+                if (logLevel == LogLevel.Warning)
+                    Warnings.Add(formatter(state, exception));
+            }
         }
 
         private class SynchronousProgress : IProgress<string>

@@ -498,10 +498,11 @@ namespace MultiTermExporter.Services
                         
                     }
                 }
-                catch (Exception ex)
+                catch (Exception ex) when (targetBatch.Count < batchSize)
                 {
-                    // A row that fails to map or save is logged and skipped, and the loop moves on
-                    // to the next row.
+                    // A row that fails to map is logged and skipped, and the loop moves on to the
+                    // next row. A failed batch save leaves the batch full, so it is not caught here
+                    // and fails the migration.
                     _logger.LogWarning($"Failed to migrate {entityName} item: {ex.Message}");
                     await Task.Delay(10);
                 }
@@ -706,8 +707,10 @@ namespace MultiTermExporter.Services
                     catch (Exception ex)
                     {
                         // A failed save is logged and processing moves on to the next concept; it
-                        // is not retried.
+                        // is not retried. Clearing the tracker drops the concept's unsaved terms, so
+                        // they are not sent again with the next concept's save.
                         _logger.LogError(ex, "Error saving terms for concept {ConceptId}", concept.ConceptId);
+                        ((DbContext)targetContext).ChangeTracker.Clear();
                     }
 
                     // Fortschrittsmeldung alle 1000 Begriffe
@@ -721,7 +724,10 @@ namespace MultiTermExporter.Services
                 }
                 catch (Exception ex)
                 {
+                    // A failed save of the entry fields, which also saves the terms, lands here; the
+                    // tracker is cleared for the same reason as above.
                     _logger.LogWarning($"Failed to process concept {concept.ConceptId}: {ex.Message}");
+                    ((DbContext)targetContext).ChangeTracker.Clear();
                 }
             }
 
@@ -997,7 +1003,7 @@ namespace MultiTermExporter.Services
                         targetBatch.Clear();
                     }
                 }
-                catch (Exception ex)
+                catch (Exception ex) when (targetBatch.Count < batchSize)
                 {
                     _logger.LogWarning($"Failed to migrate {entityName} item: {ex.Message}");
                 }
