@@ -190,6 +190,44 @@ namespace DorneRix.Provider.Tests
             Assert.Equal("nmt", unit.SegmentPairs.Single().Target.TranslationOrigin.OriginType);
         }
 
+        /// <summary>The target "a &lt;1&gt;bold&lt;/1&gt; c" against a translation without the tag pair: only the tags are deleted.</summary>
+        [Theory]
+        [InlineData("a bold c", "a [-<1></1>-]bold[--] c")]
+        [InlineData("a new bold c", "a [-<1></1>-][+new +]bold[--] c")]
+        public void CompanionKeepsTextOutOfTheDeletedTagPair(string translation, string expected)
+        {
+            var configuration = DorneRixConfigurationManagerSingletonFactory.Instance;
+            var connection = new ModelConnection { Id = Guid.NewGuid().ToString(), Name = "Companion", Provider = "openai", Endpoint = _server.Endpoint, Model = "model-a", ApiKey = "test-key" };
+            configuration.Configuration.Connections.Add(connection);
+            var companion = new DorneRixCompanionFactory().GetAICompanion();
+
+            var source = new BcmSegment("1");
+            source.Add(new TextMarkup { Text = translation });
+            var target = new BcmSegment("1");
+            target.Add(new TextMarkup { Text = "a " });
+            var bold = new TagPair(1);
+            bold.Add(new TextMarkup { Text = "bold" });
+            target.Add(bold);
+            target.Add(new TextMarkup { Text = " c" });
+            var result = companion.SearchAsync(new AISearchParams
+            {
+                SegmentPair = new DocumentFragment
+                {
+                    SourceLanguageCode = "en-US",
+                    TargetLanguageCode = "de-DE",
+                    SourceContent = new Paragraph(source),
+                    TargetContent = new Paragraph(target),
+                    Skeleton = new MideLix.BcmLite.Skeleton.FileSkeleton()
+                },
+                Prompt = companion.Settings.SelectedPrompt,
+                Connection = new Connection { Id = connection.Id },
+                TriggerSource = SearchTriggerSource.TranslateBar
+            }).Result;
+
+            var unit = Assert.Single(result.Result.File.ParagraphUnits);
+            Assert.Equal(expected, AiProvider.Marked(unit.Target));
+        }
+
         [Fact]
         public void TellMeFindsTheActionsByTheirKeywords()
         {

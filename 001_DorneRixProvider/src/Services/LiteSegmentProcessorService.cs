@@ -4,6 +4,7 @@ using DorneRix.Provider.Utils;
 using MideLix.BcmLite;
 using SegmentComparer.Structure;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace DorneRix.Provider.Services
 {
@@ -48,9 +49,9 @@ namespace DorneRix.Provider.Services
                 switch (comparisonUnit.Type)
                 {
                     case ComparisonUnit.ComparisonType.Unchanged:
-                        // An unchanged unit closes an open revision only when the revision is on
-                        // top of the stack. Its content then goes to the parent instead.
-                        if (currentContainer is RevisionContainer)
+                        // An unchanged unit closes an open revision, with any tag pair or locked
+                        // content opened inside it. Its content then goes to the parent instead.
+                        while (RevisionUtils.ContainerIsInRevision(currentContainer))
                         {
                             containers.Pop();
                             currentContainer = containers.Count > 0 ? containers.Peek() : resultSegment;
@@ -80,7 +81,7 @@ namespace DorneRix.Provider.Services
             bool needNewContainer = false;
             if (RevisionUtils.ContainerIsInRevision(current))
             {
-                if (current is RevisionContainer revisionContainer && revisionContainer.RevisionType != expectedType)
+                if (containers.OfType<RevisionContainer>().First().RevisionType != expectedType)
                     needNewContainer = true;
             }
             else
@@ -89,9 +90,9 @@ namespace DorneRix.Provider.Services
             }
             if (needNewContainer)
             {
-                // Only a container that is in revision is popped before the new revision is added
-                // to the container below it.
-                if (RevisionUtils.ContainerIsInRevision(current))
+                // Every container that is in revision is popped before the new revision is added
+                // to the container below them.
+                while (RevisionUtils.ContainerIsInRevision(containers.Peek()))
                     containers.Pop();
                 current = containers.Count > 0 ? containers.Peek() : result;
                 var revisionContainer = new RevisionContainer { RevisionType = expectedType };
