@@ -158,18 +158,14 @@ namespace DorneRix.Provider.Tests
             Assert.Equal(new[] { "POST /v1/messages 200" }, _server.Requests());
         }
 
-        [Fact]
-        public void CompanionSuggestsTheTranslationAsRevisionOfTheTarget()
+        /// <summary>Runs the companion's search on a new connection to the AI server and returns its single unit.</summary>
+        private ParagraphUnit SearchWithCompanion(BcmSegment source, BcmSegment target)
         {
             var configuration = DorneRixConfigurationManagerSingletonFactory.Instance;
             var connection = new ModelConnection { Id = Guid.NewGuid().ToString(), Name = "Companion", Provider = "openai", Endpoint = _server.Endpoint, Model = "model-a", ApiKey = "test-key" };
             configuration.Configuration.Connections.Add(connection);
             var companion = new DorneRixCompanionFactory().GetAICompanion();
 
-            var source = new BcmSegment("1");
-            source.Add(new TextMarkup { Text = "Hello world" });
-            var target = new BcmSegment("1");
-            target.Add(new TextMarkup { Text = "Hallo world" });
             var result = companion.SearchAsync(new AISearchParams
             {
                 SegmentPair = new DocumentFragment
@@ -185,7 +181,17 @@ namespace DorneRix.Provider.Tests
                 TriggerSource = SearchTriggerSource.TranslateBar
             }).Result;
 
-            var unit = Assert.Single(result.Result.File.ParagraphUnits);
+            return Assert.Single(result.Result.File.ParagraphUnits);
+        }
+
+        [Fact]
+        public void CompanionSuggestsTheTranslationAsRevisionOfTheTarget()
+        {
+            var source = new BcmSegment("1");
+            source.Add(new TextMarkup { Text = "Hello world" });
+            var target = new BcmSegment("1");
+            target.Add(new TextMarkup { Text = "Hallo world" });
+            var unit = SearchWithCompanion(source, target);
             Assert.Equal("[-Hallo-][+Hello+] world", AiProvider.Marked(unit.Target));
             Assert.Equal("nmt", unit.SegmentPairs.Single().Target.TranslationOrigin.OriginType);
         }
@@ -196,11 +202,6 @@ namespace DorneRix.Provider.Tests
         [InlineData("a new bold c", "a [-<1></1>-][+new +]bold[--] c")]
         public void CompanionKeepsTextOutOfTheDeletedTagPair(string translation, string expected)
         {
-            var configuration = DorneRixConfigurationManagerSingletonFactory.Instance;
-            var connection = new ModelConnection { Id = Guid.NewGuid().ToString(), Name = "Companion", Provider = "openai", Endpoint = _server.Endpoint, Model = "model-a", ApiKey = "test-key" };
-            configuration.Configuration.Connections.Add(connection);
-            var companion = new DorneRixCompanionFactory().GetAICompanion();
-
             var source = new BcmSegment("1");
             source.Add(new TextMarkup { Text = translation });
             var target = new BcmSegment("1");
@@ -209,22 +210,7 @@ namespace DorneRix.Provider.Tests
             bold.Add(new TextMarkup { Text = "bold" });
             target.Add(bold);
             target.Add(new TextMarkup { Text = " c" });
-            var result = companion.SearchAsync(new AISearchParams
-            {
-                SegmentPair = new DocumentFragment
-                {
-                    SourceLanguageCode = "en-US",
-                    TargetLanguageCode = "de-DE",
-                    SourceContent = new Paragraph(source),
-                    TargetContent = new Paragraph(target),
-                    Skeleton = new MideLix.BcmLite.Skeleton.FileSkeleton()
-                },
-                Prompt = companion.Settings.SelectedPrompt,
-                Connection = new Connection { Id = connection.Id },
-                TriggerSource = SearchTriggerSource.TranslateBar
-            }).Result;
-
-            var unit = Assert.Single(result.Result.File.ParagraphUnits);
+            var unit = SearchWithCompanion(source, target);
             Assert.Equal(expected, AiProvider.Marked(unit.Target));
         }
 
